@@ -320,9 +320,9 @@ namespace MidiProcessor
                             // less than 1.
                             int d = (int)(e.NoteLength == 0 ? Math.Max(1, evt.DeltaFrames) : Math.Max(1d, evt.DeltaFrames + _plugin._pluginEditor.variables()[e.NoteLength - 1].Value * e.Param * SampleRate / 1000.0));
                             // A beat-based wait is Detune / NoteOffVelocity beats converted to
-                            // milliseconds at the current tempo. At 120 bpm with 1/4 this is 125.
+                            // samples at the current tempo. At 120 bpm with 1/4 this is 125 ms.
                             // The fraction is carried in rest2 so repeated waits do not drift.
-                            double tempw = e.Detune * 1.0 / e.NoteOffVelocity / _plugin._pluginEditor.getBPM() * 60000 + rest2;
+                            double tempw = e.Detune * 1.0 / e.NoteOffVelocity / _plugin._pluginEditor.getBPM() * 60000 * SampleRate / 1000.0 + rest2;
                             rest2 = tempw - (int)tempw;
                             Waiting = e.NoteOffset == 1 ? d : (int)tempw;
                             _midiProcessor.MessageEvents.Remove(evt);

@@ -10,6 +10,14 @@ namespace MidiProcessor {
     internal class MessageItem : ICloneable {
 
         /// <summary>
+        /// Type codes of the eleven message kinds, compared with the byte Type.
+        /// </summary>
+        public static class MessageType {
+            public const byte MIDI = 0, BankAndProgChange = 1, Wait = 2, SwitchBanks = 3, Function = 4, SendCC = 5,
+                ChangeActiveState = 6, ChangeActiveScene = 7, NextScene = 8, SelectGroup = 9, Generator = 10;
+        }
+
+        /// <summary>
         /// Constructor.
         /// </summary>
         public MessageItem() {

@@ -158,11 +158,12 @@ namespace MidiProcessor
                                     ev = (VstMidiEvent)events[current];
                                     // When MidiLearnOnIntMsgs is off, events the plug-in produced
                                     // itself (NoteLength 1 or more) are stepped over, so learning
-                                    // takes only new input. The step does not continue, so the
-                                    // status checks below then apply to the next event or to this
-                                    // one.
+                                    // takes only new input.
                                     if (ev.NoteLength >= 1 && !_plugin._pluginEditor.MidiLearnOnIntMsgs.Checked)
+                                    {
                                         current++;
+                                        continue;
+                                    }
                                     // Each learn mode accepts only certain message kinds. High
                                     // nibble 8–14 is any channel voice message, 11 is control
                                     // change and 12 is program change. Events that do not fit are
@@ -296,9 +297,9 @@ namespace MidiProcessor
                                             VstMidiEvent ev3 = (VstMidiEvent)events[current + 2];
                                             if (ev1.MidiData[1] == 0 && ev2.MidiData[1] == 32 && (ev3.MidiData[0] >> 4) == 12)
                                             {
-                                                bankDialog.SetMidiLabel(4, ev1.MidiData[0] % 16, GlobalOptionLearnCont, 0);
-                                                bankDialog.SetMidiLabel(5, 256 * ev1.MidiData[2] + ev2.MidiData[2], GlobalOptionLearnCont, 0);
-                                                bankDialog.SetMidiLabel(6, ev3.MidiData[1], GlobalOptionLearnCont, 0);
+                                                bankDialog.SetMidiLabel(5, ev1.MidiData[0] % 16, GlobalOptionLearnCont, 0);
+                                                bankDialog.SetMidiLabel(6, 256 * ev1.MidiData[2] + ev2.MidiData[2], GlobalOptionLearnCont, 0);
+                                                bankDialog.SetMidiLabel(7, ev3.MidiData[1], GlobalOptionLearnCont, 0);
                                                 LearnMode = (GlobalOptionLearnCont ? 1 : 0) * LearnMode;
                                             }
                                         }
@@ -1036,38 +1037,38 @@ namespace MidiProcessor
                                                             break;
                                                         case 1:// =
                                                             if (mi.Trans1.ValueV1 != value2) continue;
-                                                            min = max = mi.Trans1.ControllerV1;
+                                                            min = max = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 2:// - zawiera sie
                                                             if ((mi.Trans1.ValueV1 > value2 || mi.Trans1.ValueV2 < value2) &&
                                                                 (mi.Trans1.ValueV1 < value2 || mi.Trans1.ValueV2 > value2))
                                                                 continue;
-                                                            min = mi.Trans1.ControllerV1;
-                                                            max = mi.Trans1.ControllerV2;
+                                                            min = mi.Trans1.ValueV1;
+                                                            max = mi.Trans1.ValueV2;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 3:// - wieksze
                                                             if (mi.Trans1.ValueV1 < value2) continue;
-                                                            min = mi.Trans1.ControllerV1;
+                                                            min = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 4:// - mniejsze
                                                             if (mi.Trans1.ValueV1 > value2) continue;
-                                                            max = mi.Trans1.ControllerV1;
+                                                            max = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 5:// - nie =
                                                             if (mi.Trans1.ValueV1 == value2) continue;
-                                                            min = mi.Trans1.ControllerV1;
+                                                            min = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 6:// - nie zawiera
                                                             if ((mi.Trans1.ValueV1 >= value2 || mi.Trans1.ValueV2 >= value2) &&
                                                                 (mi.Trans1.ValueV1 <= value2 || mi.Trans1.ValueV2 <= value2))
                                                                 continue;
-                                                            min = mi.Trans1.ControllerV1;
-                                                            max = mi.Trans1.ControllerV2;
+                                                            min = mi.Trans1.ValueV1;
+                                                            max = mi.Trans1.ValueV2;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                     }
@@ -1183,12 +1184,12 @@ namespace MidiProcessor
                                                                 if (mi.Variables["Wait"] == 0)
                                                                     w = (int)(Math.Max(1, mi.WaitTime) * (double)_plugin._audioProcessor.SampleRate / 1000.0);
                                                                 else w = (int)(Math.Max(1.0, mi.WaitTime + _plugin._pluginEditor.variables()[mi.Variables["Wait"] - 1].Value * (double)mi.Memory) * _plugin._audioProcessor.SampleRate / 1000.0);
-                                                                // This is a musical length: Param1 / Param2 of a
-                                                                // beat-based unit at the current tempo × 60000. For
-                                                                // example, Param1 1, Param2 4 at 120 BPM gives
-                                                                // 1/4/120 × 60000 = 125. Param2 and the BPM must not
-                                                                // be zero.
-                                                                l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.getBPM()) * 60000.0);
+                                                                // This is a musical length in samples: Param1 / Param2
+                                                                // of a beat at the current tempo, × 60000 ms, ×
+                                                                // SampleRate / 1000. For example, Param1 1, Param2 4 at
+                                                                // 120 BPM and 44100 Hz gives 125 ms = 5512. Param2 and
+                                                                // the BPM must not be zero.
+                                                                l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.getBPM()) * 60000.0 * _plugin._audioProcessor.SampleRate / 1000.0);
                                                                 // TwoWay chooses between the sample-based wait and
                                                                 // the tempo-based length.
                                                                 newDeltaFrames = mi.TwoWay ? w : l;
@@ -1612,38 +1613,38 @@ namespace MidiProcessor
                                                         break;
                                                     case 1:// =
                                                         if (mi.Trans1.ValueV1 != value2) continue;
-                                                        min = max = mi.Trans1.ControllerV1;
+                                                        min = max = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 2:// - zawiera sie
                                                         if ((mi.Trans1.ValueV1 > value2 || mi.Trans1.ValueV2 < value2) &&
                                                             (mi.Trans1.ValueV1 < value2 || mi.Trans1.ValueV2 > value2))
                                                             continue;
-                                                        min = mi.Trans1.ControllerV1;
-                                                        max = mi.Trans1.ControllerV2;
+                                                        min = mi.Trans1.ValueV1;
+                                                        max = mi.Trans1.ValueV2;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 3:// - wieksze
                                                         if (mi.Trans1.ValueV1 < value2) continue;
-                                                        min = mi.Trans1.ControllerV1;
+                                                        min = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 4:// - mniejsze
                                                         if (mi.Trans1.ValueV1 > value2) continue;
-                                                        max = mi.Trans1.ControllerV1;
+                                                        max = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 5:// - nie =
                                                         if (mi.Trans1.ValueV1 == value2) continue;
-                                                        min = mi.Trans1.ControllerV1;
+                                                        min = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 6:// - nie zawiera
                                                         if ((mi.Trans1.ValueV1 >= value2 || mi.Trans1.ValueV2 >= value2) &&
                                                             (mi.Trans1.ValueV1 <= value2 || mi.Trans1.ValueV2 <= value2))
                                                             continue;
-                                                        min = mi.Trans1.ControllerV1;
-                                                        max = mi.Trans1.ControllerV2;
+                                                        min = mi.Trans1.ValueV1;
+                                                        max = mi.Trans1.ValueV2;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                 }
@@ -1746,7 +1747,7 @@ namespace MidiProcessor
                                                             if (mi.Variables["Wait"] == 0)
                                                                 w = (int)(Math.Max(1, mi.WaitTime) * (double)_plugin._audioProcessor.SampleRate / 1000.0);
                                                             else w = (int)(Math.Max(1.0, mi.WaitTime + _plugin._pluginEditor.variables()[mi.Variables["Wait"] - 1].Value * (double)mi.Memory) * _plugin._audioProcessor.SampleRate / 1000.0);
-                                                            l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.getBPM()) * 60000.0);
+                                                            l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.getBPM()) * 60000.0 * _plugin._audioProcessor.SampleRate / 1000.0);
                                                             newDeltaFrames = mi.TwoWay ? w : l;
                                                             VstMidiEvent eva;
                                                             // Second-pass outputs are tagged with

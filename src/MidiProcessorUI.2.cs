@@ -6,7 +6,6 @@ using Jacobi.Vst.Framework;
 using Jacobi.Vst.Framework.Common;
 using NAudio.Midi;
 using System.Xml.Serialization;
-using VU_Meter;
 using Lanvero.Controls;
 
 namespace MidiProcessor
@@ -121,7 +120,7 @@ namespace MidiProcessor
                         Transform trd;
                         trd = new Transform(new WindowWrapper(this)) as Transform;
                         _plugin._midiProcessor.transformDialog = trd;
-                        trd.mItem = (MessageItem)MapListVw.SelectedItems[0].Tag;
+                        trd.mItem = (MessageItem)i.Item.Tag;
                         if (trd.ShowDialog(this) == DialogResult.Yes)
                         {
                             if (trd.mItem.Linked != null)
@@ -134,7 +133,7 @@ namespace MidiProcessor
                     case 7: //cancel transform dialog
                         CancelTransform ctrd;
                         ctrd = new CancelTransform(new WindowWrapper(this)) as CancelTransform;
-                        ctrd.mItem = (MessageItem)MapListVw.SelectedItems[0].Tag;
+                        ctrd.mItem = (MessageItem)i.Item.Tag;
                         if (ctrd.ShowDialog(this) == DialogResult.Yes)
                         {
                             if (ctrd.mItem.Linked != null)
@@ -160,7 +159,7 @@ namespace MidiProcessor
                     case 9://SendGroup Dialog
                         SendGroup sgd;
                         sgd = new SendGroup(new WindowWrapper(this)) as SendGroup;
-                        sgd.mItem = (MessageItem)MapListVw.SelectedItems[0].Tag;
+                        sgd.mItem = (MessageItem)i.Item.Tag;
                         if (sgd.ShowDialog(this) == DialogResult.Yes)
                         {
                             if (sgd.mItem.Linked != null)
@@ -173,7 +172,7 @@ namespace MidiProcessor
                     case 10://Variable Dialog
                         Variable vard;
                         vard = new Variable(new WindowWrapper(this)) as Variable;
-                        vard.mItem = (MessageItem)MapListVw.SelectedItems[0].Tag;
+                        vard.mItem = (MessageItem)i.Item.Tag;
                         if (vard.ShowDialog(this) == DialogResult.Yes)
                         {
                             if (vard.mItem.Linked != null)

@@ -7,14 +7,12 @@ using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using Jacobi.Vst.Core;
-using Jacobi.Vst.Interop.Host;
 using VU_MeterLibrary;
 using Microsoft.Win32;
 using Sanford.Multimedia.Midi;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Lanvero.Controls;
-using Lanvero.Licensing.SystemLibrary;
 using Timer = System.Windows.Forms.Timer;
 
 #endregion
@@ -92,7 +90,7 @@ namespace MidiProcessor {
                                      ? mi.Param1
                                      : (int) (mi.Variables["Bank MSB"] - 1);
                     newdata[3] = 0;
-                    newdata[4] = (176 + mi.Channel);
+                    newdata[4] = mi.Channel;
                     newdata[6] = mi.Param1;
                     int data = (mi.Variables["Channel"] == 0 ? 0 : 1) +
                                (mi.Variables["Bank MSB"] == 0 ? 0 : 2);
@@ -117,7 +115,7 @@ namespace MidiProcessor {
                                       ? mi.Param2
                                       : (int) (mi.Variables["Bank LSB"] - 1);
                     newdata1[3] = 0;
-                    newdata1[4] = (176 + mi.Channel);
+                    newdata1[4] = mi.Channel;
                     newdata1[6] = mi.Param2;
                     data = (mi.Variables["Channel"] == 0 ? 0 : 1) +
                            (mi.Variables["Bank LSB"] == 0 ? 0 : 2);
@@ -144,7 +142,7 @@ namespace MidiProcessor {
                                      : (int) (mi.Variables["Program"] - 1);
                     newdata[2] = 0;
                     newdata[3] = 0;
-                    newdata[4] = 192 + mi.Channel;
+                    newdata[4] = mi.Channel;
                     newdata[5] = mi.Program;
                     // Program uses bit 4 here, not bit 2. This matches the MIDI branch, where the
                     // value sits in slot 2 and its flag is 4.
@@ -221,7 +219,7 @@ namespace MidiProcessor {
                         // In cyclic mode, an empty event carrying the wait in samples comes before
                         // the bank and program messages.
                         VstMidiEvent evt5 = new VstMidiEvent((int)(mi.WaitTime*_plugin._audioProcessor.SampleRate/1000.0d),
-                            0, 0, null, 0, 0);
+                            0, 1, null, 0, 1);
                         if (PutOnTheEnd)
                             _plugin._midiProcessor.MessageEvents.Insert(_plugin._audioProcessor.mec, evt5);
                         else
@@ -258,11 +256,11 @@ namespace MidiProcessor {
                         evData[1] = (byte)mi.Program;
                         evData[2] = (byte)0;
                         evData[3] = (byte)0;
-                        VstMidiEvent evt = new VstMidiEvent(0, 0, 0, evData, 0, (byte)0);
+                        VstMidiEvent evtPrg = new VstMidiEvent(0, 0, 0, evData, 0, (byte)0);
                         if (PutOnTheEnd)
-                            _plugin._midiProcessor.MessageEvents.Insert(_plugin._audioProcessor.mec, evt);
+                            _plugin._midiProcessor.MessageEvents.Insert(_plugin._audioProcessor.mec, evtPrg);
                         else
-                            _plugin._midiProcessor.MessageEvents.Insert(ii++, evt);
+                            _plugin._midiProcessor.MessageEvents.Insert(ii++, evtPrg);
                         ++_plugin._audioProcessor.mec;
                     }
                 }
@@ -348,7 +346,7 @@ namespace MidiProcessor {
                 if (mi.SysExWithBP) {
                     if (mi.Cyclic) {
                         VstMidiEvent evt5 = new VstMidiEvent((int)(mi.WaitTime*_plugin._audioProcessor.SampleRate/1000.0d),
-                            0, 0, null, 0, 0);
+                            0, 1, null, 0, 1);
                         if (PutOnTheEnd)
                             _plugin._midiProcessor.MessageEvents.Insert(_plugin._audioProcessor.mec, evt5);
                         else
@@ -385,7 +383,7 @@ namespace MidiProcessor {
                         evData[1] = (byte)mi.Program;
                         evData[2] = (byte)0;
                         evData[3] = (byte)0;
-                        VstMidiEvent evt = new VstMidiEvent(0, 0, 0, evData, 0, (byte)0);
+                        evt = new VstMidiEvent(0, 0, 0, evData, 0, (byte)0);
                         if (PutOnTheEnd)
                             _plugin._midiProcessor.MessageEvents.Insert(_plugin._audioProcessor.mec, evt);
                         else
@@ -452,12 +450,11 @@ namespace MidiProcessor {
                 }
             }
             else if (mi.Type == MessageItem.MessageType.SelectGroup) {
-                // Every list item is queued once per group in mi.Groups whose index is in
-                // GroupNum, and always at the end of the queue. An item in this list that is
-                // itself a SelectGroup recurses.
+                // Every list item whose GroupNum holds the index of a group in mi.Groups is
+                // queued, once per such group, and always at the end of the queue.
                 foreach (var group in mi.Groups)
                     foreach (MessageItem item in mList)
-                        if (mi.GroupNum.Contains(groups.IndexOf(group))) PutMessageItemInQueue(item, true);
+                        if (item.GroupNum.Contains(groups.IndexOf(group))) PutMessageItemInQueue(item, true);
             }
             else if (mi.Type == MessageItem.MessageType.Generator) {
                 // Holds the channels followed by one extra value in the last slot.
@@ -730,6 +727,7 @@ namespace MidiProcessor {
         }
 
         private void button8_Click(object sender, EventArgs e) {
+            contextMenuStrip2.Show(button8, new System.Drawing.Point(0, button8.Height));
         }
 
         private void button9_Click(object sender, EventArgs e) {

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 
 using Jacobi.Vst.Core;
-using Jacobi.Vst.Core.Host;
 using Jacobi.Vst.Framework;
 using Jacobi.Vst.Framework.Plugin;
 

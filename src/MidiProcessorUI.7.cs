@@ -3,7 +3,6 @@ using System.Drawing.Printing;
 using MidiProcessor;
 using Keys = System.Windows.Forms.Keys;
 using PictureBox = System.Windows.Forms.PictureBox;
-using SoundigyLicenseSystemLibraryClient;
 using VU_MeterLibrary;
 namespace MidiProcessor
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.PowerPacks;
 
 
 namespace MidiProcessor
@@ -241,7 +240,7 @@ namespace MidiProcessor
 
         private void AddBtn_Click(object sender, EventArgs e)
         {
-            
+            contextMenuStrip1.Show(AddBtn, new System.Drawing.Point(0, AddBtn.Height));
         }
 
         /// <summary>
@@ -307,7 +306,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 3: // Continuous Controller
-                        var ccDlg = new MidiProcessor.ContController(new Type(this));
+                        var ccDlg = new ContController(new Type(this));
                         _plugin._midiProcessor.contControllerDialog = ccDlg;
                         ccDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (ccDlg.ShowDialog(this) == DialogResult.Yes)
@@ -546,6 +545,7 @@ namespace MidiProcessor
                         var c = 0;
                         foreach (var num in item.GroupNum)
                         {
+                            c = 0;
                             for (int j = 0; j < MapListVw.Items.Count; j++)
                                 if ((MapListVw.Items[j].Tag as MessageItem).GroupNum.Contains(num))
                                     c++;

@@ -148,9 +148,8 @@ namespace MidiProcessor
                 SW.Write(" " + (string)_form.MidiOutList.SelectedItem + Environment.NewLine);
 
             SW.Write(Environment.NewLine);
-            // The channel drop-down must hold at least 19 items, since each one is printed with
-            // its checked state.
-            for (int i = 0; i < 19; i++)
+            // Each item of the channel drop-down is printed with its checked state.
+            for (int i = 0; i < ((CheckedListBox)_form.MidiOutChannelsList.DropDownControl).Items.Count; i++)
                 SW.Write(((CheckedListBox)_form.MidiOutChannelsList.DropDownControl).Items[i] + ": " + (((CheckedListBox)_form.MidiOutChannelsList.DropDownControl).GetItemChecked(i) ? "x" : "") + Environment.NewLine);
 
             // SCENE SETTINGS
@@ -507,7 +506,7 @@ namespace MidiProcessor
                         }
                         else if (m.Param2 == 2)
                         {
-                            SW.Write(m.WithWaitAfter.ToString() + " And " + m.WithWaitAfterWholeCycle.ToString());
+                            SW.Write(m.WaitAfter.ToString() + " And " + m.WaitAfterCounter.ToString());
                         }
                         SW.Write(Environment.NewLine);
                         break;
@@ -774,9 +773,10 @@ namespace MidiProcessor
                                 {
                                     m.Trans1.Channel.Clear();
                                     int num2 = reader.ReadInt32();
-                                    int temp4 = _form.variables.FindIndex(el => el.Name == reader.ReadString());
                                     for (int k = 0; k < num2; k++)
                                     {
+                                        string name = reader.ReadString();
+                                        int temp4 = _form.variables.FindIndex(el => el.Name == name);
                                         if (!m.Trans1.Channel.Contains(temp4)) m.Trans1.Channel.Add(temp4);
                                     }
                                 }
@@ -1143,9 +1143,10 @@ namespace MidiProcessor
                                 {
                                     m.Trans1.Channel.Clear();
                                     int num2 = reader.ReadInt32();
-                                    int temp4 = _form.variables.FindIndex(el => el.Name == reader.ReadString());
                                     for (int k = 0; k < num2; k++)
                                     {
+                                        string name = reader.ReadString();
+                                        int temp4 = _form.variables.FindIndex(el => el.Name == name);
                                         if (!m.Trans1.Channel.Contains(temp4)) m.Trans1.Channel.Add(temp4);
                                     }
                                 }

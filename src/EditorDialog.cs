@@ -1,0 +1,67 @@
+using System;
+using System.Windows.Forms;
+
+namespace MidiProcessor
+{
+    /// <summary>
+    /// What the message editors and the learning windows share: the panel they edit for, the item
+    /// being edited, and learning from MIDI that the processor reports from the audio thread.
+    /// </summary>
+    internal class EditorDialog : Form
+    {
+        public MidiProcessorUI _form { get; protected set; }
+
+        /// <summary>
+        /// The message being edited. It is changed in place, and only when the dialog is confirmed.
+        /// </summary>
+        public MessageItem mItem { get; set; }
+
+        public EditorDialog()
+        {
+        }
+
+        public EditorDialog(MidiProcessorUI form)
+        {
+            _form = form;
+        }
+
+        public EditorDialog(Type owner) : this(owner._form)
+        {
+        }
+
+        public EditorDialog(WindowWrapper owner) : this(owner._form)
+        {
+        }
+
+        /// <summary>
+        /// Starts learning the given mode: the processor answers through SetMidiLabel.
+        /// </summary>
+        protected void Learn(int mode)
+        {
+            _form._plugin._midiProcessor.LearnMode = mode;
+        }
+
+        /// <summary>
+        /// Runs the action on the dialog's UI thread; calls that come after the dialog closed are dropped.
+        /// </summary>
+        protected void OnUI(Action action)
+        {
+            if (IsDisposed || !IsHandleCreated)
+                return;
+            if (InvokeRequired)
+                BeginInvoke(new Action(() => { if (!IsDisposed) action(); }));
+            else
+                action();
+        }
+
+        /// <summary>
+        /// Learning ends when the dialog closes.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            if (_form != null && _form._plugin != null && _form._plugin._midiProcessor != null)
+                _form._plugin._midiProcessor.LearnMode = Common.LEARN_NOTHING;
+            base.OnFormClosed(e);
+        }
+    }
+}
