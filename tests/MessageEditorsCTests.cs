@@ -1,0 +1,564 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MidiProcessor.Tests
+{
+    /// <summary>
+    /// The Filter/Transform, Cancel F/T, Stop Changing Controller, Send Group and Variable Event
+    /// editors, opened from the panel as a user does, and what the processing code then does with
+    /// the host's MIDI and sends to the host.
+    /// </summary>
+    public class MessageEditorsCTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// Starts the open action on the UI thread without waiting for it (it shows a modal dialog)
+        /// and returns the dialog once it shows.
+        /// </summary>
+        static T Open<T>(PluginFixture p, Action open) where T : Form
+        {
+            T dialog = null;
+            Ui.Run(() =>
+            {
+                Ui.WhenShown<T>(d => dialog = d);
+                p.UI.BeginInvoke(open);
+            });
+            for (int i = 0; i < 400 && dialog == null; i++)
+                Thread.Sleep(50);
+            Assert.NotNull(dialog);
+            return dialog;
+        }
+
+        /// <summary>
+        /// Opens the dialog from the Add menu entry with the given text; with no row selected the
+        /// new message goes to the end of the list.
+        /// </summary>
+        static T Add<T>(PluginFixture p, string entry) where T : Form
+        {
+            Ui.Run(() => p.UI.listView.SelectedIndices.Clear());
+            var menu = (ContextMenuStrip)typeof(MidiProcessorUI).GetField("contextMenuStrip1", Private).GetValue(p.UI);
+            return Open<T>(p, () => menu.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick());
+        }
+
+        static T Edit<T>(PluginFixture p, int row) where T : Form
+        {
+            Ui.Run(() => Select(p, row));
+            return Open<T>(p, () => Find<Button>(p.UI, "EditBtn").PerformClick());
+        }
+
+        static void Select(PluginFixture p, params int[] rows)
+        {
+            p.UI.listView.SelectedIndices.Clear();
+            foreach (int row in rows)
+                p.UI.listView.Items[row].Selected = true;
+        }
+
+        static T Find<T>(Control c, string name) where T : Control
+        {
+            return (T)c.Controls.Find(name, true)[0];
+        }
+
+        static void Set(Form d, string name, object value)
+        {
+            Ui.Run(() =>
+            {
+                Control c = d.Controls.Find(name, true)[0];
+                if (c is NumericUpDown) ((NumericUpDown)c).Value = Convert.ToDecimal(value);
+                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = (int)value;
+                else if (c is CheckBox) ((CheckBox)c).Checked = (bool)value;
+                else if (c is RadioButton) ((RadioButton)c).Checked = (bool)value;
+                else c.Text = (string)value;
+            });
+        }
+
+        static int Num(Form d, string name)
+        {
+            return (int)Get(d, name);
+        }
+
+        static object Get(Form d, string name)
+        {
+            return Ui.Run<object>(() =>
+            {
+                Control c = d.Controls.Find(name, true)[0];
+                if (c is NumericUpDown) return (int)((NumericUpDown)c).Value;
+                if (c is ComboBox) return ((ComboBox)c).SelectedIndex;
+                return c.Text;
+            });
+        }
+
+        /// <summary>
+        /// Checks exactly the given rows of a checked list of the dialog.
+        /// </summary>
+        static void Check(Form d, string name, params int[] rows)
+        {
+            Ui.Run(() =>
+            {
+                var list = Find<CheckedListBox>(d, name);
+                for (int i = 0; i < list.Items.Count; i++)
+                    list.SetItemChecked(i, rows.Contains(i));
+            });
+        }
+
+        static int[] Checked(Form d, string name)
+        {
+            return Ui.Run(() => Find<CheckedListBox>(d, name).CheckedIndices.Cast<int>().ToArray());
+        }
+
+        /// <summary>
+        /// Presses a button of the dialog; when that closes it, waits until the modal loop has
+        /// ended, so the panel's code after ShowDialog has run before this returns.
+        /// </summary>
+        static void Press(Form d, string button)
+        {
+            Ui.Run(() => Find<Button>(d, button).PerformClick());
+            for (int i = 0; i < 200 && Ui.Run(() => d.DialogResult != DialogResult.None && d.Visible); i++)
+                Thread.Sleep(10);
+            Ui.Settle();
+        }
+
+        /// <summary>
+        /// Ticks the Host rows of the panel's MIDI In and MIDI Out lists: the host's MIDI goes
+        /// through the processor and its output goes to the host.
+        /// </summary>
+        static void HostInAndOut(PluginFixture p)
+        {
+            Ui.Run(() =>
+            {
+                foreach (var combo in new[] { p.UI.MidiInList, p.UI.MidiOutList })
+                {
+                    var list = (CheckedListBox)combo.DropDownControl;
+                    list.SetItemChecked(list.Items.Count - 1, true);
+                    list.SelectedIndex = list.Items.Count - 1;
+                }
+            });
+            p.Blocks();
+        }
+
+        /// <summary>
+        /// Selects the rows and presses Send Selected, then runs the blocks; returns what the host
+        /// received.
+        /// </summary>
+        static string[] Send(PluginFixture p, int blocks, params int[] rows)
+        {
+            p.Take();
+            Ui.Run(() =>
+            {
+                Select(p, rows);
+                Find<Button>(p.UI, "SendBtn").PerformClick();
+            });
+            p.Blocks(blocks);
+            return p.Take().ToArray();
+        }
+
+        /// <summary>
+        /// Plays the hex lines from the host, one block each; returns what the host received.
+        /// </summary>
+        static string[] Play(PluginFixture p, params string[] lines)
+        {
+            var sent = new List<string>();
+            p.Take();
+            foreach (string line in lines)
+            {
+                p.Midi(line);
+                p.Blocks();
+                sent.AddRange(p.Take());
+            }
+            return sent.ToArray();
+        }
+
+        static string RowText(PluginFixture p, int row)
+        {
+            return Ui.Run(() => p.UI.listView.Items[row].Text);
+        }
+
+        /// <summary>
+        /// A Controller message as the Add menu makes it (type 0, output to the host), put in the
+        /// list directly.
+        /// </summary>
+        static MessageItem Controller(PluginFixture p, int cc, int value)
+        {
+            var m = new MessageItem { Enabled = true, Name = "CC " + cc, Description = "", Channel = 0xB0, Param1 = (byte)cc, Param2 = (byte)value };
+            m.Variables.Add("Channel", 0);
+            m.Variables.Add("Controller", 0);
+            m.Variables.Add("Value", 0);
+            m.Trans1.Channel[0] = 5;
+            Ui.Run(() =>
+            {
+                p.UI.mList.Add(m);
+                p.UI.FillList(true);
+            });
+            return m;
+        }
+
+        /// <summary>
+        /// Adds a Filter/Transform from the Add menu: Note On on channel 1 becomes Control Change 7
+        /// on channel 2 with the velocity scaled into 20..40, and the note is filtered.
+        /// </summary>
+        static MessageItem AddNoteToCcTransform(PluginFixture p)
+        {
+            var d = Add<Transform>(p, "MIDI Filter/Transform Message");
+            Set(d, "NameBox", "Note to CC");
+            Check(d, "srcKinds", 1);
+            Check(d, "srcChannels", 0);
+            Set(d, "dstKind", 4);
+            Set(d, "dstChannel", 1);
+            Set(d, "dstCtrlType", 1);
+            Set(d, "dstCtrlV1", 7);
+            Set(d, "dstValType", 2);
+            Set(d, "dstValV1", 20);
+            Set(d, "dstValV2", 40);
+            Assert.True(Ui.Run(() => Find<CheckBox>(d, "filterBox").Checked));
+            Press(d, "OKBtn");
+            return p.UI.mList.Last();
+        }
+
+        [Fact]
+        public void FilterTransformTransformsMatchingNotesDropsFilteredOnesAndPassesTheRest()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                MessageItem t = AddNoteToCcTransform(p);
+                Assert.Equal(MessageItem.MessageType.ChangeActiveState, t.Type);
+                Assert.Equal(new[] { 1 }, t.Trans1.Status);
+                Assert.Equal(new[] { 0 }, t.Trans1.Channel);
+                Assert.Equal(new[] { 4, 1, 1, 7, 2, 20, 40 }, new[] { t.Trans2.Status[0], t.Trans2.Channel[0],
+                    t.Trans2.ControllerType, t.Trans2.ControllerV1, t.Trans2.ValueType, t.Trans2.ValueV1, t.Trans2.ValueV2 });
+                Assert.Equal("", t.Description);
+
+                // Not active yet: the note passes.
+                Assert.Equal(new[] { "90 3C 40" }, Play(p, "90 3C 40"));
+
+                Send(p, 2, 0);
+                Assert.EndsWith(" [R]", RowText(p, 0));
+                // Velocity 127 -> 40, 64 -> 20 + 20 * 64 / 127 = 30; the note itself is filtered.
+                Assert.Equal(new[] { "B1 07 28", "B1 07 1E" }, Play(p, "90 3C 7F", "90 3C 40"));
+                // Another channel or kind does not match and passes.
+                Assert.Equal(new[] { "91 3C 40", "80 3C 00" }, Play(p, "91 3C 40", "80 3C 00"));
+
+                // Edited to <None> it only filters; without Filter it adds its output to the note.
+                var d = Edit<Transform>(p, 0);
+                Assert.Equal(4, Num(d, "dstKind"));
+                Set(d, "dstKind", 0);
+                Press(d, "OKBtn");
+                Assert.Empty(Play(p, "90 3C 40"));
+                d = Edit<Transform>(p, 0);
+                Set(d, "dstKind", 4);
+                Set(d, "filterBox", false);
+                Press(d, "OKBtn");
+                Assert.Equal(new[] { "90 3C 7F", "B1 07 28" }, Play(p, "90 3C 7F").OrderBy(e => e).ToArray());
+            }
+        }
+
+        [Fact]
+        public void CancelFilterTransformStopsTheTransform()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                MessageItem t = AddNoteToCcTransform(p);
+                Controller(p, 1, 1);
+
+                var c = Add<CancelTransform>(p, "Stop MIDI F/T Message");
+                // Only Filter/Transform messages are offered, and one must be chosen.
+                Assert.Equal(1, Ui.Run(() => Find<CheckedListBox>(c, "itemsList").Items.Count));
+                Press(c, "OKBtn");
+                Assert.True(Ui.Run(() => c.Visible));
+                Assert.NotEqual("", Get(c, "errLabel"));
+                Check(c, "itemsList", 0);
+                Press(c, "OKBtn");
+                MessageItem cancel = p.UI.mList[2];
+                Assert.Equal(MessageItem.MessageType.ChangeActiveScene, cancel.Type);
+                Assert.Same(t, cancel.MessagesToStop.Single());
+
+                Send(p, 2, 0);
+                Assert.EndsWith(" [R]", RowText(p, 0));
+                Assert.Equal(new[] { "B1 07 28" }, Play(p, "90 3C 7F"));
+
+                Send(p, 2, 2);
+                Assert.DoesNotContain("[R]", RowText(p, 0));
+                Assert.Equal(new[] { "90 3C 7F" }, Play(p, "90 3C 7F"));
+
+                // Edit shows the choice.
+                c = Edit<CancelTransform>(p, 2);
+                Assert.Equal(new[] { 0 }, Checked(c, "itemsList"));
+                Press(c, "CancelBtn");
+            }
+        }
+
+        [Fact]
+        public void StopChangingControllerStopsARunningRamp()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                var cc = Add<ContController>(p, "Changing Controller");
+                Set(cc, "KindCombo", 3);
+                Set(cc, "Data1UpDown", 1);
+                Set(cc, "StartUpDown", 0);
+                Set(cc, "EndUpDown", 127);
+                Set(cc, "TimeUpDown", 1000);
+                Set(cc, "CyclicBox", true);
+                Press(cc, "OKBtn");
+                MessageItem ramp = p.UI.mList.Single();
+
+                var s = Add<StopContController>(p, "Stop Changing Controller");
+                Assert.Equal(1, Ui.Run(() => Find<CheckedListBox>(s, "itemsList").Items.Count));
+                Check(s, "itemsList", 0);
+                Press(s, "OKBtn");
+                MessageItem stop = p.UI.mList[1];
+                Assert.Equal(MessageItem.MessageType.NextScene, stop.Type);
+                Assert.Same(ramp, stop.MessagesToStop.Single());
+
+                // The ramp runs: CC 1 values keep coming, block after block.
+                string[] running = Send(p, 20, 0);
+                Assert.True(running.Length > 10);
+                Assert.All(running, e => Assert.StartsWith("B0 01 ", e));
+                Assert.EndsWith(" [R]", RowText(p, 0));
+
+                Send(p, 2, 1);
+                Assert.DoesNotContain("[R]", RowText(p, 0));
+                p.Take();
+                p.Blocks(20);
+                Assert.Empty(p.Take());
+            }
+        }
+
+        [Fact]
+        public void SendGroupSendsExactlyItsGroupsMembers()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                MessageItem a = Controller(p, 1, 11), b = Controller(p, 2, 22), c = Controller(p, 3, 33);
+                Ui.Run(() =>
+                {
+                    p.UI.groups.Add(new GroupItem { Name = "odd", Description = "" });
+                    p.UI.groups.Add(new GroupItem { Name = "even", Description = "" });
+                });
+                a.GroupNum.Add(0);
+                c.GroupNum.Add(0);
+                b.GroupNum.Add(1);
+
+                var d = Add<SendGroup>(p, "Send Group(s) Message");
+                Press(d, "OKBtn");
+                Assert.NotEqual("", Get(d, "errLabel"));
+                Check(d, "itemsList", 0);
+                Press(d, "OKBtn");
+                MessageItem sg = p.UI.mList[3];
+                Assert.Equal(MessageItem.MessageType.SelectGroup, sg.Type);
+                Assert.Same(p.UI.groups[0], sg.Groups.Single());
+
+                // S1: the members of "odd" go out, once each; not "even", not the whole list.
+                Assert.Equal(new[] { "B0 01 0B", "B0 03 21" }, Send(p, 4, 3));
+
+                // A group this message belongs to is not offered.
+                sg.GroupNum.Add(1);
+                d = Edit<SendGroup>(p, 3);
+                Assert.Equal(1, Ui.Run(() => Find<CheckedListBox>(d, "itemsList").Items.Count));
+                Assert.Equal(new[] { 0 }, Checked(d, "itemsList"));
+                Press(d, "CancelBtn");
+            }
+        }
+
+        [Fact]
+        public void VariableEventSetsIncrementsAndDecrementsByTheVariablesType()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                var vars = new[]
+                {
+                    new Var { Name = "saturate", Description = "", Type = 0, LBound = 0, UBound = 10 },
+                    new Var { Name = "wrap", Description = "", Type = 1, LBound = 0, UBound = 9 },
+                    new Var { Name = "bounce", Description = "", Type = 2, LBound = 0, UBound = 10, Up = true },
+                };
+                Ui.Run(() => p.UI.variables.AddRange(vars));
+                MessageItem bound = Controller(p, 7, 0);
+                bound.Variables["Value"] = 1;
+
+                var d = Add<Variable>(p, "Variable");
+                Check(d, "targetsList");
+                Press(d, "OKBtn");
+                Assert.NotEqual("", Get(d, "errLabel"));
+                Check(d, "targetsList", 0, 1, 2);
+                Set(d, "opBox", 0);
+                Set(d, "sourceBox", 0);
+                Set(d, "valueBox", 8);
+                Press(d, "OKBtn");
+                MessageItem ev = p.UI.mList[1];
+                Assert.Equal(MessageItem.MessageType.Generator, ev.Type);
+                Assert.Equal(new[] { 0, 1, 2 }, ev.Trans1.Channel);
+
+                Send(p, 2, 1);
+                Assert.Equal(new[] { 8, 8, 8 }, vars.Select(v => v.Value));
+
+                // +5: saturates at 10, wraps to 3, bounces off 10 to 7.
+                d = Edit<Variable>(p, 1);
+                Assert.Equal(8, Num(d, "valueBox"));
+                Set(d, "opBox", 1);
+                Set(d, "valueBox", 5);
+                Press(d, "OKBtn");
+                Send(p, 2, 1);
+                Assert.Equal(new[] { 10, 3, 7 }, vars.Select(v => v.Value));
+
+                // -4: 6, wraps below 0 to 9, and the bounce goes on down to 3.
+                d = Edit<Variable>(p, 1);
+                Set(d, "opBox", 2);
+                Set(d, "valueBox", 4);
+                Press(d, "OKBtn");
+                Send(p, 2, 1);
+                Assert.Equal(new[] { 6, 9, 3 }, vars.Select(v => v.Value));
+
+                // Set clamps into the bounds; the bound message then plays the new value.
+                d = Edit<Variable>(p, 1);
+                Set(d, "opBox", 0);
+                Set(d, "valueBox", 50);
+                Press(d, "OKBtn");
+                Send(p, 2, 1);
+                Assert.Equal(new[] { 10, 9, 10 }, vars.Select(v => v.Value));
+                Assert.Equal(new[] { "B0 07 0A" }, Send(p, 2, 0));
+
+                // Random between two bounds: the lower one must not exceed the upper one.
+                d = Edit<Variable>(p, 1);
+                Set(d, "sourceBox", 2);
+                Set(d, "lowBox", 5);
+                Set(d, "highBox", 4);
+                Press(d, "OKBtn");
+                Assert.NotEqual("", Get(d, "errLabel"));
+                Set(d, "highBox", 6);
+                Press(d, "OKBtn");
+                Assert.Equal(new[] { 2, 5, 6 }, new[] { (int)ev.Param2, ev.WaitAfter, ev.WaitAfterCounter });
+                Send(p, 2, 1);
+                Assert.Equal(new[] { 5, 5, 5 }, vars.Select(v => v.Value));
+            }
+        }
+
+        [Fact]
+        public void TransformFieldsAreLearnedFromHostMidiAndCancelKeepsTheItem()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                MessageItem t = AddNoteToCcTransform(p);
+                var d = Edit<Transform>(p, 0);
+                Press(d, "learnSrc");
+                Assert.Equal(51, p.Plugin._midiProcessor.LearnMode);
+                p.Midi("93 40 50");
+                p.Blocks(2);
+                Assert.Equal(new[] { 1 }, Checked(d, "srcKinds"));
+                Assert.Equal(new[] { 3 }, Checked(d, "srcChannels"));
+                Assert.Equal(new[] { 1, 0x40, 1, 0x50 }, new[] { Num(d, "srcCtrlType"), Num(d, "srcCtrlV1"), Num(d, "srcValType"), Num(d, "srcValV1") });
+
+                Press(d, "learnDstKind");
+                Assert.Equal(52, p.Plugin._midiProcessor.LearnMode);
+                p.Midi("E5 00 40");
+                p.Blocks(2);
+                Assert.Equal(new[] { 7, 5 }, new[] { Num(d, "dstKind"), Num(d, "dstChannel") });
+                Assert.Equal(0, p.Plugin._midiProcessor.LearnMode);
+
+                Press(d, "learnDst");
+                Press(d, "CancelBtn");
+                Assert.Equal(0, p.Plugin._midiProcessor.LearnMode);
+                Assert.Equal(new[] { 1 }, t.Trans1.Status);
+                Assert.Equal(new[] { 0 }, t.Trans1.Channel);
+                Assert.Equal(4, t.Trans2.Status[0]);
+
+                // Validation: no source channel, and division by 0, keep the dialog open.
+                d = Edit<Transform>(p, 0);
+                Check(d, "srcChannels");
+                Press(d, "OKBtn");
+                Assert.True(Ui.Run(() => d.Visible));
+                Check(d, "srcChannels", 0);
+                Set(d, "dstCtrlType", 8);
+                Set(d, "dstCtrlV1", 0);
+                Press(d, "OKBtn");
+                Assert.True(Ui.Run(() => d.Visible));
+                Press(d, "CancelBtn");
+                Assert.Equal(1, t.Trans2.ControllerType);
+            }
+        }
+
+        [Fact]
+        public void ValueByteTestScalesFromTheValueRangeInBothPasses()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                var d = Add<Transform>(p, "MIDI Filter/Transform Message");
+                Check(d, "srcKinds", 1);
+                Check(d, "srcChannels", 0);
+                Set(d, "srcValType", 2);
+                Set(d, "srcValV1", 64);
+                Set(d, "srcValV2", 127);
+                Set(d, "dstKind", 8);
+                Set(d, "dstChannel", 16);
+                Set(d, "dstValType", 2);
+                Set(d, "dstValV1", 0);
+                Set(d, "dstValV2", 127);
+                Press(d, "OKBtn");
+                Send(p, 2, 0);
+
+                // S6: velocities 64..127 are spread over 0..127; 100 -> 127 * 36 / 63 = 72.
+                string[] expected = { "90 3C 00", "90 3C 48", "90 3C 7F", "90 3C 1E" };
+                Assert.Equal(expected, Play(p, "90 3C 40", "90 3C 64", "90 3C 7F", "90 3C 1E"));
+
+                d = Edit<Transform>(p, 0);
+                Set(d, "postRadio", true);
+                Press(d, "OKBtn");
+                Assert.False(p.UI.mList[0].WithWaitAfterWholeCycle);
+                Assert.Equal(expected, Play(p, "90 3C 40", "90 3C 64", "90 3C 7F", "90 3C 1E"));
+            }
+        }
+
+        /// <summary>
+        /// Plays a note and counts the blocks until the transform's delayed output reaches the host.
+        /// </summary>
+        static int DelayBlocks(PluginFixture p)
+        {
+            p.Take();
+            p.Midi("90 3C 7F");
+            for (int block = 0; block < 100; block++)
+            {
+                p.Blocks();
+                if (p.Take().Contains("B1 07 28"))
+                    return block;
+            }
+            return -1;
+        }
+
+        [Fact]
+        public void TransformDelayInMillisecondsOrBeatsIsCountedInSamples()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                AddNoteToCcTransform(p);
+                var d = Edit<Transform>(p, 0);
+                Set(d, "delayBox", true);
+                Set(d, "msRadio", true);
+                Set(d, "waitTime", 250);
+                Press(d, "OKBtn");
+                Send(p, 2, 0);
+                // 250 ms at 44100 Hz is 11025 samples, 21.5 blocks of 512.
+                Assert.InRange(DelayBlocks(p), 21, 23);
+
+                // S5: 1/4 beat at 120 bpm is 125 ms, 5512 samples, 10.8 blocks (not 125 samples).
+                d = Edit<Transform>(p, 0);
+                Set(d, "beatRadio", true);
+                Set(d, "beatNum", 1);
+                Set(d, "beatDen", 4);
+                Press(d, "OKBtn");
+                Assert.False(p.UI.mList[0].TwoWay);
+                Assert.InRange(DelayBlocks(p), 10, 12);
+            }
+        }
+    }
+}
