@@ -138,14 +138,14 @@ namespace MidiProcessor
             SW.Write("Number of available MIDI In devices: " + NAudio.Midi.MidiIn.NumberOfDevices.ToString() + Environment.NewLine);
             SW.Write("Selected MIDI In devices: " + Environment.NewLine);
 
-            foreach (NAudio.Midi.MidiIn t2 in _form.MidiInDevice)
-                SW.Write(" " + (string)_form.MidiInList.SelectedItem + Environment.NewLine);
+            foreach (object t2 in ((CheckedListBox)_form.MidiInList.DropDownControl).CheckedItems)
+                SW.Write(" " + t2 + Environment.NewLine);
 
             SW.Write("Number of available MIDI Out devices: " + NAudio.Midi.MidiOut.NumberOfDevices.ToString() + Environment.NewLine);
             SW.Write("Selected MIDI Out devices: " + Environment.NewLine);
 
-            foreach (NAudio.Midi.MidiOut t2 in _form.MidiOutDevice)
-                SW.Write(" " + (string)_form.MidiOutList.SelectedItem + Environment.NewLine);
+            foreach (object t2 in ((CheckedListBox)_form.MidiOutList.DropDownControl).CheckedItems)
+                SW.Write(" " + t2 + Environment.NewLine);
 
             SW.Write(Environment.NewLine);
             // Each item of the channel drop-down is printed with its checked state.
@@ -271,7 +271,7 @@ namespace MidiProcessor
                 SW.Write(Environment.NewLine);
                 SW.Write("Name: " + m.Name + Environment.NewLine);
                 SW.Write("Description: " + m.Description + Environment.NewLine);
-                SW.Write("Variables used: " + m.Description + Environment.NewLine);
+                SW.Write("Variables used: " + Environment.NewLine);
 
                 foreach (KeyValuePair<string, int> pair in m.Variables)
                 {
@@ -284,11 +284,10 @@ namespace MidiProcessor
                 string groupnum = "";
                 foreach (int i in m.GroupNum)
                 {
-                    groupnum += " " + i.ToString();
+                    groupnum += " " + (i + 1).ToString();
                 }
-                // A group list holding exactly one entry is reported as none. Any other count
-                // prints every group number.
-                SW.Write("Group(s):" + (m.GroupNum.Count == 1 ? " <none>" : groupnum) + Environment.NewLine);
+                // An empty group list is reported as none.
+                SW.Write("Group(s):" + (m.GroupNum.Count == 0 ? " <none>" : groupnum) + Environment.NewLine);
                 SW.Write("Linked: " + (m.Linked != null).ToString() + Environment.NewLine);
                 SW.Write(Environment.NewLine);
                 SW.Write(Environment.NewLine);
@@ -410,7 +409,7 @@ namespace MidiProcessor
                         SW.Write("Source Channel(s): " + Environment.NewLine);
 
                         foreach (int t2 in m.Trans1.Channel)
-                            SW.Write(" " + t2 + Environment.NewLine);
+                            SW.Write(" " + (t2 + 1) + Environment.NewLine);
 
                         SW.Write("Source Controller Type: " + ControllerTable[m.Trans1.ControllerType] + Environment.NewLine);
                         t = m.Trans1.ControllerV1;
@@ -638,6 +637,7 @@ namespace MidiProcessor
                             reader.ReadBoolean();
                             reader.ReadBoolean();
                             reader.ReadBoolean();
+                            for (int k = 0; k < 9; k++) reader.ReadInt32(); // the scene remote-control ints
                             reader.ReadInt32();
                             reader.ReadInt32();
                             reader.ReadInt32();
@@ -877,7 +877,7 @@ namespace MidiProcessor
                                     kk = _form.groups.FindIndex(f => f.Name == tempg.Name);
                                 }
                                 _form.groups.Add(tempg);
-                                _form.GroupsList.Items.Add(_form.groups[g].Name);
+                                _form.GroupsList.Items.Add(tempg.Name);
                             }
 
 
@@ -891,13 +891,13 @@ namespace MidiProcessor
                                 {
                                     int temp = reader.ReadInt32();
                                     for (int j = 0; j < temp; j++)
-                                        _form._plugin.mList[i].MessagesToStop.Add(_form._plugin.mList[reader.ReadInt32()]);
+                                        _form._plugin.mList[baseMessageNumber + i].MessagesToStop.Add(_form._plugin.mList[reader.ReadInt32() + baseMessageNumber]);
                                 }
                                 if (reader.ReadBoolean() == true)
                                 {
                                     int temp = reader.ReadInt32();
                                     for (int j = 0; j < temp; j++)
-                                        _form._plugin.mList[i].Groups.Add(_form._plugin._pluginEditor.Groups[reader.ReadInt32()]);
+                                        _form._plugin.mList[baseMessageNumber + i].Groups.Add(_form._plugin._pluginEditor.Groups[reader.ReadInt32() + baseGroupNumber]);
 
                                 }
                             }
@@ -931,10 +931,9 @@ namespace MidiProcessor
                                 temp4.ValueV1 = reader.ReadByte();
                                 temp4.ValueV2 = reader.ReadByte();
                                 temp4.Filter = reader.ReadBoolean();
-                                // baseMessageNum is read after all file messages have been
-                                // appended, so it already includes them. File message indices for
-                                // triggers are added to this count.
-                                int tt = reader.ReadInt32(), baseMessageNum = _form._plugin.mList.Count;
+                                // File message indices for triggers are shifted past the messages
+                                // that were open before the merge.
+                                int tt = reader.ReadInt32(), baseMessageNum = baseMessageNumber;
                                 for (int i = 0; i < tt; i++)
                                 {
                                     temp4.mitem.Add(_form._plugin.mList[reader.ReadInt32() + baseMessageNum]);
@@ -963,7 +962,7 @@ namespace MidiProcessor
                                 // offset applied at read time changes which of these branches is
                                 // taken.
                                 if (temp5.Key > -1 + baseMessageNumber)
-                                    temp5.Linked = _form.mList[temp5.Key + baseMessageNumber];
+                                    temp5.Linked = _form.mList[temp5.Key];
                                 else if (temp5.Key == -1 + baseMessageNumber)
                                     temp5.Linked = null;
                                 else
@@ -979,6 +978,7 @@ namespace MidiProcessor
                                 // loop must run over exactly the messages added from this file so
                                 // the reader stays aligned with the stream.
                                 temp5.LinkNum = reader.ReadInt32();
+                                if (temp5.LinkNum != -1) temp5.LinkNum += _form.linkedCounter;
                             }
 
 
@@ -1029,6 +1029,7 @@ namespace MidiProcessor
                             reader.ReadBoolean();
                             reader.ReadBoolean();
                             reader.ReadBoolean();
+                            for (int k = 0; k < 9; k++) reader.ReadInt32(); // the scene remote-control ints
                             reader.ReadInt32();
                             reader.ReadInt32();
                             reader.ReadInt32();
@@ -1230,7 +1231,7 @@ namespace MidiProcessor
                                     kk = _form.groups.FindIndex(f => f.Name == tempg.Name);
                                 }
                                 _form.groups.Add(tempg);
-                                _form.GroupsList.Items.Add(_form.groups[g].Name);
+                                _form.GroupsList.Items.Add(tempg.Name);
                             }
 
 
@@ -1240,13 +1241,13 @@ namespace MidiProcessor
                                 {
                                     int temp = reader.ReadInt32();
                                     for (int j = 0; j < temp; j++)
-                                        _form._plugin.mList[i].MessagesToStop.Add(_form._plugin.mList[reader.ReadInt32()]);
+                                        _form._plugin.mList[baseMessageNumber + i].MessagesToStop.Add(_form._plugin.mList[reader.ReadInt32() + baseMessageNumber]);
                                 }
                                 if (reader.ReadBoolean() == true)
                                 {
                                     int temp = reader.ReadInt32();
                                     for (int j = 0; j < temp; j++)
-                                        _form._plugin.mList[i].Groups.Add(_form._plugin._pluginEditor.Groups[reader.ReadInt32()]);
+                                        _form._plugin.mList[baseMessageNumber + i].Groups.Add(_form._plugin._pluginEditor.Groups[reader.ReadInt32() + baseGroupNumber]);
 
                                 }
                             }
@@ -1280,7 +1281,7 @@ namespace MidiProcessor
                                 temp4.ValueV1 = reader.ReadByte();
                                 temp4.ValueV2 = reader.ReadByte();
                                 temp4.Filter = reader.ReadBoolean();
-                                int tt = reader.ReadInt32(), baseMessageNum = _form._plugin.mList.Count;
+                                int tt = reader.ReadInt32(), baseMessageNum = baseMessageNumber;
                                 for (int i = 0; i < tt; i++)
                                 {
                                     temp4.mitem.Add(_form._plugin.mList[reader.ReadInt32() + baseMessageNum]);
@@ -1300,7 +1301,7 @@ namespace MidiProcessor
                             {
                                 MessageItem temp5 = _form.mList[i];
                                 if (temp5.Key > -1 + baseMessageNumber)
-                                    temp5.Linked = _form.mList[temp5.Key + baseMessageNumber];
+                                    temp5.Linked = _form.mList[temp5.Key];
                                 else if (temp5.Key == -1 + baseMessageNumber)
                                     temp5.Linked = null;
                                 else
@@ -1310,6 +1311,7 @@ namespace MidiProcessor
                                 else
                                     temp5.Base = null;
                                 temp5.LinkNum = reader.ReadInt32();
+                                if (temp5.LinkNum != -1) temp5.LinkNum += _form.linkedCounter;
                             }
 
 
