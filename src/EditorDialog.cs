@@ -55,13 +55,18 @@ namespace MidiProcessor
         }
 
         /// <summary>
-        /// Learning ends when the dialog closes.
+        /// Learning ends when the dialog closes. The callers never dispose the dialog, so it lets go
+        /// of its owner and of the message boxes it owned here: Mono's finalizer would otherwise
+        /// detach them from a form that may already be gone, which aborts the process.
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             if (_form != null && _form._plugin != null && _form._plugin._midiProcessor != null)
                 _form._plugin._midiProcessor.LearnMode = Common.LEARN_NOTHING;
             base.OnFormClosed(e);
+            foreach (Form owned in OwnedForms)
+                owned.Owner = null;
+            Owner = null;
         }
     }
 }
