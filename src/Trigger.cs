@@ -139,9 +139,11 @@ namespace MidiProcessor
                 for (int i = 0; i < 4; i++)
                 {
                     int mode = i;
-                    learnBtns[i] = new Button { Text = learnTexts[i], Location = new Point(248, learnTops[i]), Size = new Size(80, 23) };
+                    // Outside the fields, which are disabled while no trigger is shown: learning
+                    // then adds one.
+                    learnBtns[i] = new Button { Text = learnTexts[i], Location = new Point(160 + 248, learnTops[i]), Size = new Size(80, 23) };
                     learnBtns[i].Click += (s, e) => { if (shown < 0) AddNew(); learn(mode); };
-                    fields.Controls.Add(learnBtns[i]);
+                    Controls.Add(learnBtns[i]);
                 }
                 filter = new CheckBox { Text = "Filter", Location = new Point(248, 30), Size = new Size(80, 20) };
                 fields.Controls.Add(filter);
