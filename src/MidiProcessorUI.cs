@@ -540,10 +540,14 @@ namespace MidiProcessor
                             }
                         // Removes a group entirely when this item is counted as its only member,
                         // judged by the rows currently in the list view. The group's entry in
-                        // groups and in comboBox3 are removed at the same index. Send-group
-                        // messages (type 9) that are left with no groups are then deleted.
+                        // groups and in comboBox3 are removed at the same index, and the higher
+                        // group numbers of every message move down by one; the highest groups go
+                        // first so the lower numbers still hold. Send-group messages (type 9) that
+                        // are left with no groups are then deleted.
                         var c = 0;
-                        foreach (var num in item.GroupNum)
+                        var nums = new List<int>(item.GroupNum);
+                        nums.Sort((x, y) => y.CompareTo(x));
+                        foreach (var num in nums)
                         {
                             c = 0;
                             for (int j = 0; j < MapListVw.Items.Count; j++)
@@ -563,6 +567,10 @@ namespace MidiProcessor
                                     }
                                 groups.RemoveAt(num);
                                 comboBox3.Items.RemoveAt(num);
+                                foreach (var msG in mList)
+                                    for (int g = 0; g < msG.GroupNum.Count; g++)
+                                        if (msG.GroupNum[g] > num)
+                                            msG.GroupNum[g]--;
                             }
                         }
 
