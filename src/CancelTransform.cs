@@ -1,57 +1,31 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-
 namespace MidiProcessor
 {
     /// <summary>
     /// Editor of a Cancel MIDI Filter/Transform message (type 7): which Filter/Transform messages
     /// of the list it stops (MessagesToStop, at least one).
     /// </summary>
-    internal partial class CancelTransform : EditorDialog
+    internal class CancelTransform : ChooseItemsDialog
     {
-        /// <summary>
-        /// The list's Filter/Transform messages, in the order itemsList shows them.
-        /// </summary>
-        private List<MessageItem> items = new List<MessageItem>();
+        private const string Title = "Cancel MIDI Filter/Transform Message";
+        private const string Label = "Filter/Transform messages to cancel:";
+        private const string NoneChosen = "Choose at least one Filter/Transform message.";
 
-        public CancelTransform(Type owner) : base(owner)
+        public CancelTransform(Type owner) : base(owner, Title, Label, NoneChosen)
         {
-            InitializeComponent();
         }
 
-        public CancelTransform(WindowWrapper owner) : base(owner)
+        public CancelTransform(WindowWrapper owner) : base(owner, Title, Label, NoneChosen)
         {
-            InitializeComponent();
         }
 
-        protected override void OnLoad(EventArgs e)
+        protected override void Fill()
         {
-            NameBox.Text = mItem.Name;
-            DescBox.Text = mItem.Description ?? "";
-            foreach (MessageItem m in _form.mList)
-                if (m.Type == MessageItem.MessageType.ChangeActiveState)
-                {
-                    items.Add(m);
-                    itemsList.Items.Add(m.Number + ". " + m.Name, mItem.MessagesToStop.Contains(m));
-                }
-            base.OnLoad(e);
+            OfferMessages(MessageItem.MessageType.ChangeActiveState);
         }
 
-        private void OKBtn_Click(object sender, EventArgs e)
+        protected override void Store()
         {
-            if (itemsList.CheckedIndices.Count == 0)
-            {
-                errLabel.Text = "Choose at least one Filter/Transform message.";
-                return;
-            }
-            mItem.Name = NameBox.Text;
-            mItem.Description = DescBox.Text;
-            List<MessageItem> stop = new List<MessageItem>();
-            foreach (int i in itemsList.CheckedIndices)
-                stop.Add(items[i]);
-            mItem.MessagesToStop = stop;
-            DialogResult = DialogResult.Yes;
+            mItem.MessagesToStop = Chosen<MessageItem>();
         }
     }
 }

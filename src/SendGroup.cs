@@ -1,57 +1,33 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-
 namespace MidiProcessor
 {
     /// <summary>
     /// Editor of a Send Group message (type 9): which groups it sends (Groups, at least one). A
     /// group this message belongs to is not offered, since sending it would send itself again.
     /// </summary>
-    internal partial class SendGroup : EditorDialog
+    internal class SendGroup : ChooseItemsDialog
     {
-        /// <summary>
-        /// The offered groups, in the order itemsList shows them.
-        /// </summary>
-        private List<GroupItem> items = new List<GroupItem>();
+        private const string Title = "Send Group Message";
+        private const string Label = "Groups to send:";
+        private const string NoneChosen = "Choose at least one group.";
 
-        public SendGroup(Type owner) : base(owner)
+        public SendGroup(Type owner) : base(owner, Title, Label, NoneChosen)
         {
-            InitializeComponent();
         }
 
-        public SendGroup(WindowWrapper owner) : base(owner)
+        public SendGroup(WindowWrapper owner) : base(owner, Title, Label, NoneChosen)
         {
-            InitializeComponent();
         }
 
-        protected override void OnLoad(EventArgs e)
+        protected override void Fill()
         {
-            NameBox.Text = mItem.Name;
-            DescBox.Text = mItem.Description ?? "";
             for (int i = 0; i < _form.groups.Count; i++)
                 if (!mItem.GroupNum.Contains(i))
-                {
-                    items.Add(_form.groups[i]);
-                    itemsList.Items.Add((i + 1) + ". " + _form.groups[i].Name, mItem.Groups.Contains(_form.groups[i]));
-                }
-            base.OnLoad(e);
+                    Offer(_form.groups[i], (i + 1) + ". " + _form.groups[i].Name, mItem.Groups.Contains(_form.groups[i]));
         }
 
-        private void OKBtn_Click(object sender, EventArgs e)
+        protected override void Store()
         {
-            if (itemsList.CheckedIndices.Count == 0)
-            {
-                errLabel.Text = "Choose at least one group.";
-                return;
-            }
-            mItem.Name = NameBox.Text;
-            mItem.Description = DescBox.Text;
-            List<GroupItem> groups = new List<GroupItem>();
-            foreach (int i in itemsList.CheckedIndices)
-                groups.Add(items[i]);
-            mItem.Groups = groups;
-            DialogResult = DialogResult.Yes;
+            mItem.Groups = Chosen<GroupItem>();
         }
     }
 }

@@ -1,57 +1,31 @@
-using System;
-using System.Collections.Generic;
-using System.Windows.Forms;
-
 namespace MidiProcessor
 {
     /// <summary>
     /// Editor of a Stop Changing Controller message (type 8): which Changing Controller messages
     /// of the list it stops (MessagesToStop, at least one).
     /// </summary>
-    internal partial class StopContController : EditorDialog
+    internal class StopContController : ChooseItemsDialog
     {
-        /// <summary>
-        /// The list's Changing Controller messages, in the order itemsList shows them.
-        /// </summary>
-        private List<MessageItem> items = new List<MessageItem>();
+        private const string Title = "Stop Changing Controller Message";
+        private const string Label = "Changing Controller messages to stop:";
+        private const string NoneChosen = "Choose at least one Changing Controller message.";
 
-        public StopContController(Type owner) : base(owner)
+        public StopContController(Type owner) : base(owner, Title, Label, NoneChosen)
         {
-            InitializeComponent();
         }
 
-        public StopContController(WindowWrapper owner) : base(owner)
+        public StopContController(WindowWrapper owner) : base(owner, Title, Label, NoneChosen)
         {
-            InitializeComponent();
         }
 
-        protected override void OnLoad(EventArgs e)
+        protected override void Fill()
         {
-            NameBox.Text = mItem.Name;
-            DescBox.Text = mItem.Description ?? "";
-            foreach (MessageItem m in _form.mList)
-                if (m.Type == MessageItem.MessageType.SwitchBanks)
-                {
-                    items.Add(m);
-                    itemsList.Items.Add(m.Number + ". " + m.Name, mItem.MessagesToStop.Contains(m));
-                }
-            base.OnLoad(e);
+            OfferMessages(MessageItem.MessageType.SwitchBanks);
         }
 
-        private void OKBtn_Click(object sender, EventArgs e)
+        protected override void Store()
         {
-            if (itemsList.CheckedIndices.Count == 0)
-            {
-                errLabel.Text = "Choose at least one Changing Controller message.";
-                return;
-            }
-            mItem.Name = NameBox.Text;
-            mItem.Description = DescBox.Text;
-            List<MessageItem> stop = new List<MessageItem>();
-            foreach (int i in itemsList.CheckedIndices)
-                stop.Add(items[i]);
-            mItem.MessagesToStop = stop;
-            DialogResult = DialogResult.Yes;
+            mItem.MessagesToStop = Chosen<MessageItem>();
         }
     }
 }

@@ -8,7 +8,7 @@ namespace MidiProcessor
         private System.Windows.Forms.TextBox NameBox;
         private System.Windows.Forms.Label DescLbl;
         private System.Windows.Forms.TextBox DescBox;
-        private System.Windows.Forms.Label HexLbl;
+        protected System.Windows.Forms.Label HexLbl;
         private System.Windows.Forms.TextBox HexBox;
         private System.Windows.Forms.Button HexLearnBtn;
         private System.Windows.Forms.CheckBox SendBPBox;
@@ -124,7 +124,7 @@ namespace MidiProcessor
             this.HexLearnBtn.Location = new System.Drawing.Point(270, 83);
             this.HexLearnBtn.Name = "HexLearnBtn";
             this.HexLearnBtn.Size = new System.Drawing.Size(60, 23);
-            this.HexLearnBtn.Tag = "18";
+            this.HexLearnBtn.Tag = "4";
             this.HexLearnBtn.TabIndex = 6;
             this.HexLearnBtn.Text = "Learn";
             this.HexLearnBtn.UseVisualStyleBackColor = true;
@@ -196,7 +196,7 @@ namespace MidiProcessor
             this.ChannelLearnBtn.Location = new System.Drawing.Point(270, 201);
             this.ChannelLearnBtn.Name = "ChannelLearnBtn";
             this.ChannelLearnBtn.Size = new System.Drawing.Size(60, 23);
-            this.ChannelLearnBtn.Tag = "14";
+            this.ChannelLearnBtn.Tag = "0";
             this.ChannelLearnBtn.TabIndex = 12;
             this.ChannelLearnBtn.Text = "Learn";
             this.ChannelLearnBtn.UseVisualStyleBackColor = true;
@@ -251,7 +251,7 @@ namespace MidiProcessor
             this.BankLearnBtn.Location = new System.Drawing.Point(270, 227);
             this.BankLearnBtn.Name = "BankLearnBtn";
             this.BankLearnBtn.Size = new System.Drawing.Size(60, 23);
-            this.BankLearnBtn.Tag = "15";
+            this.BankLearnBtn.Tag = "1";
             this.BankLearnBtn.TabIndex = 16;
             this.BankLearnBtn.Text = "Learn";
             this.BankLearnBtn.UseVisualStyleBackColor = true;
@@ -289,7 +289,7 @@ namespace MidiProcessor
             this.ProgramLearnBtn.Location = new System.Drawing.Point(270, 253);
             this.ProgramLearnBtn.Name = "ProgramLearnBtn";
             this.ProgramLearnBtn.Size = new System.Drawing.Size(60, 23);
-            this.ProgramLearnBtn.Tag = "16";
+            this.ProgramLearnBtn.Tag = "2";
             this.ProgramLearnBtn.TabIndex = 19;
             this.ProgramLearnBtn.Text = "Learn";
             this.ProgramLearnBtn.UseVisualStyleBackColor = true;
@@ -301,7 +301,7 @@ namespace MidiProcessor
             this.AllLearnBtn.Location = new System.Drawing.Point(12, 282);
             this.AllLearnBtn.Name = "AllLearnBtn";
             this.AllLearnBtn.Size = new System.Drawing.Size(120, 23);
-            this.AllLearnBtn.Tag = "17";
+            this.AllLearnBtn.Tag = "3";
             this.AllLearnBtn.TabIndex = 20;
             this.AllLearnBtn.Text = "Learn Bank/Program";
             this.AllLearnBtn.UseVisualStyleBackColor = true;

@@ -6,7 +6,7 @@ namespace MidiProcessor
 {
     /// <summary>
     /// Editor of a system exclusive message (type 4): the bytes, sent whole, optionally followed
-    /// (after a wait) by a bank and/or program change.
+    /// (after a wait) by a bank and/or program change. AnyMIDIMessage is this editor with more.
     /// </summary>
     internal partial class SysEx : EditorDialog
     {
@@ -18,6 +18,32 @@ namespace MidiProcessor
         public SysEx(WindowWrapper owner) : base(owner)
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The learn mode of the channel; bank, program, all and the message follow it (the Learn
+        /// buttons' Tags count from it).
+        /// </summary>
+        protected virtual int FirstLearnMode { get { return 14; } }
+
+        /// <summary>
+        /// The example the hex error message gives.
+        /// </summary>
+        protected virtual string HexExample { get { return "F0 7E 7F 06 01 F7"; } }
+
+        /// <summary>
+        /// Checks what a subclass adds once the bytes are read; false after telling the user.
+        /// </summary>
+        protected virtual bool CheckMore(byte[] data)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Stores what a subclass adds into mItem.
+        /// </summary>
+        protected virtual void StoreMore()
+        {
         }
 
         /// <summary>
@@ -45,9 +71,11 @@ namespace MidiProcessor
             byte[] data = ParseHex(HexBox.Text);
             if (data == null)
             {
-                MessageBox.Show(this, "Type the message as hex bytes separated by spaces, e.g. F0 7E 7F 06 01 F7.", Text);
+                MessageBox.Show(this, "Type the message as hex bytes separated by spaces, e.g. " + HexExample + ".", Text);
                 return;
             }
+            if (!CheckMore(data))
+                return;
             mItem.Name = NameBox.Text;
             mItem.Description = DescBox.Text;
             mItem.SysExData = data;
@@ -60,34 +88,36 @@ namespace MidiProcessor
             mItem.Param2 = (byte)LsbUpDown.Value;
             mItem.ProgramChangeState = ProgramBox.Checked;
             mItem.Program = (byte)ProgramUpDown.Value;
+            StoreMore();
             DialogResult = DialogResult.Yes;
         }
 
         private void LearnBtn_Click(object sender, EventArgs e)
         {
             LearnLbl.Text = "Learning...";
-            Learn(Convert.ToInt32(((Button)sender).Tag));
+            Learn(FirstLearnMode + Convert.ToInt32(((Button)sender).Tag));
         }
 
         /// <summary>
-        /// Called by the processor from the audio thread with a learned value: 14 channel, 15 bank
-        /// (256 * MSB + LSB), 16 program, 18 the message as hex text. A mode-15 call while mode 15
-        /// is still set and learning is not continuous found no CC0+CC32 pair: it is ignored.
+        /// Called by the processor from the audio thread with a learned value, by mode from
+        /// FirstLearnMode (14 here, 19 in AnyMIDIMessage): +0 channel, +1 bank (256 * MSB + LSB),
+        /// +2 program, +4 the message as hex text. A bank call while the bank mode is still set and
+        /// learning is not continuous found no CC0+CC32 pair: it is ignored.
         /// </summary>
         public void SetMidiLabel(int mode, int value, bool cont, string text, int unused)
         {
-            if (mode == 15 && !cont && _form._plugin._midiProcessor.LearnMode == mode)
+            if (mode == FirstLearnMode + 1 && !cont && _form._plugin._midiProcessor.LearnMode == mode)
                 return;
             OnUI(() => {
-                switch (mode)
+                switch (mode - FirstLearnMode)
                 {
-                    case 14: ChannelUpDown.Value = value + 1; break;
-                    case 15:
+                    case 0: ChannelUpDown.Value = value + 1; break;
+                    case 1:
                         MsbUpDown.Value = value >> 8;
                         LsbUpDown.Value = value & 0xFF;
                         break;
-                    case 16: ProgramUpDown.Value = value; break;
-                    case 18: HexBox.Text = text.Trim(); break;
+                    case 2: ProgramUpDown.Value = value; break;
+                    case 4: HexBox.Text = text.Trim(); break;
                 }
                 if (!cont)
                     LearnLbl.Text = "";

@@ -1,6 +1,6 @@
 namespace MidiProcessor
 {
-    partial class StopContController
+    partial class ChooseItemsDialog
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -69,7 +69,6 @@ namespace MidiProcessor
             this.lblItems.AutoSize = true;
             this.lblItems.Location = new System.Drawing.Point(12, 64);
             this.lblItems.Name = "lblItems";
-            this.lblItems.Text = "Changing Controller messages to stop:";
             // 
             // itemsList
             // 
@@ -109,7 +108,7 @@ namespace MidiProcessor
             this.CancelBtn.Text = "Cancel";
             this.CancelBtn.UseVisualStyleBackColor = true;
             // 
-            // StopContController
+            // ChooseItemsDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -128,10 +127,9 @@ namespace MidiProcessor
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "StopContController";
+            this.Name = "ChooseItemsDialog";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Stop Changing Controller Message";
             this.ResumeLayout(false);
             this.PerformLayout();
 
