@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using VstHost;
+using Xunit;
 
 namespace MidiProcessor.Tests
 {
@@ -182,6 +184,317 @@ namespace MidiProcessor.Tests
                 if (Window != null)
                     Window.Dispose();
             });
+        }
+    }
+
+    /// <summary>
+    /// What the tests do as a user does: on the panel (select rows, tick the Host rows, send) and
+    /// on the windows it opens (open, set and read fields, press buttons, answer message boxes).
+    /// The test files import it with <c>using static</c>.
+    /// </summary>
+    static class UserActions
+    {
+        public const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>
+        /// For each window Open returned, set when the action that showed it has returned (for a
+        /// modal dialog: when the panel's code after ShowDialog has run).
+        /// </summary>
+        static readonly ConditionalWeakTable<Form, ManualResetEvent> returned = new ConditionalWeakTable<Form, ManualResetEvent>();
+
+        public static T Field<T>(MidiProcessorUI ui, string name)
+        {
+            return (T)typeof(MidiProcessorUI).GetField(name, Private).GetValue(ui);
+        }
+
+        /// <summary>
+        /// The control of that name at any depth below the parent.
+        /// </summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Waits until a visible form that matches shows, and returns it.
+        /// </summary>
+        public static Form WaitFor(Func<Form, bool> match)
+        {
+            for (int i = 0; i < 400; i++)
+            {
+                Form f = Ui.Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && match(x)));
+                if (f != null)
+                    return f;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("The form did not show");
+        }
+
+        /// <summary>
+        /// Starts the open action on the UI thread without waiting for it (it may show a modal
+        /// dialog) and returns the window of that kind once it shows (not one a failed test left
+        /// open).
+        /// </summary>
+        public static T Open<T>(PluginFixture p, Action open) where T : Form
+        {
+            var before = Ui.Run(() => Application.OpenForms.OfType<T>().Where(f => f.Visible).ToList());
+            var done = new ManualResetEvent(false);
+            Ui.Run(() => p.UI.BeginInvoke(new Action(() => { try { open(); } finally { done.Set(); } })));
+            var window = (T)WaitFor(f => f is T && !before.Contains((T)f));
+            returned.Remove(window);
+            returned.Add(window, done);
+            return window;
+        }
+
+        public static T OpenFromPanel<T>(PluginFixture p, string button) where T : Form
+        {
+            return Open<T>(p, () => Find<Button>(p.UI, button).PerformClick());
+        }
+
+        /// <summary>
+        /// Opens the dialog from the Add menu entry with the given text; with no row selected the
+        /// new message goes to the end of the list.
+        /// </summary>
+        public static T Add<T>(PluginFixture p, string entry) where T : Form
+        {
+            Select(p);
+            var menu = Field<ContextMenuStrip>(p.UI, "contextMenuStrip1");
+            return Open<T>(p, () => menu.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick());
+        }
+
+        public static T Edit<T>(PluginFixture p, int row) where T : Form
+        {
+            Select(p, row);
+            return OpenFromPanel<T>(p, "EditBtn");
+        }
+
+        public static T DoubleClick<T>(PluginFixture p, int row) where T : Form
+        {
+            return Open<T>(p, () =>
+            {
+                var r = p.UI.listView.Items[row].Bounds;
+                typeof(Control).GetMethod("OnMouseDoubleClick", Private).Invoke(p.UI.listView,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + 5, r.Y + r.Height / 2, 0) });
+            });
+        }
+
+        /// <summary>
+        /// Selects exactly the given rows of the panel's list.
+        /// </summary>
+        public static void Select(PluginFixture p, params int[] rows)
+        {
+            Ui.Run(() =>
+            {
+                p.UI.listView.SelectedIndices.Clear();
+                foreach (int row in rows)
+                    p.UI.listView.Items[row].Selected = true;
+            });
+        }
+
+        public static void Set(Form d, string name, object value)
+        {
+            Ui.Run(() =>
+            {
+                Control c = d.Controls.Find(name, true)[0];
+                if (c is NumericUpDown) ((NumericUpDown)c).Value = Convert.ToDecimal(value);
+                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = (int)value;
+                else if (c is CheckBox) ((CheckBox)c).Checked = (bool)value;
+                else if (c is RadioButton) ((RadioButton)c).Checked = (bool)value;
+                else c.Text = (string)value;
+            });
+        }
+
+        public static object Get(Form d, string name)
+        {
+            return Ui.Run<object>(() =>
+            {
+                Control c = d.Controls.Find(name, true)[0];
+                if (c is NumericUpDown) return (int)((NumericUpDown)c).Value;
+                if (c is ComboBox) return ((ComboBox)c).SelectedIndex;
+                return c.Text;
+            });
+        }
+
+        /// <summary>
+        /// Presses the button; when that closes a window Open returned, waits until it is hidden
+        /// and the action that opened it has returned (the panel's code after ShowDialog has run).
+        /// </summary>
+        public static void Press(Button button)
+        {
+            Form form = Ui.Run(() => button.FindForm());
+            Ui.Run(() => button.PerformClick());
+            ManualResetEvent done;
+            if (form != null && returned.TryGetValue(form, out done) && Ui.Run(() => form.DialogResult != DialogResult.None || !form.Visible))
+                Assert.True(done.WaitOne(10000));
+            Ui.Settle();
+        }
+
+        public static void Press(Form d, string button)
+        {
+            Press(Find<Button>(d, button));
+        }
+
+        /// <summary>
+        /// The message box on show (under Mono a MessageBoxForm), or null. Call it on the UI thread.
+        /// </summary>
+        public static Form ShownMessageBox()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+        }
+
+        public static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", Private).GetValue(box);
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread, giving the message box it shows the answer; checks
+        /// that one showed.
+        /// </summary>
+        public static void Answer(DialogResult answer, Action action)
+        {
+            Form box = null;
+            Ui.Run(() =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    box = ShownMessageBox();
+                    if (box == null)
+                        return;
+                    timer.Dispose();
+                    box.DialogResult = answer;
+                };
+                timer.Start();
+                action();
+                timer.Dispose();
+                DisposeClosed(box);
+            });
+            Assert.NotNull(box);
+        }
+
+        /// <summary>
+        /// Disposes a closed dialog on the UI thread: left to the finalizer, a form with an owner
+        /// takes the process down at exit under Mono.
+        /// </summary>
+        public static void DisposeClosed(Form form)
+        {
+            if (form != null)
+                Ui.Run(() => form.Dispose());
+        }
+
+        /// <summary>
+        /// Ticks or unticks a row of a drop-down check list and selects it, as a click does. Call
+        /// it on the UI thread.
+        /// </summary>
+        public static void Pick(CheckedListBox list, int row, bool check)
+        {
+            list.SetItemChecked(row, check);
+            list.SelectedIndex = row;
+        }
+
+        /// <summary>
+        /// Ticks or unticks the Host row (the last) of the panel's MIDI In or MIDI Out list.
+        /// </summary>
+        public static void TickHost(Lanvero.Controls.CustomComboBox ports, bool check = true)
+        {
+            Ui.Run(() =>
+            {
+                var list = (CheckedListBox)ports.DropDownControl;
+                Pick(list, list.Items.Count - 1, check);
+            });
+        }
+
+        /// <summary>
+        /// Ticks the Host row of MIDI Out, as the user does to play to the host.
+        /// </summary>
+        public static void ToHost(PluginFixture p)
+        {
+            TickHost(p.UI.MidiOutList);
+        }
+
+        /// <summary>
+        /// Ticks the Host row of MIDI In, so the plug-in takes MIDI from the host.
+        /// </summary>
+        public static void FromHost(PluginFixture p)
+        {
+            TickHost(p.UI.MidiInList);
+        }
+
+        /// <summary>
+        /// Ticks the Host rows of MIDI In and MIDI Out: the host's MIDI goes through the processor
+        /// and its output goes to the host.
+        /// </summary>
+        public static void HostInAndOut(PluginFixture p)
+        {
+            FromHost(p);
+            ToHost(p);
+            p.Blocks();
+        }
+
+        /// <summary>
+        /// A Controller message (Control Change on channel 1, output to the host) as the Add menu's
+        /// Controller editor makes it.
+        /// </summary>
+        public static MessageItem ControlChange(int controller, int value)
+        {
+            var m = new MessageItem { Enabled = true, Name = "CC " + controller, Description = "", Channel = 0xB0, Param1 = (byte)controller, Param2 = (byte)value, Type = (int)MIDIMessageType.Controller };
+            m.Variables.Add("Channel", 0);
+            m.Variables.Add("Controller", 0);
+            m.Variables.Add("Value", 0);
+            m.Trans1.Channel[0] = 5;
+            return m;
+        }
+
+        /// <summary>
+        /// Puts the messages at the end of the list as a dialog's Yes does.
+        /// </summary>
+        public static void Put(PluginFixture p, params MessageItem[] items)
+        {
+            Ui.Run(() =>
+            {
+                p.UI.mList.AddRange(items);
+                p.UI.FillList(true);
+            });
+        }
+
+        /// <summary>
+        /// Copies the row with the panel's Copy button and pastes it as a link from the Paste menu
+        /// (it goes in before the selected row, the copied one).
+        /// </summary>
+        public static void CopyAndPasteAsLink(PluginFixture p, int row)
+        {
+            Ui.Run(() =>
+            {
+                Select(p, row);
+                Find<Button>(p.UI, "button7").PerformClick();
+                Field<ToolStripMenuItem>(p.UI, "linkToolStripMenuItem").PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Selects the rows and presses Send Selected (nothing is played until blocks run).
+        /// </summary>
+        public static void PressSend(PluginFixture p, params int[] rows)
+        {
+            p.Take();
+            Select(p, rows);
+            Ui.Run(() => Find<Button>(p.UI, "SendBtn").PerformClick());
+        }
+
+        /// <summary>
+        /// Sends the rows and runs blocks until the host has the expected number of events;
+        /// returns them.
+        /// </summary>
+        public static string[] Send(PluginFixture p, int expected, params int[] rows)
+        {
+            PressSend(p, rows);
+            for (int i = 0; i < 100 && p.Sent.Count < expected; i++)
+            {
+                p.Blocks();
+                Thread.Sleep(10);
+            }
+            return p.Take().ToArray();
         }
     }
 }

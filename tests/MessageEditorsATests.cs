@@ -1,26 +1,18 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace MidiProcessor.Tests
 {
+    using static UserActions;
+
     /// <summary>
     /// The Controller, Bank/Program Change and Wait editors, opened from the panel as a user does,
     /// and what the processing code then plays to the host.
     /// </summary>
     public class MessageEditorsATests : IDisposable
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        /// <summary>
-        /// For each open dialog, set when the panel code that showed it has finished.
-        /// </summary>
-        static readonly Dictionary<Form, ManualResetEvent> opened = new Dictionary<Form, ManualResetEvent>();
-
         /// <summary>
         /// A failed test may leave its dialog open: close it, so the next test gets its own.
         /// </summary>
@@ -31,144 +23,6 @@ namespace MidiProcessor.Tests
                 foreach (Form f in Application.OpenForms.OfType<EditorDialog>().ToList())
                     f.Close();
             });
-        }
-
-        /// <summary>
-        /// Starts the open action on the UI thread without waiting for it (it shows a modal dialog)
-        /// and returns the dialog once it shows.
-        /// </summary>
-        static T Open<T>(PluginFixture p, Action open) where T : Form
-        {
-            T dialog = null;
-            var done = new ManualResetEvent(false);
-            Ui.Run(() =>
-            {
-                Ui.WhenShown<T>(d => dialog = d);
-                p.UI.BeginInvoke(new Action(() => { try { open(); } finally { done.Set(); } }));
-            });
-            for (int i = 0; i < 400 && dialog == null; i++)
-                Thread.Sleep(50);
-            Assert.NotNull(dialog);
-            opened[dialog] = done;
-            return dialog;
-        }
-
-        /// <summary>
-        /// Opens the dialog from the Add menu entry with the given text; with no row selected the
-        /// new message goes to the end of the list.
-        /// </summary>
-        static T Add<T>(PluginFixture p, string entry) where T : Form
-        {
-            Ui.Run(() => p.UI.listView.SelectedIndices.Clear());
-            var menu = (ContextMenuStrip)typeof(MidiProcessorUI).GetField("contextMenuStrip1", Private).GetValue(p.UI);
-            return Open<T>(p, () => menu.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick());
-        }
-
-        static T Edit<T>(PluginFixture p, int row) where T : Form
-        {
-            Ui.Run(() => Select(p, row));
-            return Open<T>(p, () => Button(p.UI, "EditBtn").PerformClick());
-        }
-
-        static T DoubleClick<T>(PluginFixture p, int row) where T : Form
-        {
-            return Open<T>(p, () =>
-            {
-                var r = p.UI.listView.Items[row].Bounds;
-                typeof(Control).GetMethod("OnMouseDoubleClick", Private).Invoke(p.UI.listView,
-                    new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + 5, r.Y + r.Height / 2, 0) });
-            });
-        }
-
-        static void Select(PluginFixture p, params int[] rows)
-        {
-            p.UI.listView.SelectedIndices.Clear();
-            foreach (int row in rows)
-                p.UI.listView.Items[row].Selected = true;
-        }
-
-        static Button Button(Control c, string name)
-        {
-            return (Button)c.Controls.Find(name, true)[0];
-        }
-
-        static void Set(Form d, string name, object value)
-        {
-            Ui.Run(() =>
-            {
-                Control c = d.Controls[name];
-                if (c is NumericUpDown) ((NumericUpDown)c).Value = Convert.ToDecimal(value);
-                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = (int)value;
-                else if (c is CheckBox) ((CheckBox)c).Checked = (bool)value;
-                else if (c is RadioButton) ((RadioButton)c).Checked = (bool)value;
-                else c.Text = (string)value;
-            });
-        }
-
-        static object Get(Form d, string name)
-        {
-            return Ui.Run<object>(() =>
-            {
-                Control c = d.Controls[name];
-                if (c is NumericUpDown) return (int)((NumericUpDown)c).Value;
-                if (c is ComboBox) return ((ComboBox)c).SelectedIndex;
-                return c.Text;
-            });
-        }
-
-        /// <summary>
-        /// Presses a button of the dialog; when that closes it, waits until the panel's code after
-        /// ShowDialog has run.
-        /// </summary>
-        static void Press(Form d, string button)
-        {
-            Ui.Run(() => Button(d, button).PerformClick());
-            if (Ui.Run(() => d.DialogResult) != DialogResult.None)
-                Assert.True(opened[d].WaitOne(10000));
-            Ui.Settle();
-        }
-
-        /// <summary>
-        /// Ticks the Host row of the panel's MIDI Out list, as the user does to play to the host.
-        /// </summary>
-        static void ToHost(PluginFixture p)
-        {
-            TickHost(p.UI.MidiOutList);
-        }
-
-        /// <summary>
-        /// Ticks the Host row of the panel's MIDI In list, so the plug-in takes MIDI from the host.
-        /// </summary>
-        static void FromHost(PluginFixture p)
-        {
-            TickHost(p.UI.MidiInList);
-        }
-
-        static void TickHost(ComboBox ports)
-        {
-            Ui.Run(() =>
-            {
-                var list = (CheckedListBox)((Lanvero.Controls.CustomComboBox)ports).DropDownControl;
-                list.SetItemChecked(list.Items.Count - 1, true);
-                list.SelectedIndex = list.Items.Count - 1;
-            });
-        }
-
-        /// <summary>
-        /// Selects the rows, presses Send Selected and runs blocks until the host has the expected
-        /// number of events; returns them.
-        /// </summary>
-        static string[] Send(PluginFixture p, int expected, params int[] rows)
-        {
-            p.Take();
-            Ui.Run(() =>
-            {
-                Select(p, rows);
-                Button(p.UI, "SendBtn").PerformClick();
-            });
-            for (int i = 0; i < 10 && p.Sent.Count < expected; i++)
-                p.Blocks();
-            return p.Take().ToArray();
         }
 
         static Var Variable(PluginFixture p, string name, int value)
@@ -227,13 +81,7 @@ namespace MidiProcessor.Tests
                 Assert.Empty(p.UI.mList);
 
                 AddController(p, 3, 1, 7, 100);
-                // Copy, then paste as a link.
-                Ui.Run(() =>
-                {
-                    Select(p, 0);
-                    Button(p.UI, "button7").PerformClick();
-                    ((ToolStripMenuItem)typeof(MidiProcessorUI).GetField("linkToolStripMenuItem", Private).GetValue(p.UI)).PerformClick();
-                });
+                CopyAndPasteAsLink(p, 0);
                 Assert.Equal(2, p.UI.mList.Count);
 
                 d = Edit<Controller>(p, 0);
@@ -389,7 +237,7 @@ namespace MidiProcessor.Tests
         static int BlocksBetween(PluginFixture p)
         {
             p.Take();
-            Ui.Run(() => Button(p.UI, "SendAllBtn").PerformClick());
+            Ui.Run(() => Find<Button>(p.UI, "SendAllBtn").PerformClick());
             int first = -1;
             for (int block = 0; block < 200; block++)
             {

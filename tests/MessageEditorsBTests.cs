@@ -1,187 +1,27 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace MidiProcessor.Tests
 {
+    using static UserActions;
+
     /// <summary>
     /// The Changing Controller, SysEx and Generic MIDI editors, opened from the panel as a user
     /// does, and what the processing code then plays to the host.
     /// </summary>
     public class MessageEditorsBTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        /// <summary>
-        /// Starts the open action on the UI thread without waiting for it (it shows a modal dialog)
-        /// and returns the dialog once it shows (not one a failed test left open).
-        /// </summary>
-        static T Open<T>(PluginFixture p, Action open) where T : Form
-        {
-            var before = Ui.Run(() => Application.OpenForms.OfType<T>().ToList());
-            Ui.Run(() => p.UI.BeginInvoke(open));
-            T dialog = null;
-            for (int i = 0; i < 400 && dialog == null; i++)
-            {
-                Thread.Sleep(50);
-                dialog = Ui.Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f)));
-            }
-            Assert.NotNull(dialog);
-            return dialog;
-        }
-
-        /// <summary>
-        /// Opens the dialog from the Add menu entry with the given text; the new message goes to the
-        /// end of the list.
-        /// </summary>
-        static T Add<T>(PluginFixture p, string entry) where T : Form
-        {
-            Ui.Run(() => p.UI.listView.SelectedIndices.Clear());
-            var menu = (ContextMenuStrip)typeof(MidiProcessorUI).GetField("contextMenuStrip1", Private).GetValue(p.UI);
-            return Open<T>(p, () => menu.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick());
-        }
-
-        static T Edit<T>(PluginFixture p, int row) where T : Form
-        {
-            Ui.Run(() => Select(p, row));
-            return Open<T>(p, () => Button(p.UI, "EditBtn").PerformClick());
-        }
-
-        static T DoubleClick<T>(PluginFixture p, int row) where T : Form
-        {
-            return Open<T>(p, () =>
-            {
-                var r = p.UI.listView.Items[row].Bounds;
-                typeof(Control).GetMethod("OnMouseDoubleClick", Private).Invoke(p.UI.listView,
-                    new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + 5, r.Y + r.Height / 2, 0) });
-            });
-        }
-
-        static void Select(PluginFixture p, params int[] rows)
-        {
-            p.UI.listView.SelectedIndices.Clear();
-            foreach (int row in rows)
-                p.UI.listView.Items[row].Selected = true;
-        }
-
-        static Button Button(Control c, string name)
-        {
-            return (Button)c.Controls.Find(name, true)[0];
-        }
-
-        static void Set(Form d, string name, object value)
-        {
-            Ui.Run(() =>
-            {
-                Control c = d.Controls[name];
-                if (c is NumericUpDown) ((NumericUpDown)c).Value = Convert.ToDecimal(value);
-                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = (int)value;
-                else if (c is CheckBox) ((CheckBox)c).Checked = (bool)value;
-                else c.Text = (string)value;
-            });
-        }
-
-        static object Get(Form d, string name)
-        {
-            return Ui.Run<object>(() =>
-            {
-                Control c = d.Controls[name];
-                if (c is NumericUpDown) return (int)((NumericUpDown)c).Value;
-                if (c is ComboBox) return ((ComboBox)c).SelectedIndex;
-                return c.Text;
-            });
-        }
-
-        /// <summary>
-        /// Presses a button of the dialog; when it closes the dialog, waits until the panel's code
-        /// after ShowDialog has run.
-        /// </summary>
-        static void Press(Form d, string button)
-        {
-            Ui.Run(() => Button(d, button).PerformClick());
-            for (int i = 0; i < 250 && Ui.Run(() => d.Visible && d.DialogResult != DialogResult.None); i++)
-                Thread.Sleep(20);
-            Ui.Settle();
-        }
-
         /// <summary>
         /// Presses OK expecting a refusal: closes the message box that shows, and checks that it
         /// showed and that the dialog is still open.
         /// </summary>
         static void PressRefused(Form d)
         {
-            bool shown = false;
-            Ui.Run(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                    if (box == null)
-                        return;
-                    timer.Dispose();
-                    shown = true;
-                    box.Close();
-                };
-                timer.Start();
-                Button(d, "OKBtn").PerformClick();
-            });
-            Assert.True(shown);
+            Answer(DialogResult.OK, () => Find<Button>(d, "OKBtn").PerformClick());
             Assert.True(Ui.Run(() => d.Visible));
-        }
-
-        /// <summary>
-        /// Ticks the Host row of the panel's MIDI Out list, as the user does to play to the host.
-        /// </summary>
-        static void ToHost(PluginFixture p)
-        {
-            TickHost(p.UI.MidiOutList);
-        }
-
-        /// <summary>
-        /// Ticks the Host row of the panel's MIDI In list, so the plug-in takes MIDI from the host.
-        /// </summary>
-        static void FromHost(PluginFixture p)
-        {
-            TickHost(p.UI.MidiInList);
-        }
-
-        static void TickHost(Lanvero.Controls.CustomComboBox ports)
-        {
-            Ui.Run(() =>
-            {
-                var list = (CheckedListBox)ports.DropDownControl;
-                list.SetItemChecked(list.Items.Count - 1, true);
-                list.SelectedIndex = list.Items.Count - 1;
-            });
-        }
-
-        /// <summary>
-        /// Selects the rows and presses Send Selected (nothing is played until blocks run).
-        /// </summary>
-        static void PressSend(PluginFixture p, params int[] rows)
-        {
-            p.Take();
-            Ui.Run(() =>
-            {
-                Select(p, rows);
-                Button(p.UI, "SendBtn").PerformClick();
-            });
-        }
-
-        /// <summary>
-        /// Sends the rows and runs blocks until the host has the expected number of events.
-        /// </summary>
-        static string[] Send(PluginFixture p, int expected, params int[] rows)
-        {
-            PressSend(p, rows);
-            for (int i = 0; i < 10 && p.Sent.Count < expected; i++)
-                p.Blocks();
-            return p.Take().ToArray();
         }
 
         /// <summary>

@@ -1,13 +1,12 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace MidiProcessor.Tests
 {
+    using static UserActions;
+
     /// <summary>
     /// The Filter/Transform, Cancel F/T, Stop Changing Controller, Send Group and Variable Event
     /// editors, opened from the panel as a user does, and what the processing code then does with
@@ -15,82 +14,9 @@ namespace MidiProcessor.Tests
     /// </summary>
     public class MessageEditorsCTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        /// <summary>
-        /// Starts the open action on the UI thread without waiting for it (it shows a modal dialog)
-        /// and returns the dialog once it shows.
-        /// </summary>
-        static T Open<T>(PluginFixture p, Action open) where T : Form
-        {
-            T dialog = null;
-            Ui.Run(() =>
-            {
-                Ui.WhenShown<T>(d => dialog = d);
-                p.UI.BeginInvoke(open);
-            });
-            for (int i = 0; i < 400 && dialog == null; i++)
-                Thread.Sleep(50);
-            Assert.NotNull(dialog);
-            return dialog;
-        }
-
-        /// <summary>
-        /// Opens the dialog from the Add menu entry with the given text; with no row selected the
-        /// new message goes to the end of the list.
-        /// </summary>
-        static T Add<T>(PluginFixture p, string entry) where T : Form
-        {
-            Ui.Run(() => p.UI.listView.SelectedIndices.Clear());
-            var menu = (ContextMenuStrip)typeof(MidiProcessorUI).GetField("contextMenuStrip1", Private).GetValue(p.UI);
-            return Open<T>(p, () => menu.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick());
-        }
-
-        static T Edit<T>(PluginFixture p, int row) where T : Form
-        {
-            Ui.Run(() => Select(p, row));
-            return Open<T>(p, () => Find<Button>(p.UI, "EditBtn").PerformClick());
-        }
-
-        static void Select(PluginFixture p, params int[] rows)
-        {
-            p.UI.listView.SelectedIndices.Clear();
-            foreach (int row in rows)
-                p.UI.listView.Items[row].Selected = true;
-        }
-
-        static T Find<T>(Control c, string name) where T : Control
-        {
-            return (T)c.Controls.Find(name, true)[0];
-        }
-
-        static void Set(Form d, string name, object value)
-        {
-            Ui.Run(() =>
-            {
-                Control c = d.Controls.Find(name, true)[0];
-                if (c is NumericUpDown) ((NumericUpDown)c).Value = Convert.ToDecimal(value);
-                else if (c is ComboBox) ((ComboBox)c).SelectedIndex = (int)value;
-                else if (c is CheckBox) ((CheckBox)c).Checked = (bool)value;
-                else if (c is RadioButton) ((RadioButton)c).Checked = (bool)value;
-                else c.Text = (string)value;
-            });
-        }
-
         static int Num(Form d, string name)
         {
             return (int)Get(d, name);
-        }
-
-        static object Get(Form d, string name)
-        {
-            return Ui.Run<object>(() =>
-            {
-                Control c = d.Controls.Find(name, true)[0];
-                if (c is NumericUpDown) return (int)((NumericUpDown)c).Value;
-                if (c is ComboBox) return ((ComboBox)c).SelectedIndex;
-                return c.Text;
-            });
         }
 
         /// <summary>
@@ -112,47 +38,12 @@ namespace MidiProcessor.Tests
         }
 
         /// <summary>
-        /// Presses a button of the dialog; when that closes it, waits until the modal loop has
-        /// ended, so the panel's code after ShowDialog has run before this returns.
+        /// Selects the rows and presses Send Selected, then runs the given number of blocks;
+        /// returns what the host received.
         /// </summary>
-        static void Press(Form d, string button)
+        static string[] SendAndRunBlocks(PluginFixture p, int blocks, params int[] rows)
         {
-            Ui.Run(() => Find<Button>(d, button).PerformClick());
-            for (int i = 0; i < 200 && Ui.Run(() => d.DialogResult != DialogResult.None && d.Visible); i++)
-                Thread.Sleep(10);
-            Ui.Settle();
-        }
-
-        /// <summary>
-        /// Ticks the Host rows of the panel's MIDI In and MIDI Out lists: the host's MIDI goes
-        /// through the processor and its output goes to the host.
-        /// </summary>
-        static void HostInAndOut(PluginFixture p)
-        {
-            Ui.Run(() =>
-            {
-                foreach (var combo in new[] { p.UI.MidiInList, p.UI.MidiOutList })
-                {
-                    var list = (CheckedListBox)combo.DropDownControl;
-                    list.SetItemChecked(list.Items.Count - 1, true);
-                    list.SelectedIndex = list.Items.Count - 1;
-                }
-            });
-            p.Blocks();
-        }
-
-        /// <summary>
-        /// Selects the rows and presses Send Selected, then runs the blocks; returns what the host
-        /// received.
-        /// </summary>
-        static string[] Send(PluginFixture p, int blocks, params int[] rows)
-        {
-            p.Take();
-            Ui.Run(() =>
-            {
-                Select(p, rows);
-                Find<Button>(p.UI, "SendBtn").PerformClick();
-            });
+            PressSend(p, rows);
             p.Blocks(blocks);
             return p.Take().ToArray();
         }
@@ -176,25 +67,6 @@ namespace MidiProcessor.Tests
         static string RowText(PluginFixture p, int row)
         {
             return Ui.Run(() => p.UI.listView.Items[row].Text);
-        }
-
-        /// <summary>
-        /// A Controller message as the Add menu makes it (type 0, output to the host), put in the
-        /// list directly.
-        /// </summary>
-        static MessageItem Controller(PluginFixture p, int cc, int value)
-        {
-            var m = new MessageItem { Enabled = true, Name = "CC " + cc, Description = "", Channel = 0xB0, Param1 = (byte)cc, Param2 = (byte)value };
-            m.Variables.Add("Channel", 0);
-            m.Variables.Add("Controller", 0);
-            m.Variables.Add("Value", 0);
-            m.Trans1.Channel[0] = 5;
-            Ui.Run(() =>
-            {
-                p.UI.mList.Add(m);
-                p.UI.FillList(true);
-            });
-            return m;
         }
 
         /// <summary>
@@ -236,7 +108,7 @@ namespace MidiProcessor.Tests
                 // Not active yet: the note passes.
                 Assert.Equal(new[] { "90 3C 40" }, Play(p, "90 3C 40"));
 
-                Send(p, 2, 0);
+                SendAndRunBlocks(p, 2, 0);
                 Assert.EndsWith(" [R]", RowText(p, 0));
                 // Velocity 127 -> 40, 64 -> 20 + 20 * 64 / 127 = 30; the note itself is filtered.
                 Assert.Equal(new[] { "B1 07 28", "B1 07 1E" }, Play(p, "90 3C 7F", "90 3C 40"));
@@ -264,7 +136,7 @@ namespace MidiProcessor.Tests
             {
                 HostInAndOut(p);
                 MessageItem t = AddNoteToCcTransform(p);
-                Controller(p, 1, 1);
+                Put(p, ControlChange(1, 1));
 
                 var c = Add<CancelTransform>(p, "Stop MIDI F/T Message");
                 // Only Filter/Transform messages are offered, and one must be chosen.
@@ -278,11 +150,11 @@ namespace MidiProcessor.Tests
                 Assert.Equal(MessageItem.MessageType.ChangeActiveScene, cancel.Type);
                 Assert.Same(t, cancel.MessagesToStop.Single());
 
-                Send(p, 2, 0);
+                SendAndRunBlocks(p, 2, 0);
                 Assert.EndsWith(" [R]", RowText(p, 0));
                 Assert.Equal(new[] { "B1 07 28" }, Play(p, "90 3C 7F"));
 
-                Send(p, 2, 2);
+                SendAndRunBlocks(p, 2, 2);
                 Assert.DoesNotContain("[R]", RowText(p, 0));
                 Assert.Equal(new[] { "90 3C 7F" }, Play(p, "90 3C 7F"));
 
@@ -318,12 +190,12 @@ namespace MidiProcessor.Tests
                 Assert.Same(ramp, stop.MessagesToStop.Single());
 
                 // The ramp runs: CC 1 values keep coming, block after block.
-                string[] running = Send(p, 20, 0);
+                string[] running = SendAndRunBlocks(p, 20, 0);
                 Assert.True(running.Length > 10);
                 Assert.All(running, e => Assert.StartsWith("B0 01 ", e));
                 Assert.EndsWith(" [R]", RowText(p, 0));
 
-                Send(p, 2, 1);
+                SendAndRunBlocks(p, 2, 1);
                 Assert.DoesNotContain("[R]", RowText(p, 0));
                 p.Take();
                 p.Blocks(20);
@@ -337,7 +209,8 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                MessageItem a = Controller(p, 1, 11), b = Controller(p, 2, 22), c = Controller(p, 3, 33);
+                MessageItem a = ControlChange(1, 11), b = ControlChange(2, 22), c = ControlChange(3, 33);
+                Put(p, a, b, c);
                 Ui.Run(() =>
                 {
                     p.UI.groups.Add(new GroupItem { Name = "odd", Description = "" });
@@ -357,7 +230,7 @@ namespace MidiProcessor.Tests
                 Assert.Same(p.UI.groups[0], sg.Groups.Single());
 
                 // S1: the members of "odd" go out, once each; not "even", not the whole list.
-                Assert.Equal(new[] { "B0 01 0B", "B0 03 21" }, Send(p, 4, 3));
+                Assert.Equal(new[] { "B0 01 0B", "B0 03 21" }, SendAndRunBlocks(p, 4, 3));
 
                 // A group this message belongs to is not offered.
                 sg.GroupNum.Add(1);
@@ -381,7 +254,8 @@ namespace MidiProcessor.Tests
                     new Var { Name = "bounce", Description = "", Type = 2, LBound = 0, UBound = 10, Up = true },
                 };
                 Ui.Run(() => p.UI.variables.AddRange(vars));
-                MessageItem bound = Controller(p, 7, 0);
+                MessageItem bound = ControlChange(7, 0);
+                Put(p, bound);
                 bound.Variables["Value"] = 1;
 
                 var d = Add<Variable>(p, "Variable");
@@ -397,7 +271,7 @@ namespace MidiProcessor.Tests
                 Assert.Equal(MessageItem.MessageType.Generator, ev.Type);
                 Assert.Equal(new[] { 0, 1, 2 }, ev.Trans1.Channel);
 
-                Send(p, 2, 1);
+                SendAndRunBlocks(p, 2, 1);
                 Assert.Equal(new[] { 8, 8, 8 }, vars.Select(v => v.Value));
 
                 // +5: saturates at 10, wraps to 3, bounces off 10 to 7.
@@ -406,7 +280,7 @@ namespace MidiProcessor.Tests
                 Set(d, "opBox", 1);
                 Set(d, "valueBox", 5);
                 Press(d, "OKBtn");
-                Send(p, 2, 1);
+                SendAndRunBlocks(p, 2, 1);
                 Assert.Equal(new[] { 10, 3, 7 }, vars.Select(v => v.Value));
 
                 // -4: 6, wraps below 0 to 9, and the bounce goes on down to 3.
@@ -414,7 +288,7 @@ namespace MidiProcessor.Tests
                 Set(d, "opBox", 2);
                 Set(d, "valueBox", 4);
                 Press(d, "OKBtn");
-                Send(p, 2, 1);
+                SendAndRunBlocks(p, 2, 1);
                 Assert.Equal(new[] { 6, 9, 3 }, vars.Select(v => v.Value));
 
                 // Set clamps into the bounds; the bound message then plays the new value.
@@ -422,9 +296,9 @@ namespace MidiProcessor.Tests
                 Set(d, "opBox", 0);
                 Set(d, "valueBox", 50);
                 Press(d, "OKBtn");
-                Send(p, 2, 1);
+                SendAndRunBlocks(p, 2, 1);
                 Assert.Equal(new[] { 10, 9, 10 }, vars.Select(v => v.Value));
-                Assert.Equal(new[] { "B0 07 0A" }, Send(p, 2, 0));
+                Assert.Equal(new[] { "B0 07 0A" }, SendAndRunBlocks(p, 2, 0));
 
                 // Random between two bounds: the lower one must not exceed the upper one.
                 d = Edit<Variable>(p, 1);
@@ -436,7 +310,7 @@ namespace MidiProcessor.Tests
                 Set(d, "highBox", 6);
                 Press(d, "OKBtn");
                 Assert.Equal(new[] { 2, 5, 6 }, new[] { (int)ev.Param2, ev.WaitAfter, ev.WaitAfterCounter });
-                Send(p, 2, 1);
+                SendAndRunBlocks(p, 2, 1);
                 Assert.Equal(new[] { 5, 5, 5 }, vars.Select(v => v.Value));
             }
         }
@@ -504,7 +378,7 @@ namespace MidiProcessor.Tests
                 Set(d, "dstValV1", 0);
                 Set(d, "dstValV2", 127);
                 Press(d, "OKBtn");
-                Send(p, 2, 0);
+                SendAndRunBlocks(p, 2, 0);
 
                 // S6: velocities 64..127 are spread over 0..127; 100 -> 127 * 36 / 63 = 72.
                 string[] expected = { "90 3C 00", "90 3C 48", "90 3C 7F", "90 3C 1E" };
@@ -546,7 +420,7 @@ namespace MidiProcessor.Tests
                 Set(d, "msRadio", true);
                 Set(d, "waitTime", 250);
                 Press(d, "OKBtn");
-                Send(p, 2, 0);
+                SendAndRunBlocks(p, 2, 0);
                 // 250 ms at 44100 Hz is 11025 samples, 21.5 blocks of 512.
                 Assert.InRange(DelayBlocks(p), 21, 23);
 

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Jacobi.Vst.Core;
@@ -10,14 +9,14 @@ using Xunit;
 
 namespace MidiProcessor.Tests
 {
+    using static UserActions;
+
     /// <summary>
     /// The editor panel's jobs, each through the panel's own handlers, on messages put in the list
     /// the way the Add menu's dialogs put them there.
     /// </summary>
     public class PanelTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
         /// <summary>
         /// Runs the panel's handler of that name, as its control does.
         /// </summary>
@@ -26,79 +25,9 @@ namespace MidiProcessor.Tests
             typeof(MidiProcessorUI).GetMethod(handler, Private).Invoke(ui, new object[] { ui, EventArgs.Empty });
         }
 
-        static T Field<T>(MidiProcessorUI ui, string name)
-        {
-            return (T)typeof(MidiProcessorUI).GetField(name, Private).GetValue(ui);
-        }
-
-        /// <summary>
-        /// Runs the action on the UI thread, giving the message box it shows the answer.
-        /// </summary>
-        static void Answer(DialogResult answer, Action action)
-        {
-            Form box = null;
-            Ui.Run(() =>
-            {
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                    if (box == null)
-                        return;
-                    timer.Dispose();
-                    box.DialogResult = answer;
-                };
-                timer.Start();
-                action();
-                Dispose(box);
-            });
-            Assert.NotNull(box);
-        }
-
-        /// <summary>
-        /// Disposes a closed dialog on the UI thread: left to the finalizer, a form with an owner
-        /// takes the process down at exit under Mono.
-        /// </summary>
-        static void Dispose(Form form)
-        {
-            if (form != null)
-                Ui.Run(() => form.Dispose());
-        }
-
-        static void Select(PluginFixture p, params int[] rows)
-        {
-            p.UI.listView.SelectedIndices.Clear();
-            foreach (int row in rows)
-                p.UI.listView.Items[row].Selected = true;
-        }
-
-        /// <summary>
-        /// Ticks or unticks a row of a drop-down check list and selects it, as a click does.
-        /// </summary>
-        static void Pick(CheckedListBox list, int row, bool check)
-        {
-            list.SetItemChecked(row, check);
-            list.SelectedIndex = row;
-        }
-
         static CheckedListBox List(Lanvero.Controls.CustomComboBox combo)
         {
             return (CheckedListBox)combo.DropDownControl;
-        }
-
-        static void Host(CheckedListBox list, bool check)
-        {
-            Pick(list, list.Items.Count - 1, check);
-        }
-
-        static MessageItem Cc(int controller, int value)
-        {
-            var m = new MessageItem { Enabled = true, Name = "CC " + controller, Description = "", Channel = 0xB0, Param1 = (byte)controller, Param2 = (byte)value, Type = (int)MIDIMessageType.Controller };
-            m.Variables.Add("Channel", 0);
-            m.Variables.Add("Controller", 0);
-            m.Variables.Add("Value", 0);
-            m.Trans1.Channel[0] = 5;
-            return m;
         }
 
         static MessageItem Changing()
@@ -116,35 +45,15 @@ namespace MidiProcessor.Tests
         }
 
         /// <summary>
-        /// Puts the messages in the list as a dialog's Yes does.
-        /// </summary>
-        static void Put(PluginFixture p, params MessageItem[] items)
-        {
-            Ui.Run(() =>
-            {
-                p.UI.mList.AddRange(items);
-                p.UI.FillList(true);
-            });
-        }
-
-        /// <summary>
         /// New Group on the selected rows, through the Group dialog.
         /// </summary>
         static void NewGroup(PluginFixture p, string name, params int[] rows)
         {
-            Group dialog = null;
-            Ui.Run(() =>
-            {
-                Select(p, rows);
-                Ui.WhenShown<Group>(g =>
-                {
-                    dialog = g;
-                    g.name.Text = name;
-                    ((Button)g.Controls["OKBtn"]).PerformClick();
-                });
-                Click(p.UI, "button6_Click_1");
-            });
-            Dispose(dialog);
+            Select(p, rows);
+            var g = OpenFromPanel<Group>(p, "button14");
+            Ui.Run(() => g.name.Text = name);
+            Press(g, "OKBtn");
+            DisposeClosed(g);
         }
 
         static void Copy(PluginFixture p, params int[] rows)
@@ -172,7 +81,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                MessageItem a = Cc(1, 1), b = Cc(2, 2), c = Cc(3, 3);
+                MessageItem a = ControlChange(1, 1), b = ControlChange(2, 2), c = ControlChange(3, 3);
                 Put(p, a, b, c);
                 Ui.Run(() =>
                 {
@@ -199,7 +108,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                Put(p, Cc(1, 10), Cc(2, 20), Cc(3, 30));
+                Put(p, ControlChange(1, 10), ControlChange(2, 20), ControlChange(3, 30));
                 // Without an output nothing is queued.
                 Ui.Run(() => { Select(p, 0); Click(p.UI, "SendBtn_Click"); });
                 p.Blocks(2);
@@ -207,7 +116,7 @@ namespace MidiProcessor.Tests
 
                 Ui.Run(() =>
                 {
-                    Host(List(p.UI.MidiOutList), true);
+                    ToHost(p);
                     Select(p, 1);
                     p.UI.listView.Items[1].Checked = false;
                 });
@@ -231,7 +140,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                MessageItem x = Changing(), y = Changing(), a = Cc(7, 100);
+                MessageItem x = Changing(), y = Changing(), a = ControlChange(7, 100);
                 MessageItem onlyX = Stopper(MIDIMessageType.StopConditionalControl, x);
                 MessageItem both = Stopper(MIDIMessageType.StopConditionalControl, x, y);
                 var t1 = new TriggerItem();
@@ -267,7 +176,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                MessageItem a = Cc(1, 1), b = Cc(2, 2);
+                MessageItem a = ControlChange(1, 1), b = ControlChange(2, 2);
                 Put(p, a, b);
                 NewGroup(p, "G1", 0, 1);
                 NewGroup(p, "G2", 0);
@@ -284,7 +193,7 @@ namespace MidiProcessor.Tests
                 Assert.Equal(new[] { 0 }, b.GroupNum);
 
                 // b alone in G1, which goes; G3 (b and e) stays and becomes group 0 for e.
-                MessageItem e = Cc(3, 3);
+                MessageItem e = ControlChange(3, 3);
                 Put(p, e);
                 NewGroup(p, "G3", 0, 1);
                 Answer(DialogResult.Yes, () => { Select(p, 0); Click(p.UI, "DeleteBtn_Click"); });
@@ -298,7 +207,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                Put(p, Cc(1, 1), Cc(2, 2));
+                Put(p, ControlChange(1, 1), ControlChange(2, 2));
                 NewGroup(p, "G1", 0);
                 Copy(p, 1);
                 Ui.Run(() => { Select(p); Click(p.UI, "linkToolStripMenuItem_Click"); });
@@ -322,7 +231,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                MessageItem a = Cc(1, 10), b = Cc(2, 20), c = Cc(3, 30);
+                MessageItem a = ControlChange(1, 10), b = ControlChange(2, 20), c = ControlChange(3, 30);
                 Put(p, a, b, c);
                 NewGroup(p, "G1", 0);
                 Copy(p, 0, 1);
@@ -343,7 +252,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                MessageItem a = Cc(1, 10), b = Cc(2, 20);
+                MessageItem a = ControlChange(1, 10), b = ControlChange(2, 20);
                 Put(p, a, b);
                 Copy(p, 0);
                 Ui.Run(() => { Select(p); Click(p.UI, "linkToolStripMenuItem_Click"); });
@@ -398,7 +307,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                MessageItem a = Cc(1, 1), b = Cc(2, 2), c = Cc(3, 3);
+                MessageItem a = ControlChange(1, 1), b = ControlChange(2, 2), c = ControlChange(3, 3);
                 Put(p, a, b, c);
                 NewGroup(p, "G1", 0);
                 Assert.Equal(new[] { 0 }, a.GroupNum);
@@ -444,7 +353,7 @@ namespace MidiProcessor.Tests
             {
                 Ui.Run(() =>
                 {
-                    Host(List(p.UI.MidiOutList), true);
+                    ToHost(p);
                     Pick(p.UI.chListBox, 17, false);
                     Pick(p.UI.chListBox, 1, true);
                     Pick(p.UI.chListBox, 3, true);
@@ -466,10 +375,10 @@ namespace MidiProcessor.Tests
             {
                 var wait = new MessageItem { Enabled = true, Name = "Wait", Description = "", Type = (int)MIDIMessageType.Wait, TwoWay = true, WaitTime = 5000, Param1 = 1, Param2 = 1, Memory = 1 };
                 wait.Variables.Add("Wait", 0);
-                Put(p, wait, Cc(1, 1), Changing());
+                Put(p, wait, ControlChange(1, 1), Changing());
                 Ui.Run(() =>
                 {
-                    Host(List(p.UI.MidiOutList), true);
+                    ToHost(p);
                     Click(p.UI, "SendAllBtn_Click");
                 });
                 p.Blocks(2);
@@ -495,7 +404,7 @@ namespace MidiProcessor.Tests
             {
                 using (var p = new PluginFixture())
                 {
-                    Put(p, Cc(7, 100));
+                    Put(p, ControlChange(7, 100));
                     var outs = List(p.UI.MidiOutList);
                     Ui.Run(() => Pick(outs, 0, true));
                     Assert.Single(p.UI.MidiOutDevice);
@@ -510,11 +419,11 @@ namespace MidiProcessor.Tests
                     // The port is free again.
                     new MidiOut(0).Dispose();
 
-                    Ui.Run(() => Host(outs, true));
+                    ToHost(p);
                     Assert.True(p.Plugin._midiProcessor.ToHost);
                     Ui.Run(() => { Select(p, 0); Click(p.UI, "SendBtn_Click"); });
                     Assert.Equal(new[] { "B0 07 64" }, Played(p, 1));
-                    Ui.Run(() => Host(outs, false));
+                    TickHost(p.UI.MidiOutList, false);
                     Assert.False(p.Plugin._midiProcessor.ToHost);
                     Assert.Single(File.ReadAllLines(log));
                 }
@@ -538,7 +447,7 @@ namespace MidiProcessor.Tests
                     var ins = List(p.UI.MidiInList);
                     var mp = p.Plugin._midiProcessor;
                     Assert.True(mp.MidiInNone);
-                    Ui.Run(() => { Host(List(p.UI.MidiOutList), true); Pick(ins, 0, true); });
+                    Ui.Run(() => { ToHost(p); Pick(ins, 0, true); });
                     Assert.Single(p.UI.MidiInDevice);
                     Assert.False(mp.MidiInNone);
                     Assert.False(mp.FromHost);
@@ -561,12 +470,12 @@ namespace MidiProcessor.Tests
                     // Host MIDI counts only with the Host row ticked.
                     p.Midi("91 3C 40");
                     Assert.Empty(Played(p, 0));
-                    Ui.Run(() => Host(ins, true));
+                    FromHost(p);
                     Assert.True(mp.FromHost);
                     Assert.False(mp.MidiInNone);
                     p.Midi("91 3C 40");
                     Assert.Equal(new[] { "91 3C 40" }, Played(p, 1));
-                    Ui.Run(() => Host(ins, false));
+                    TickHost(p.UI.MidiInList, false);
                     Assert.False(mp.FromHost);
                     Assert.True(mp.MidiInNone);
                 }
@@ -585,8 +494,8 @@ namespace MidiProcessor.Tests
             {
                 Ui.Run(() =>
                 {
-                    Host(List(p.UI.MidiOutList), true);
-                    Host(List(p.UI.MidiInList), true);
+                    ToHost(p);
+                    FromHost(p);
                     Pick(p.UI.chListBox, 17, false);
                     Assert.Equal("<None>", p.UI.MidiOutChannelsList.Text);
                     Pick(p.UI.chListBox, 2, true);
@@ -655,8 +564,8 @@ namespace MidiProcessor.Tests
                 var top = new int[6];
                 Ui.Run(() =>
                 {
-                    Host(List(p.UI.MidiOutList), true);
-                    Host(List(p.UI.MidiInList), true);
+                    ToHost(p);
+                    FromHost(p);
                     p.UI.AudioThru.Checked = true;
                 });
                 p.Host.Tempo = 90;
@@ -684,26 +593,16 @@ namespace MidiProcessor.Tests
                 transform.Variables.Add("Wait", 0);
                 var send = new MessageItem { Enabled = true, Name = "Send", Description = "", Type = (int)MIDIMessageType.SendGroup };
                 var variable = new MessageItem { Enabled = true, Name = "Var", Description = "", Type = (int)MIDIMessageType.VarEvent, WithWaitAfter = true, WithWaitAfterWholeCycle = true };
-                Put(p, Cc(1, 1), transform, Stopper(MIDIMessageType.CancelFilterTransform, transform), send, variable);
+                Put(p, ControlChange(1, 1), transform, Stopper(MIDIMessageType.CancelFilterTransform, transform), send, variable);
                 NewGroup(p, "G1", 0);
                 send.Groups.Add(p.UI.groups[0]);
                 p.UI.variables.Add(new Var { Name = "v", Description = "", Value = 0, LBound = 0, UBound = 127 });
                 for (int row = 1; row < 5; row++)
                 {
-                    EditorDialog dialog = null;
-                    Ui.Run(() =>
-                    {
-                        Select(p, 0);
-                        Ui.WhenShown<EditorDialog>(d =>
-                        {
-                            dialog = d;
-                            d.DialogResult = DialogResult.Cancel;
-                        });
-                        var r = p.UI.listView.Items[row].Bounds;
-                        typeof(Control).GetMethod("OnMouseDoubleClick", Private).Invoke(p.UI.listView,
-                            new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + 5, r.Y + r.Height / 2, 0) });
-                    });
-                    Dispose(dialog);
+                    Select(p, 0);
+                    var dialog = DoubleClick<EditorDialog>(p, row);
+                    Press(dialog, "CancelBtn");
+                    DisposeClosed(dialog);
                     Assert.Same(p.UI.mList[row], dialog.mItem);
                 }
             }
@@ -719,7 +618,7 @@ namespace MidiProcessor.Tests
         {
             using (var p = new PluginFixture())
             {
-                Put(p, Cc(1, 1), Cc(2, 2));
+                Put(p, ControlChange(1, 1), ControlChange(2, 2));
                 Controller dialog = null;
                 Ui.Run(() =>
                 {
@@ -743,7 +642,7 @@ namespace MidiProcessor.Tests
                     mouse("OnMouseUp", 2);
                     Assert.True(list.Items[1].Checked);
                 });
-                Dispose(dialog);
+                DisposeClosed(dialog);
                 Assert.Same(p.UI.mList[1], dialog.mItem);
                 Assert.True(p.UI.mList[1].Enabled);
             }

@@ -2,42 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
 namespace MidiProcessor.Tests
 {
+    using static UserActions;
+
     /// <summary>
     /// Scene files through the panel's Scene Options dialog (save, load, merge, export) and the
     /// host's saved state through the host stand-in's save/load lines.
     /// </summary>
     public class SceneTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "scenetests-" + Guid.NewGuid().ToString("N"))).FullName;
-
-        static Form WaitFor(string typeName)
-        {
-            for (int i = 0; i < 400; i++)
-            {
-                Form f = Ui.Run(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name.Contains(typeName)));
-                if (f != null)
-                    return f;
-                Thread.Sleep(50);
-            }
-            throw new TimeoutException(typeName + " did not show");
-        }
-
-        /// <summary>
-        /// Opens Scene Options from the panel's scene button (it shows modally).
-        /// </summary>
-        static SceneOptions Scene(PluginFixture p)
-        {
-            Ui.Run(() => p.UI.BeginInvoke(new Action(() => ((Button)p.UI.Controls.Find("button9", true)[0]).PerformClick())));
-            return (SceneOptions)WaitFor("SceneOptions");
-        }
 
         /// <summary>
         /// Clicks a Scene Options button, types the file into the file dialog it shows (under Mono
@@ -45,7 +24,7 @@ namespace MidiProcessor.Tests
         /// exception it throws fails the test). A message box shown meanwhile is closed; its text
         /// is returned (null if none showed).
         /// </summary>
-        static string Press(SceneOptions so, string button, string file)
+        static string PressAndChooseFile(SceneOptions so, string button, string file)
         {
             bool done = false;
             Exception error = null;
@@ -55,7 +34,7 @@ namespace MidiProcessor.Tests
                 catch (Exception e) { error = e; }
                 done = true;
             })));
-            Form d = WaitFor("DialogForm");
+            Form d = WaitFor(f => f.GetType().Name == "DialogForm");
             Ui.Run(() =>
             {
                 d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
@@ -66,10 +45,10 @@ namespace MidiProcessor.Tests
             {
                 Ui.Run(() =>
                 {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name == "MessageBoxForm");
+                    Form box = ShownMessageBox();
                     if (box == null)
                         return;
-                    message = (string)box.GetType().GetField("msgbox_text", Private).GetValue(box);
+                    message = MessageText(box);
                     box.Close();
                 });
                 Thread.Sleep(50);
@@ -81,10 +60,10 @@ namespace MidiProcessor.Tests
 
         static string Through(PluginFixture p, string button, string file)
         {
-            SceneOptions so = Scene(p);
+            SceneOptions so = OpenFromPanel<SceneOptions>(p, "button9");
             try
             {
-                return Press(so, button, file);
+                return PressAndChooseFile(so, button, file);
             }
             finally
             {
@@ -166,23 +145,15 @@ namespace MidiProcessor.Tests
                 ui.mList.AddRange(new[] { cc, bank, wait, ramp, sysex, generic, transform, cancel, stop, send, set });
                 ui.FillList(true);
 
-                // Copy the first row and paste it as a link (it goes in before the selected row).
-                ui.listView.SelectedIndices.Clear();
-                ui.listView.Items[0].Selected = true;
-                ((Button)ui.Controls.Find("button7", true)[0]).PerformClick();
-                ((ToolStripMenuItem)typeof(MidiProcessorUI).GetField("linkToolStripMenuItem", Private).GetValue(ui)).PerformClick();
+                CopyAndPasteAsLink(p, 0);
 
                 var top = Trigger("T1", 0, 1, 60);
                 top.mitem.Add(cc);
                 top.mitem.Add(set);
                 ui.TriggersList.Add(top);
 
-                var outs = (CheckedListBox)ui.MidiOutList.DropDownControl;
-                outs.SetItemChecked(0, true);
-                outs.SelectedIndex = 0;
-                var ins = (CheckedListBox)ui.MidiInList.DropDownControl;
-                ins.SetItemChecked(ins.Items.Count - 1, true);
-                ins.SelectedIndex = ins.Items.Count - 1;
+                Pick((CheckedListBox)ui.MidiOutList.DropDownControl, 0, true);
+                FromHost(p);
                 var channels = (CheckedListBox)ui.MidiOutChannelsList.DropDownControl;
                 for (int i = 0; i < 18; i++)
                     channels.SetItemChecked(i, i == 2 || i == 10);
@@ -328,9 +299,7 @@ namespace MidiProcessor.Tests
                     b.Variables.Add("Wait", 1);
                     ui.mList.AddRange(new[] { a, b });
                     ui.FillList(true);
-                    ui.listView.Items[0].Selected = true;
-                    ((Button)ui.Controls.Find("button7", true)[0]).PerformClick();
-                    ((ToolStripMenuItem)typeof(MidiProcessorUI).GetField("linkToolStripMenuItem", Private).GetValue(ui)).PerformClick();
+                    CopyAndPasteAsLink(p, 0);
                     var t = Trigger("T1", 1, 1, 1);
                     t.mitem.Add(b);
                     ui.TriggersList.Add(t);

@@ -6,108 +6,22 @@ using Xunit;
 
 namespace MidiProcessor.Tests
 {
+    using static UserActions;
+
     /// <summary>
     /// The Group, Trigger, Global Options, Manage Variables, Watch Variables and Triggers State
     /// windows, opened from the panel's buttons, and what host MIDI then makes the plug-in send.
     /// </summary>
     public class WindowsTests
     {
-        // Set when the action that opened the last window has returned (for a modal dialog: when
-        // the panel's code after ShowDialog has run).
-        static ManualResetEvent returned;
-
         /// <summary>
-        /// Starts the open action on the UI thread without waiting for it (it may show a modal
-        /// dialog) and returns the window once it shows.
-        /// </summary>
-        static T Open<T>(PluginFixture p, Action open) where T : Form
-        {
-            T window = null;
-            var done = new ManualResetEvent(false);
-            returned = done;
-            Ui.Run(() =>
-            {
-                Ui.WhenShown<T>(d => window = d);
-                p.UI.BeginInvoke(new Action(() => { try { open(); } finally { done.Set(); } }));
-            });
-            for (int i = 0; i < 400 && window == null; i++)
-                Thread.Sleep(50);
-            Assert.NotNull(window);
-            return window;
-        }
-
-        static T OpenFromPanel<T>(PluginFixture p, string button) where T : Form
-        {
-            return Open<T>(p, () => PanelButton(p, button).PerformClick());
-        }
-
-        static Button PanelButton(PluginFixture p, string name)
-        {
-            return (Button)p.UI.Controls.Find(name, true)[0];
-        }
-
-        static void Press(Button b)
-        {
-            Ui.Run(() => b.PerformClick());
-            Ui.Settle();
-        }
-
-        static void Press(Form d, string name)
-        {
-            Press((Button)d.Controls.Find(name, true)[0]);
-        }
-
-        /// <summary>
-        /// Presses the button that closes the modal dialog and waits for the panel's code after
-        /// ShowDialog.
+        /// Presses the button that closes the modal dialog (Press waits for the panel's code after
+        /// ShowDialog) and checks that it closed.
         /// </summary>
         static void Close(Form d, string name)
         {
             Press(d, name);
-            Assert.True(returned.WaitOne(10000));
-            Ui.Settle();
-        }
-
-        /// <summary>
-        /// Ticks the Host rows of MIDI In and MIDI Out: host MIDI goes through the processor and its
-        /// output goes to the host.
-        /// </summary>
-        static void HostInAndOut(PluginFixture p)
-        {
-            Ui.Run(() =>
-            {
-                foreach (var combo in new[] { p.UI.MidiInList, p.UI.MidiOutList })
-                {
-                    var list = (CheckedListBox)combo.DropDownControl;
-                    list.SetItemChecked(list.Items.Count - 1, true);
-                    list.SelectedIndex = list.Items.Count - 1;
-                }
-            });
-            p.Blocks();
-        }
-
-        /// <summary>
-        /// Appends a Controller message to the list as the Add menu's Controller editor makes it.
-        /// </summary>
-        static MessageItem Message(PluginFixture p, int status, int data1, int data2)
-        {
-            var m = new MessageItem { Enabled = true, Name = "M" + data1, Description = "", Type = 0, Channel = (byte)status, Param1 = (byte)data1, Param2 = (byte)data2 };
-            m.Variables.Add("Channel", 0);
-            m.Variables.Add("Controller", 0);
-            m.Variables.Add("Value", 0);
-            m.Trans1.Channel[0] = 5;
-            Ui.Run(() => { p.UI.mList.Add(m); p.UI.FillList(true); });
-            return m;
-        }
-
-        static void Select(PluginFixture p, params int[] rows)
-        {
-            Ui.Run(() =>
-            {
-                p.UI.listView.SelectedIndices.Clear();
-                foreach (int row in rows)
-                    p.UI.listView.Items[row].Selected = true;
-            });
+            Assert.False(Ui.Run(() => d.Visible));
         }
 
         /// <summary>
@@ -159,9 +73,7 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                Message(p, 0xB0, 7, 100);
-                Message(p, 0xB0, 10, 64);
-                Message(p, 0xB0, 11, 32);
+                Put(p, ControlChange(7, 100), ControlChange(10, 64), ControlChange(11, 32));
 
                 Select(p, 0, 1);
                 var g = OpenFromPanel<Group>(p, "button14");
@@ -194,7 +106,7 @@ namespace MidiProcessor.Tests
                 Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "90 3D 40", 2).OrderBy(l => l));
 
                 Ui.Run(() => p.UI.GroupsList.SelectedIndex = 0);
-                Press(PanelButton(p, "button12"));
+                Press(Find<Button>(p.UI, "button12"));
                 Assert.Empty(p.UI.groups);
                 Assert.Empty(p.UI.mList[0].GroupNum);
                 Assert.Empty(Play(p, "90 3D 40", 0));
@@ -207,7 +119,7 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                Message(p, 0xB0, 7, 100);
+                Put(p, ControlChange(7, 100));
                 Select(p, 0);
                 var g = OpenFromPanel<Group>(p, "button14");
                 Press(g.editor.learnBtns[3]);
@@ -267,8 +179,7 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                Message(p, 0xB0, 7, 100);
-                Message(p, 0xB0, 10, 64);
+                Put(p, ControlChange(7, 100), ControlChange(10, 64));
 
                 Select(p, 1);
                 var t = OpenFromPanel<Trigger>(p, "button22");
@@ -311,7 +222,7 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                Message(p, 0xB0, 7, 100);
+                Put(p, ControlChange(7, 100));
                 Select(p);
                 var t = OpenFromPanel<Trigger>(p, "button22");
                 // Learn All makes a trigger when there is none.
@@ -361,9 +272,7 @@ namespace MidiProcessor.Tests
             {
                 HostInAndOut(p);
                 Assert.Equal(-1, p.UI.PrevController);
-                Message(p, 0xB0, 7, 1);
-                Message(p, 0xB0, 7, 2);
-                Message(p, 0xB0, 7, 3);
+                Put(p, ControlChange(7, 1), ControlChange(7, 2), ControlChange(7, 3));
                 var d = OpenFromPanel<GlobalOptions>(p, "button5");
                 for (int r = 0; r < 6; r++)
                     Remote(d, r, 101 + r);
@@ -393,8 +302,7 @@ namespace MidiProcessor.Tests
                 var wait = new MessageItem { Enabled = true, Name = "W", Description = "", Type = 2, WaitTime = 100000, TwoWay = true };
                 wait.Variables.Add("Wait", 0);
                 Ui.Run(() => { p.UI.mList.Insert(0, wait); p.UI.FillList(false); });
-                Select(p, 0, 1);
-                Ui.Run(() => PanelButton(p, "SendBtn").PerformClick());
+                PressSend(p, 0, 1);
                 Idle(p);
                 Assert.NotEmpty(p.Plugin._midiProcessor.MessageEvents);
                 Assert.Empty(Play(p, "B0 68 00", 0));
@@ -421,8 +329,7 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                Message(p, 0xB0, 7, 1);
-                Message(p, 0xB0, 7, 2);
+                Put(p, ControlChange(7, 1), ControlChange(7, 2));
                 var d = OpenFromPanel<GlobalOptions>(p, "button5");
                 Assert.Equal(1, Ui.Run(() => (int)d.tempo.Minimum));
                 Press(d.learn[1]);
@@ -513,7 +420,8 @@ namespace MidiProcessor.Tests
                 Assert.Equal(1, p.UI.variables[1].Type);
 
                 // b is used by a controller's value and by a variable event (increment by 9).
-                MessageItem m = Message(p, 0xB0, 7, 0);
+                MessageItem m = ControlChange(7, 0);
+                Put(p, m);
                 m.Variables["Value"] = 2;
                 var ev = new MessageItem { Enabled = true, Name = "Inc", Description = "", Type = 10, Param1 = 1, Param2 = 0, WaitTime = 9 };
                 ev.Trans1.Channel[0] = 1;
@@ -535,13 +443,12 @@ namespace MidiProcessor.Tests
 
                 var w = OpenFromPanel<WatchVar>(p, "button23");
                 Assert.Equal("3", w.table.Items[0].SubItems[1].Text);
-                Select(p, 1);
-                Ui.Run(() => PanelButton(p, "SendBtn").PerformClick());
+                PressSend(p, 1);
                 Idle(p);
                 // Wrap in 0..10: 3 + 9 gives 1.
                 Assert.Equal(1, p.UI.variables[0].Value);
                 Assert.Equal("1", w.table.Items[0].SubItems[1].Text);
-                Assert.Equal(new[] { "B0 07 01" }, SendRow(p, 0));
+                Assert.Equal(new[] { "B0 07 01" }, Send(p, 1, 0));
 
                 // Closed by the user it is only hidden, and shows again.
                 Ui.Run(() => w.Close());
@@ -552,24 +459,13 @@ namespace MidiProcessor.Tests
             }
         }
 
-        static string[] SendRow(PluginFixture p, int row)
-        {
-            Select(p, row);
-            p.Take();
-            Ui.Run(() => PanelButton(p, "SendBtn").PerformClick());
-            for (int i = 0; i < 100 && p.Sent.Count == 0; i++)
-                Idle(p, 1);
-            return p.Take().ToArray();
-        }
-
         [Fact]
         public void TriggersStateShowsTheLastMessageAndRemoteControlAndIsHiddenOnClose()
         {
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                Message(p, 0xB0, 7, 1);
-                Message(p, 0xB0, 7, 2);
+                Put(p, ControlChange(7, 1), ControlChange(7, 2));
                 var trigger = new TriggerItem { Name = "T" };
                 trigger.Status.Add(1);
                 trigger.Channel.Add(0);
@@ -589,7 +485,7 @@ namespace MidiProcessor.Tests
                 Ui.Run(() => p.UI.CurrentMessage = 1);
                 Play(p, "B0 01 00", 1);
                 Assert.Equal("Next Msg.", s.trigger.Text);
-                SendRow(p, 0);
+                Send(p, 1, 0);
                 Assert.Equal("1", s.message.Text);
 
                 Ui.Run(() => s.Close());
