@@ -31,8 +31,7 @@ namespace MidiProcessor
         {
             base.OnLoad(e);
             SequentialBox.Checked = mItem.TwoWay;
-            DestCombo.Items.AddRange(_form.OutputType);
-            DestCombo.SelectedIndex = mItem.Trans1.Channel[0] >= 1 && mItem.Trans1.Channel[0] <= 5 ? mItem.Trans1.Channel[0] - 1 : 4;
+            FillDestinations(DestCombo);
         }
 
         protected override bool CheckMore(byte[] data)

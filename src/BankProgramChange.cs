@@ -34,19 +34,7 @@ namespace MidiProcessor
             FillVariables(MsbVar, "Bank MSB");
             FillVariables(LsbVar, "Bank LSB");
             FillVariables(ProgramVar, "Program");
-            DestCombo.Items.AddRange(_form.OutputType);
-            DestCombo.SelectedIndex = mItem.Trans1.Channel[0] >= 1 && mItem.Trans1.Channel[0] <= 5 ? mItem.Trans1.Channel[0] - 1 : 4;
-        }
-
-        /// <summary>
-        /// A binding choice: 0 = none, k = _form.variables[k - 1].
-        /// </summary>
-        private void FillVariables(ComboBox box, string key)
-        {
-            box.Items.Add("<None>");
-            foreach (Var v in _form.variables)
-                box.Items.Add(v.Name);
-            box.SelectedIndex = Math.Min(mItem.Variables[key], _form.variables.Count);
+            FillDestinations(DestCombo);
         }
 
         private void OKBtn_Click(object sender, EventArgs e)

@@ -40,8 +40,7 @@ namespace MidiProcessor
             WaitEachBox.Checked = mItem.WithWaitAfter;
             WaitCycleBox.Checked = mItem.WithWaitAfterWholeCycle;
             WaitAfterUpDown.Value = Math.Min(3600000, Math.Max(0, mItem.WaitAfter));
-            DestCombo.Items.AddRange(_form.OutputType);
-            DestCombo.SelectedIndex = mItem.Trans1.Channel[0] >= 1 && mItem.Trans1.Channel[0] <= 5 ? mItem.Trans1.Channel[0] - 1 : 4;
+            FillDestinations(DestCombo);
         }
 
         /// <summary>

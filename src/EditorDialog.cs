@@ -34,6 +34,27 @@ namespace MidiProcessor
         }
 
         /// <summary>
+        /// A binding choice for the variable key: 0 = none, k = _form.variables[k - 1].
+        /// </summary>
+        protected void FillVariables(ComboBox box, string key)
+        {
+            box.Items.Add("<None>");
+            foreach (Var v in _form.variables)
+                box.Items.Add(v.Name);
+            box.SelectedIndex = Math.Min(mItem.Variables[key], _form.variables.Count);
+        }
+
+        /// <summary>
+        /// The destinations 1..5 (Trans1.Channel[0]) as the panel names them; any other value shows
+        /// the last one.
+        /// </summary>
+        protected void FillDestinations(ComboBox box)
+        {
+            box.Items.AddRange(_form.OutputType);
+            box.SelectedIndex = mItem.Trans1.Channel[0] >= 1 && mItem.Trans1.Channel[0] <= 5 ? mItem.Trans1.Channel[0] - 1 : 4;
+        }
+
+        /// <summary>
         /// Starts learning the given mode: the processor answers through SetMidiLabel.
         /// </summary>
         protected void Learn(int mode)

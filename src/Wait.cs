@@ -25,10 +25,7 @@ namespace MidiProcessor
             NameBox.Text = mItem.Name;
             DescBox.Text = mItem.Description;
             WaitUpDown.Value = Math.Max(1, Math.Min(3600000, mItem.WaitTime));
-            WaitVar.Items.Add("<None>");
-            foreach (Var v in _form.variables)
-                WaitVar.Items.Add(v.Name);
-            WaitVar.SelectedIndex = Math.Min(mItem.Variables["Wait"], _form.variables.Count);
+            FillVariables(WaitVar, "Wait");
             MemoryUpDown.Value = (decimal)Math.Max(0, Math.Min(60000, mItem.Memory));
             NumUpDown.Value = Math.Min(127, (int)mItem.Param1);
             DenUpDown.Value = Math.Max(1, (int)mItem.Param2);
