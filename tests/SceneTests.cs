@@ -14,9 +14,14 @@ namespace MidiProcessor.Tests
     /// Scene files through the panel's Scene Options dialog (save, load, merge, export) and the
     /// host's saved state through the host stand-in's save/load lines.
     /// </summary>
-    public class SceneTests
+    public class SceneTests : IDisposable
     {
-        static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "scenetests-" + Guid.NewGuid().ToString("N"))).FullName;
+        readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "scenetests-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(Dir, true);
+        }
 
         /// <summary>
         /// Clicks a Scene Options button, types the file into the file dialog it shows (under Mono
@@ -71,7 +76,7 @@ namespace MidiProcessor.Tests
             }
         }
 
-        static string Temp(string name)
+        string Temp(string name)
         {
             return Path.Combine(Dir, name);
         }
