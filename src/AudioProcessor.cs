@@ -199,6 +199,8 @@ namespace MidiProcessor
                                     Step = (j.Program - j.Param2) * outChannels[0].SampleCount * 1.0 / j.WaitTime;
 
                                     j.Memory += Step;
+                                    // The value stops at the end value, and the last send of a pass is the end value.
+                                    if (j.Counter <= 0 || (Step > 0 ? j.Memory > j.Program : j.Memory < j.Program)) j.Memory = j.Program;
 
                                     byte[] msg = new byte[4];
                                     msg[0] = j.Channel;

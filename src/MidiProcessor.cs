@@ -1006,15 +1006,15 @@ namespace MidiProcessor
                                                             break;
                                                         case 7:// +
                                                             data1[1] = (byte)(data1[1] + mi.Trans2.ControllerV1);
-                                                            data1[1] = (byte)(data1[1] > 127 ? 128 - data1[1] : data1[1]);
+                                                            data1[1] = (byte)(data1[1] > 127 ? data1[1] - 128 : data1[1]);
                                                             break;
                                                         case 8:// -
                                                             data1[1] = (byte)(data1[1] - mi.Trans2.ControllerV1);
-                                                            data1[1] = (byte)(data1[1] < 0 ? 128 + data1[1] : data1[1]);
+                                                            data1[1] = (byte)(data1[1] > 127 ? data1[1] - 128 : data1[1]);
                                                             break;
                                                         case 9:// *
                                                             data1[1] = (byte)(data1[1] * mi.Trans2.ControllerV1);
-                                                            data1[1] = (byte)(data1[1] > 127 ? 128 - data1[1] : data1[1]);
+                                                            data1[1] = (byte)(data1[1] > 127 ? data1[1] - 128 : data1[1]);
                                                             break;
                                                         case 10:// /
                                                             data1[1] = (byte)((double)data1[1] / (double)mi.Trans2.ControllerV1);
@@ -1155,15 +1155,15 @@ namespace MidiProcessor
                                                                 break;
                                                             case 7:// +
                                                                 data1[2] = (byte)(data1[2] + mi.Trans2.ValueV1);
-                                                                data1[2] = (byte)(data1[2] > 127 ? 128 - data1[2] : data1[2]);
+                                                                data1[2] = (byte)(data1[2] > 127 ? data1[2] - 128 : data1[2]);
                                                                 break;
                                                             case 8:// -
                                                                 data1[2] = (byte)(data1[2] - mi.Trans2.ValueV1);
-                                                                data1[2] = (byte)(data1[2] < 0 ? 128 + data1[2] : data1[2]);
+                                                                data1[2] = (byte)(data1[2] > 127 ? data1[2] - 128 : data1[2]);
                                                                 break;
                                                             case 9:// *
                                                                 data1[2] = (byte)(data1[2] * mi.Trans2.ValueV1);
-                                                                data1[2] = (byte)(data1[2] > 127 ? 128 - data1[2] : data1[2]);
+                                                                data1[2] = (byte)(data1[2] > 127 ? data1[2] - 128 : data1[2]);
                                                                 break;
                                                             case 10:// /
                                                                 data1[2] = (byte)((double)data1[2] / (double)mi.Trans2.ValueV1);
@@ -1589,15 +1589,15 @@ namespace MidiProcessor
                                                         break;
                                                     case 7:// +
                                                         data1[1] = (byte)(data1[1] + mi.Trans2.ControllerV1);
-                                                        data1[1] = (byte)(data1[1] > 127 ? 128 - data1[1] : data1[1]);
+                                                        data1[1] = (byte)(data1[1] > 127 ? data1[1] - 128 : data1[1]);
                                                         break;
                                                     case 8:// -
                                                         data1[1] = (byte)(data1[1] - mi.Trans2.ControllerV1);
-                                                        data1[1] = (byte)(data1[1] < 0 ? 128 + data1[1] : data1[1]);
+                                                        data1[1] = (byte)(data1[1] > 127 ? data1[1] - 128 : data1[1]);
                                                         break;
                                                     case 9:// *
                                                         data1[1] = (byte)(data1[1] * mi.Trans2.ControllerV1);
-                                                        data1[1] = (byte)(data1[1] > 127 ? 128 - data1[1] : data1[1]);
+                                                        data1[1] = (byte)(data1[1] > 127 ? data1[1] - 128 : data1[1]);
                                                         break;
                                                     case 10:// /
                                                         data1[1] = (byte)((double)data1[1] / (double)mi.Trans2.ControllerV1);
@@ -1723,15 +1723,15 @@ namespace MidiProcessor
                                                             break;
                                                         case 7:// +
                                                             data1[2] = (byte)(data1[2] + mi.Trans2.ValueV1);
-                                                            data1[2] = (byte)(data1[2] > 127 ? 128 - data1[2] : data1[2]);
+                                                            data1[2] = (byte)(data1[2] > 127 ? data1[2] - 128 : data1[2]);
                                                             break;
                                                         case 8:// -
                                                             data1[2] = (byte)(data1[2] - mi.Trans2.ValueV1);
-                                                            data1[2] = (byte)(data1[2] < 0 ? 128 + data1[2] : data1[2]);
+                                                            data1[2] = (byte)(data1[2] > 127 ? data1[2] - 128 : data1[2]);
                                                             break;
                                                         case 9:// *
                                                             data1[2] = (byte)(data1[2] * mi.Trans2.ValueV1);
-                                                            data1[2] = (byte)(data1[2] > 127 ? 128 - data1[2] : data1[2]);
+                                                            data1[2] = (byte)(data1[2] > 127 ? data1[2] - 128 : data1[2]);
                                                             break;
                                                         case 10:// /
                                                             data1[2] = (byte)((double)data1[2] / (double)mi.Trans2.ValueV1);

@@ -57,6 +57,7 @@ namespace MidiProcessor
                     // NumberOfDevices. For example, with 3 hardware inputs it is row 3.
                     bool VirtInput = Convert.ToBoolean(reader.ReadBoolean());
                     ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SetItemChecked(MidiIn.NumberOfDevices, VirtInput);
+                    ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SelectedIndex = MidiIn.NumberOfDevices;
                     count = reader.ReadInt32();
                     for (int i = 0; i <= count - 1; i++)
                     {
@@ -80,6 +81,7 @@ namespace MidiProcessor
                     }
                     bool VirtOutput = Convert.ToBoolean(reader.ReadBoolean());
                     ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SetItemChecked(MidiOut.NumberOfDevices, VirtOutput);
+                    ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SelectedIndex = MidiOut.NumberOfDevices;
                     // Exactly 18 channel flags follow, at rows 0 to 17. The loop must read all 18
                     // even if the list shows fewer, or every later field is misaligned.
                     for (int i = 0; i <= 17; i++)
@@ -451,6 +453,7 @@ namespace MidiProcessor
                     }
                     bool VirtInput = Convert.ToBoolean(reader.ReadBoolean());
                     ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SetItemChecked(MidiIn.NumberOfDevices, VirtInput);
+                    ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SelectedIndex = MidiIn.NumberOfDevices;
                     midiInCount = reader.ReadInt32();
                     for (int i = 0; i <= midiInCount - 1; i++)
                     {
@@ -477,6 +480,7 @@ namespace MidiProcessor
                     }
                     bool VirtOutput = Convert.ToBoolean(reader.ReadBoolean());
                     ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SetItemChecked(MidiOut.NumberOfDevices, VirtOutput);
+                    ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SelectedIndex = MidiOut.NumberOfDevices;
                     for (int i = 0; i <= 17; i++)
                         ((CheckedListBox)_plugin._pluginEditor.MidiOutChannelsList.DropDownControl).SetItemChecked(i, reader.ReadBoolean());
                     _plugin._pluginEditor.UpdateMidiOutChannelList();

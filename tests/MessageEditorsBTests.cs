@@ -79,8 +79,20 @@ namespace MidiProcessor.Tests
                 var values = sent.Select(s => Convert.ToInt32(s.Substring(6), 16)).ToList();
                 Assert.InRange(values.Count, 17, 20);
                 Assert.InRange(values.First(), 0, 4);
-                Assert.True(values.Last() >= 64);
+                Assert.Equal(64, values.Last());
                 Assert.True(values.Zip(values.Skip(1), (a, b) => a < b).All(x => x));
+
+                // Two-way and cyclic between 10 and 50: up to 50, then back down to 10, never past them.
+                d = Edit<ContController>(p, 0);
+                Set(d, "StartUpDown", 10);
+                Set(d, "EndUpDown", 50);
+                Set(d, "CyclicBox", true);
+                Set(d, "TwoWayBox", true);
+                Press(d, "OKBtn");
+                PressSend(p, 0);
+                values = PerBlock(p, 50).SelectMany(b => b).Select(s => Convert.ToInt32(s.Substring(6), 16)).ToList();
+                Assert.All(values, v => Assert.InRange(v, 10, 50));
+                Assert.Contains(10, values.SkipWhile(v => v < 50));
             }
         }
 

@@ -392,6 +392,41 @@ namespace MidiProcessor.Tests
             }
         }
 
+        [Fact]
+        public void ArithmeticWrapsIntoDataBytesInBothPasses()
+        {
+            using (var p = new PluginFixture())
+            {
+                HostInAndOut(p);
+                var d = Add<Transform>(p, "MIDI Filter/Transform Message");
+                Check(d, "srcKinds", 1);
+                Check(d, "srcChannels", 2);
+                Set(d, "dstKind", 8);
+                Set(d, "dstChannel", 16);
+                Press(d, "OKBtn");
+                SendAndRunBlocks(p, 2, 0);
+                // Operations 5, 6 and 7 are +, - and *: 120 + 12 = 132 -> 4, 5 - 10 -> 123, 50 * 3 = 150 -> 22.
+                var cases = new[]
+                {
+                    new object[] { 5, 12, 6, 10, "92 78 05", "92 04 7B" },
+                    new object[] { 6, 10, 7, 3, "92 05 32", "92 7B 16" },
+                    new object[] { 7, 3, 5, 12, "92 32 78", "92 16 04" },
+                };
+                foreach (string pass in new[] { "preRadio", "postRadio" })
+                    foreach (object[] c in cases)
+                    {
+                        d = Edit<Transform>(p, 0);
+                        Set(d, pass, true);
+                        Set(d, "dstCtrlType", c[0]);
+                        Set(d, "dstCtrlV1", c[1]);
+                        Set(d, "dstValType", c[2]);
+                        Set(d, "dstValV1", c[3]);
+                        Press(d, "OKBtn");
+                        Assert.Equal(new[] { (string)c[5] }, Play(p, (string)c[4]));
+                    }
+            }
+        }
+
         /// <summary>
         /// Plays a note and counts the blocks until the transform's delayed output reaches the host.
         /// </summary>

@@ -98,7 +98,7 @@ namespace MidiProcessor.Tests
         /// A scene with a message of every kind, built as src/Type.cs's buttons and the editors
         /// build them, a group with a trigger, a top-level trigger, two variables (bound by a
         /// Controller, a Wait and a Variable event), a link made with the panel's Copy and Link
-        /// commands, an output device, the host input, output channels, options and remote controls.
+        /// commands, an output device, the host input and output, output channels, options and remote controls.
         /// </summary>
         static void Build(PluginFixture p)
         {
@@ -159,6 +159,7 @@ namespace MidiProcessor.Tests
 
                 Pick((CheckedListBox)ui.MidiOutList.DropDownControl, 0, true);
                 FromHost(p);
+                ToHost(p);
                 var channels = (CheckedListBox)ui.MidiOutChannelsList.DropDownControl;
                 for (int i = 0; i < 18; i++)
                     channels.SetItemChecked(i, i == 2 || i == 10);
@@ -234,7 +235,8 @@ namespace MidiProcessor.Tests
             {
                 "out " + ui.MidiOutDevice.Count + " in " + ui.MidiInDevice.Count
                     + " host in " + ((CheckedListBox)ui.MidiInList.DropDownControl).GetItemChecked(NAudio.Midi.MidiIn.NumberOfDevices)
-                    + " host out " + ((CheckedListBox)ui.MidiOutList.DropDownControl).GetItemChecked(NAudio.Midi.MidiOut.NumberOfDevices),
+                    + " host out " + ((CheckedListBox)ui.MidiOutList.DropDownControl).GetItemChecked(NAudio.Midi.MidiOut.NumberOfDevices)
+                    + " from " + ui._plugin._midiProcessor.FromHost + " to " + ui._plugin._midiProcessor.ToHost + " " + ui.MidiInList.Text + " / " + ui.MidiOutList.Text,
                 "channels " + Join(Enumerable.Range(0, 18).Where(channels.GetItemChecked)) + " " + ui.MidiOutChannelsList.Text,
                 "options " + ui.AudioThru.Checked + ui.ClearQueues.Checked + ui.MidiSync.Checked + ui.SceneCycle.Checked + ui.SendMessages.Checked + ui.Channeliser.Checked
                     + ui.SendEnabledOnly + ui.Filter + ui.ManualSendOnTheEnd + ui.SetTempoManually + ui.ManualTempo,
