@@ -16,10 +16,14 @@ namespace MidiProcessor
             this.DestLbl = new System.Windows.Forms.Label();
             this.DestCombo = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
+            // The SysEx part is already scaled to the font; what is added here is in its 6x13
+            // design units and is scaled by the same factor.
+            System.Drawing.SizeF scale = new System.Drawing.SizeF(this.CurrentAutoScaleDimensions.Width / 6F, this.CurrentAutoScaleDimensions.Height / 13F);
+            int shift = (int)(26 * scale.Height);
             foreach (System.Windows.Forms.Control c in this.Controls)
-                if (c.Top >= 149)
+                if (c.Top >= 149 * scale.Height)
                 {
-                    c.Top += 26;
+                    c.Top += shift;
                     c.TabIndex += 3;
                 }
             // 
@@ -55,10 +59,13 @@ namespace MidiProcessor
             // 
             // AnyMIDIMessage
             // 
-            this.ClientSize = new System.Drawing.Size(350, 378);
+            this.ClientSize = new System.Drawing.Size(this.ClientSize.Width, this.ClientSize.Height + shift);
             this.Controls.Add(this.DestCombo);
             this.Controls.Add(this.DestLbl);
             this.Controls.Add(this.SequentialBox);
+            this.DestCombo.Scale(scale);
+            this.DestLbl.Scale(scale);
+            this.SequentialBox.Scale(scale);
             this.Name = "AnyMIDIMessage";
             this.Text = "Generic MIDI Message";
             this.ResumeLayout(false);

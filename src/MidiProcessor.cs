@@ -1417,8 +1417,11 @@ namespace MidiProcessor
                                                     // list.
                                                     if (grenade)
                                                     {
-                                                        for (int j = 0; j < _plugin.mList.Count; j++)
+                                                        for (int n = 0; n < _plugin.mList.Count; n++)
                                                         {
+                                                            // Put at the front of the queue, the members are sent last first,
+                                                            // so they come out in list order.
+                                                            int j = _plugin._pluginEditor.ManualSendOnTheEnd ? n : _plugin.mList.Count - 1 - n;
                                                             if (_plugin.mList[j].GroupNum.Contains(_plugin._pluginEditor.Groups.IndexOf(temp)))
                                                                 _plugin._pluginEditor.SendMessage(_plugin.mList[j], (VstMidiEvent)currentEvent);
                                                         }

@@ -274,11 +274,11 @@ namespace MidiProcessor
             if ((MidiOutDevice.Count == 0) && (_plugin._midiProcessor.ToHost == false)) return;
             if (MapListVw.SelectedItems.Count > 0)
             {
-                foreach (ListViewItem li in MapListVw.SelectedItems)
+                for (int i = 0; i < MapListVw.SelectedItems.Count; i++)
                 {
-                    MessageItem item = (MessageItem)li.Tag;
-                    // Selected items are queued in the list view's selection order, each with the
-                    // current ManualSendOnTheEnd setting.
+                    // Selected items are queued with the current ManualSendOnTheEnd setting; put at
+                    // the front, they are queued last first, so they come out in list order.
+                    MessageItem item = (MessageItem)MapListVw.SelectedItems[ManualSendOnTheEnd ? i : MapListVw.SelectedItems.Count - 1 - i].Tag;
                     PutMessageItemInQueue(item, ManualSendOnTheEnd);
                 }
             }
@@ -459,12 +459,10 @@ namespace MidiProcessor
 
         private void MapListVw_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
-            // Only items already in the list change Enabled. Each check event flips Enabled rather
-            // than copying Checked, so the two stay in step only if every check change raises
-            // exactly one event.
+            // Only items already in the list change Enabled, which copies the row's tick.
             if (MapListVw.Items.Contains(e.Item))
             {
-                ((MessageItem)e.Item.Tag).Enabled = !((MessageItem)e.Item.Tag).Enabled;
+                ((MessageItem)e.Item.Tag).Enabled = e.Item.Checked;
             }
         }
 

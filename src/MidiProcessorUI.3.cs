@@ -609,7 +609,6 @@ namespace MidiProcessor {
         private void button4_Click(object sender, EventArgs e) {
             ClearQueuesMethod();
             FillList(true);
-            this.Visible = false;
         }
 
         /// <summary>
@@ -769,8 +768,10 @@ namespace MidiProcessor {
             else cnt = MapListVw.SelectedIndices[0];
             foreach (MessageItem mi in miCopy) {
                 MessageItem mii = (MessageItem)mi.Clone();
-                // Pasted clones start with no group membership.
+                // Pasted clones start with no group membership and no link.
                 mii.GroupNum = new List<int>();
+                mii.Linked = null;
+                mii.LinkNum = -1;
                 mList.Insert(cnt, mii);
                 ++cnt;
             }

@@ -358,8 +358,8 @@ namespace MidiProcessor
             comboBox4.Items.Clear();
             for (int i = 0; i < linkedCounter; i++)
                 comboBox4.Items.Add("Link " + (i + 1));
-            if (sel > -1)
-                comboBox4.Text = "Link " + newLinks.IndexOf(sel);
+            if (newLinks.Contains(sel))
+                comboBox4.Text = "Link " + (newLinks.IndexOf(sel) + 1);
             else
                 comboBox4.Text = "";
         }
@@ -424,7 +424,7 @@ namespace MidiProcessor
             foreach (MessageItem mi in mList)
             {
                 // Type 9 messages refer to groups by object rather than by index; one left with no
-                // groups is removed from mList.
+                // groups is removed from mList and from every trigger.
                 if (mi.Type == 9 && mi.Groups.Contains(toremove))
                     mi.Groups.Remove(toremove);
             }
@@ -433,6 +433,7 @@ namespace MidiProcessor
             {
                 if (mList[i].Type == 9 && mList[i].Groups.Count == 0)
                 {
+                    RemoveFromTriggers(mList[i]);
                     mList.RemoveAt(i);
                     // Steps back so the item that slides into the removed slot is checked too.
                     i--;
@@ -489,9 +490,10 @@ namespace MidiProcessor
             foreach (object obj in MapListVw.SelectedItems)
             {
                 ListViewItem item = (ListViewItem)obj;
-                ((MessageItem)item.Tag).GroupNum.Add(
-                    comboBox3.SelectedIndex
-                    );
+                if (!((MessageItem)item.Tag).GroupNum.Contains(comboBox3.SelectedIndex))
+                    ((MessageItem)item.Tag).GroupNum.Add(
+                        comboBox3.SelectedIndex
+                        );
             }
             FillList(true);
         }
@@ -551,17 +553,18 @@ namespace MidiProcessor
                         if (mList[i].Type == 9 &&
                             mList[i].Groups.Count == 0)
                         {
+                            RemoveFromTriggers(mList[i]);
                             mList.RemoveAt(i);
                             i--;
                         }
                     }
-                    FillList(true);
                 }
                 if (comboBox3.Items.Count == 0)
                 {
                     comboBox3.Items.Add("");
                     comboBox3.Items.Clear();
                 }
+                FillList(true);
             }
         }
         private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)

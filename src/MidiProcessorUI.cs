@@ -10,8 +10,7 @@ namespace MidiProcessor
     {
         /// <summary>
         /// Rebuilds the list view from mList, and renumbers every message before any row is built.
-        /// When st is true, every disabled message is switched back on during the pass. Each row's
-        /// checkbox is set before that switch, so on this pass it still shows the earlier state.
+        /// Each row's checkbox shows its message's Enabled state.
         /// </summary>
         public void FillList(bool st)
         {
@@ -58,9 +57,6 @@ namespace MidiProcessor
                     itm.Text += " [R]";
                 else if (_plugin._midiProcessor.SpecialEvents.Find(mi => mi.Base == m) != null)
                     itm.Text += " [R]";
-
-                if (st && !m.Enabled)
-                    m.Enabled = true;
 
                 itm.SubItems.Add(messageNumber.ToString());
                 itm.SubItems.Add(m.GroupNum.Count != 0 ? "In " + m.GroupNum.Count + " Group(s)" : "");
@@ -539,19 +535,19 @@ namespace MidiProcessor
                                 }
                             }
                         // Removes a group entirely when this item is counted as its only member,
-                        // judged by the rows currently in the list view. The group's entry in
+                        // judged by the messages still in mList. The group's entry in
                         // groups and in comboBox3 are removed at the same index, and the higher
                         // group numbers of every message move down by one; the highest groups go
                         // first so the lower numbers still hold. Send-group messages (type 9) that
-                        // are left with no groups are then deleted.
+                        // are left with no groups are then deleted and taken out of every trigger.
                         var c = 0;
                         var nums = new List<int>(item.GroupNum);
                         nums.Sort((x, y) => y.CompareTo(x));
                         foreach (var num in nums)
                         {
                             c = 0;
-                            for (int j = 0; j < MapListVw.Items.Count; j++)
-                                if ((MapListVw.Items[j].Tag as MessageItem).GroupNum.Contains(num))
+                            for (int j = 0; j < mList.Count; j++)
+                                if (mList[j].GroupNum.Contains(num))
                                     c++;
                             if (c == 1)
                             {
@@ -562,6 +558,7 @@ namespace MidiProcessor
                                 for (int k = 0; k < mList.Count; k++)
                                     if (mList[k].Type == 9 && mList[k].Groups.Count == 0)
                                     {
+                                        RemoveFromTriggers(mList[k]);
                                         mList.RemoveAt(k);
                                         k--;
                                     }
@@ -621,18 +618,7 @@ namespace MidiProcessor
                         // been resolved, because those steps look up related entries in mList.
                         mList.Remove(item);
 
-                        // Detaches the item from every trigger. A trigger left with no messages is
-                        // removed, and j-- keeps the next trigger from being skipped.
-                        for (int j = 0; j < TriggersList.Count; j++)
-                            if (TriggersList[j].mitem.Contains(item))
-                            {
-                                TriggersList[j].mitem.Remove(item);
-                                if (TriggersList[j].mitem.Count == 0)
-                                {
-                                    TriggersList.RemoveAt(j);
-                                    j--;
-                                }
-                            }
+                        RemoveFromTriggers(item);
                     }
                     if (comboBox3.Items.Count == 0) { comboBox3.Items.Add(""); comboBox3.Items.Clear(); }
                     if (comboBox4.Items.Count == 0) { comboBox4.Items.Add(""); comboBox4.Items.Clear(); }
@@ -646,6 +632,22 @@ namespace MidiProcessor
                     FillList(true);
                 }
             }
+        }
+
+        private void RemoveFromTriggers(MessageItem item)
+        {
+            // Detaches the item from every trigger. A trigger left with no messages is
+            // removed, and j-- keeps the next trigger from being skipped.
+            for (int j = 0; j < TriggersList.Count; j++)
+                if (TriggersList[j].mitem.Contains(item))
+                {
+                    TriggersList[j].mitem.Remove(item);
+                    if (TriggersList[j].mitem.Count == 0)
+                    {
+                        TriggersList.RemoveAt(j);
+                        j--;
+                    }
+                }
         }
     }
 }

@@ -132,9 +132,16 @@ namespace MidiProcessor.Tests
             {
                 ToHost(p);
                 var d = Add<AnyMIDIMessage>(p, "Generic MIDI Message");
+                // Every control lies inside the window and clear of the others (checked once closed).
+                var misplaced = Ui.Run(() =>
+                {
+                    var all = d.Controls.Cast<Control>().ToList();
+                    return all.Where(c => !d.ClientRectangle.Contains(c.Bounds) || all.Any(o => o != c && o.Bounds.IntersectsWith(c.Bounds))).Select(c => c.Name).ToList();
+                });
                 Set(d, "HexBox", "90 3C 40");
                 Set(d, "SendBPBox", false);
                 Press(d, "OKBtn");
+                Assert.Empty(misplaced);
                 MessageItem m = p.UI.mList.Single();
                 Assert.Equal(5, m.Type);
                 Assert.False(m.TwoWay);

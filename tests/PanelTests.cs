@@ -122,6 +122,10 @@ namespace MidiProcessor.Tests
                 });
                 Assert.False(p.UI.mList[1].Enabled);
                 Assert.True(p.UI.mList[0].Enabled);
+                // Moving the row up and back down rebuilds the list; it stays unticked and disabled.
+                Ui.Run(() => { Click(p.UI, "button2_Click"); Click(p.UI, "button3_Click"); });
+                Assert.False(p.UI.listView.Items[1].Checked);
+                Assert.False(p.UI.mList[1].Enabled);
 
                 Ui.Run(() => Click(p.UI, "button1_Click"));
                 Assert.Equal(new[] { "B0 01 0A", "B0 03 1E" }, Played(p, 2));
@@ -129,6 +133,9 @@ namespace MidiProcessor.Tests
                 Assert.Equal(new[] { "B0 01 0A", "B0 02 14", "B0 03 1E" }, Played(p, 3));
                 Ui.Run(() => { Select(p, 1); Click(p.UI, "SendBtn_Click"); });
                 Assert.Equal(new[] { "B0 02 14" }, Played(p, 1));
+                // Put at the front of the queue (the default), a batch still comes out in list order.
+                Ui.Run(() => { Select(p, 0, 2); Click(p.UI, "SendBtn_Click"); });
+                Assert.Equal(new[] { "B0 01 0A", "B0 03 1E" }, Played(p, 2));
 
                 Ui.Run(() => p.UI.listView.Items[1].Checked = true);
                 Assert.True(p.UI.mList[1].Enabled);
@@ -199,6 +206,21 @@ namespace MidiProcessor.Tests
                 Answer(DialogResult.Yes, () => { Select(p, 0); Click(p.UI, "DeleteBtn_Click"); });
                 Assert.Equal(new[] { "G3" }, p.UI.groups.Select(g => g.Name));
                 Assert.Equal(new[] { 0 }, e.GroupNum);
+
+                // Both members of G3 in one Delete: G3 goes, and its Send Group message leaves the
+                // list and its trigger.
+                Put(p, ControlChange(4, 4));
+                Ui.Run(() => { p.UI.GroupsList.SelectedIndex = 0; Select(p, 1); Click(p.UI, "button3_Click_1"); });
+                var sendG3 = new MessageItem { Enabled = true, Name = "Send", Description = "", Type = (int)MIDIMessageType.SendGroup };
+                sendG3.Groups.Add(p.UI.groups[0]);
+                Put(p, sendG3);
+                var t = new TriggerItem();
+                t.mitem.Add(sendG3);
+                Ui.Run(() => p.UI.TriggersList.Add(t));
+                Answer(DialogResult.Yes, () => { Select(p, 0, 1); Click(p.UI, "DeleteBtn_Click"); });
+                Assert.Empty(p.UI.groups);
+                Assert.Empty(p.UI.mList);
+                Assert.Empty(p.UI.TriggersList);
             }
         }
 
@@ -234,15 +256,19 @@ namespace MidiProcessor.Tests
                 MessageItem a = ControlChange(1, 10), b = ControlChange(2, 20), c = ControlChange(3, 30);
                 Put(p, a, b, c);
                 NewGroup(p, "G1", 0);
-                Copy(p, 0, 1);
-                Ui.Run(() => { Select(p, 2); Click(p.UI, "cloneToolStripMenuItem_Click"); });
-                Assert.Equal(5, p.UI.mList.Count);
-                Assert.Same(c, p.UI.mList[4]);
-                MessageItem a1 = p.UI.mList[2], b1 = p.UI.mList[3];
+                // a is in Link 1, with its linked copy pasted before it.
+                CopyAndPasteAsLink(p, 0);
+                Copy(p, 1, 2);
+                Ui.Run(() => { Select(p, 3); Click(p.UI, "cloneToolStripMenuItem_Click"); });
+                Assert.Equal(6, p.UI.mList.Count);
+                Assert.Same(c, p.UI.mList[5]);
+                MessageItem a1 = p.UI.mList[3], b1 = p.UI.mList[4];
                 Assert.NotSame(a, a1);
                 Assert.Equal(new[] { 1, 10, 2, 20 }, new int[] { a1.Param1, a1.Param2, b1.Param1, b1.Param2 });
                 Assert.Empty(a1.GroupNum);
                 Assert.Null(a1.Linked);
+                Assert.Equal(-1, a1.LinkNum);
+                Assert.DoesNotContain("Link", p.UI.listView.Items[3].Text);
                 Assert.Equal(new[] { 0 }, a.GroupNum);
             }
         }
@@ -282,6 +308,8 @@ namespace MidiProcessor.Tests
                 Assert.Null(a2.Linked);
                 Assert.Equal(-1, a2.LinkNum);
                 Assert.Same(a, a1.Linked);
+                // The box still names the chosen link.
+                Assert.Equal("Link 2", p.UI.LinksList.Text);
                 // Unlinking the head of a two-member link dissolves it; Link 2 becomes Link 1.
                 Ui.Run(() => { Select(p, 0); Click(p.UI, "button1_Click_1"); });
                 Assert.Null(a.Linked);
@@ -289,15 +317,13 @@ namespace MidiProcessor.Tests
                 Assert.Equal(-1, a1.LinkNum);
                 Assert.Equal(0, b.LinkNum);
                 Assert.Equal(new object[] { "Link 1" }, p.UI.LinksList.Items.Cast<object>());
+                Assert.Equal("Link 1", p.UI.LinksList.Text);
 
-                // Dissolve Link 1 (b and b1).
-                Ui.Run(() =>
-                {
-                    p.UI.LinksList.SelectedIndex = 0;
-                    Click(p.UI, "button8_Click_1");
-                });
+                // Dissolve Link 1 (b and b1), the link the box still names.
+                Ui.Run(() => Click(p.UI, "button8_Click_1"));
                 Assert.All(new[] { b, b1 }, m => { Assert.Null(m.Linked); Assert.Equal(-1, m.LinkNum); });
                 Assert.Equal(0, p.UI.LinksList.Items.Count);
+                Assert.Equal("", p.UI.LinksList.Text);
                 Assert.All(p.UI.listView.Items.Cast<ListViewItem>(), i => Assert.DoesNotContain("Link", i.Text));
             }
         }
@@ -316,11 +342,12 @@ namespace MidiProcessor.Tests
 
                 Ui.Run(() =>
                 {
-                    // Choosing the group selects its members; then add b and c to it.
+                    // Choosing the group selects its members; then add b and c to it (a is in it once).
                     p.UI.GroupsList.SelectedIndex = 0;
                     Assert.Equal(new[] { 0 }, p.UI.listView.SelectedIndices.Cast<int>());
-                    Select(p, 1, 2);
+                    Select(p, 0, 1, 2);
                     Click(p.UI, "button3_Click_1");
+                    Assert.Equal(new[] { 0 }, a.GroupNum);
                     p.UI.GroupsList.SelectedIndex = -1;
                     p.UI.GroupsList.SelectedIndex = 0;
                     Assert.Equal(new[] { 0, 1, 2 }, p.UI.listView.SelectedIndices.Cast<int>());
@@ -329,12 +356,18 @@ namespace MidiProcessor.Tests
                 Answer(DialogResult.Yes, () => { Select(p, 2); Click(p.UI, "button7_Click_1"); });
                 Assert.Empty(c.GroupNum);
                 Assert.Single(p.UI.groups);
+                Assert.Equal("", p.UI.listView.Items[2].SubItems[2].Text);
 
+                // A Send Group message that loses its last group leaves the list and its trigger,
+                // by Delete Group and by Remove From Group of the last member.
                 var send = new MessageItem { Enabled = true, Name = "Send", Description = "", Type = (int)MIDIMessageType.SendGroup };
                 send.Groups.Add(p.UI.groups[0]);
                 Put(p, send);
+                var t = new TriggerItem();
+                t.mitem.AddRange(new[] { send, c });
                 Ui.Run(() =>
                 {
+                    p.UI.TriggersList.Add(t);
                     p.UI.GroupsList.SelectedIndex = 0;
                     Click(p.UI, "button2_Click_1");
                 });
@@ -343,6 +376,17 @@ namespace MidiProcessor.Tests
                 Assert.Empty(a.GroupNum);
                 Assert.Empty(b.GroupNum);
                 Assert.Equal(new[] { a, b, c }, p.UI.mList);
+                Assert.Equal(new[] { c }, t.mitem);
+
+                NewGroup(p, "G2", 2);
+                var send2 = new MessageItem { Enabled = true, Name = "Send", Description = "", Type = (int)MIDIMessageType.SendGroup };
+                send2.Groups.Add(p.UI.groups[0]);
+                Put(p, send2);
+                Ui.Run(() => t.mitem.Add(send2));
+                Answer(DialogResult.Yes, () => { Select(p, 2); Click(p.UI, "button7_Click_1"); });
+                Assert.Empty(p.UI.groups);
+                Assert.Equal(new[] { a, b, c }, p.UI.mList);
+                Assert.Equal(new[] { c }, t.mitem);
             }
         }
 
@@ -385,6 +429,7 @@ namespace MidiProcessor.Tests
                 var mp = p.Plugin._midiProcessor;
                 Assert.NotEmpty(mp.MessageEvents);
                 Ui.Run(() => Click(p.UI, "button4_Click"));
+                Assert.True(Ui.Run(() => p.UI.Visible));
                 Assert.Empty(mp.MessageEvents);
                 Assert.Empty(mp.SpecialEvents);
                 Assert.Empty(mp.StopEvents);

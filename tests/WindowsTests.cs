@@ -85,7 +85,7 @@ namespace MidiProcessor.Tests
                 Assert.NotNull(p.UI.groups[0].Description);
                 Assert.Equal(new[] { 0 }, p.UI.mList[0].GroupNum);
                 Assert.Empty(p.UI.mList[2].GroupNum);
-                Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "90 3C 40", 2).OrderBy(l => l));
+                Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "90 3C 40", 2));
                 Assert.Empty(Play(p, "90 3D 40", 0));
                 Assert.Empty(Play(p, "91 3C 40", 0));
 
@@ -103,7 +103,7 @@ namespace MidiProcessor.Tests
                 Close(g, "OKBtn");
                 Assert.Equal("Strings", p.UI.GroupsList.Text);
                 Assert.Empty(Play(p, "90 3C 40", 0));
-                Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "90 3D 40", 2).OrderBy(l => l));
+                Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "90 3D 40", 2));
 
                 Ui.Run(() => p.UI.GroupsList.SelectedIndex = 0);
                 Press(Find<Button>(p.UI, "button12"));
