@@ -1287,9 +1287,11 @@ namespace MidiProcessor
                                                 case 0:// - nie zachodzi
                                                     // Value type 0 fires the trigger for any value.
                                                     // Every message bound to the trigger is sent with
-                                                    // the current event passed along.
-                                                    foreach (MessageItem t in temp.mitem)
-                                                        _plugin._pluginEditor.SendMessage(t, (VstMidiEvent)currentEvent);
+                                                    // the current event passed along. Put at the front of
+                                                    // the queue, they are sent last first, so they come out
+                                                    // in list order.
+                                                    for (int n = 0; n < temp.mitem.Count; n++)
+                                                        _plugin._pluginEditor.SendMessage(temp.mitem[_plugin._pluginEditor.ManualSendOnTheEnd ? n : temp.mitem.Count - 1 - n], (VstMidiEvent)currentEvent);
                                                     // When several triggers match, the Filter setting of
                                                     // the last one that matched decides whether the
                                                     // event is dropped after the trigger loop.
@@ -1297,40 +1299,40 @@ namespace MidiProcessor
                                                     continue;
                                                 case 1:// =
                                                     if (temp.ValueV1 == value2)
-                                                        foreach (MessageItem t in temp.mitem)
-                                                            _plugin._pluginEditor.SendMessage(t, (VstMidiEvent)currentEvent);
+                                                        for (int n = 0; n < temp.mitem.Count; n++)
+                                                            _plugin._pluginEditor.SendMessage(temp.mitem[_plugin._pluginEditor.ManualSendOnTheEnd ? n : temp.mitem.Count - 1 - n], (VstMidiEvent)currentEvent);
                                                     itsfilter = temp.Filter;
                                                     continue;
                                                 case 2:// - zawiera sie
                                                     if ((temp.ValueV1 <= value2 && temp.ValueV2 >= value2) ||
                                                         (temp.ValueV1 >= value2 && temp.ValueV2 <= value2))
-                                                        foreach (MessageItem t in temp.mitem)
-                                                            _plugin._pluginEditor.SendMessage(t, (VstMidiEvent)currentEvent);
+                                                        for (int n = 0; n < temp.mitem.Count; n++)
+                                                            _plugin._pluginEditor.SendMessage(temp.mitem[_plugin._pluginEditor.ManualSendOnTheEnd ? n : temp.mitem.Count - 1 - n], (VstMidiEvent)currentEvent);
                                                     itsfilter = temp.Filter;
                                                     continue;
                                                 case 3:// - wieksze
                                                     if (temp.ValueV1 >= value2)
-                                                        foreach (MessageItem t in temp.mitem)
-                                                            _plugin._pluginEditor.SendMessage(t, (VstMidiEvent)currentEvent);
+                                                        for (int n = 0; n < temp.mitem.Count; n++)
+                                                            _plugin._pluginEditor.SendMessage(temp.mitem[_plugin._pluginEditor.ManualSendOnTheEnd ? n : temp.mitem.Count - 1 - n], (VstMidiEvent)currentEvent);
                                                     itsfilter = temp.Filter;
                                                     continue;
                                                 case 4:// - mniejsze
                                                     if (temp.ValueV1 <= value2)
-                                                        foreach (MessageItem t in temp.mitem)
-                                                            _plugin._pluginEditor.SendMessage(t, (VstMidiEvent)currentEvent);
+                                                        for (int n = 0; n < temp.mitem.Count; n++)
+                                                            _plugin._pluginEditor.SendMessage(temp.mitem[_plugin._pluginEditor.ManualSendOnTheEnd ? n : temp.mitem.Count - 1 - n], (VstMidiEvent)currentEvent);
                                                     itsfilter = temp.Filter;
                                                     continue;
                                                 case 5:// - nie =
                                                     if (temp.ValueV1 != value2)
-                                                        foreach (MessageItem t in temp.mitem)
-                                                            _plugin._pluginEditor.SendMessage(t, (VstMidiEvent)currentEvent);
+                                                        for (int n = 0; n < temp.mitem.Count; n++)
+                                                            _plugin._pluginEditor.SendMessage(temp.mitem[_plugin._pluginEditor.ManualSendOnTheEnd ? n : temp.mitem.Count - 1 - n], (VstMidiEvent)currentEvent);
                                                     itsfilter = temp.Filter;
                                                     continue;
                                                 case 6:// - nie zawiera
                                                     if ((temp.ValueV1 < value2 && temp.ValueV2 < value2)||
                                                         (temp.ValueV1 > value2 && temp.ValueV2 > value2))
-                                                        foreach (MessageItem t in temp.mitem)
-                                                            _plugin._pluginEditor.SendMessage(t, (VstMidiEvent)currentEvent);
+                                                        for (int n = 0; n < temp.mitem.Count; n++)
+                                                            _plugin._pluginEditor.SendMessage(temp.mitem[_plugin._pluginEditor.ManualSendOnTheEnd ? n : temp.mitem.Count - 1 - n], (VstMidiEvent)currentEvent);
                                                     itsfilter = temp.Filter;
                                                     continue;
                                             }

@@ -212,7 +212,7 @@ namespace MidiProcessor.Tests
                 Close(t, "OKBtn");
                 Assert.NotSame(item, p.UI.TriggersList.Single());
                 Assert.Empty(Play(p, "B0 14 05", 0));
-                Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "B0 14 09", 2).OrderBy(l => l));
+                Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "B0 14 09", 2));
             }
         }
 
