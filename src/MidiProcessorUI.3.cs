@@ -450,11 +450,11 @@ namespace MidiProcessor {
                 }
             }
             else if (mi.Type == MessageItem.MessageType.SelectGroup) {
-                // Every list item whose GroupNum holds the index of a group in mi.Groups is
+                // Every other list item whose GroupNum holds the index of a group in mi.Groups is
                 // queued, once per such group, and always at the end of the queue.
                 foreach (var group in mi.Groups)
                     foreach (MessageItem item in mList)
-                        if (item.GroupNum.Contains(groups.IndexOf(group))) PutMessageItemInQueue(item, true);
+                        if (item != mi && item.GroupNum.Contains(groups.IndexOf(group))) PutMessageItemInQueue(item, true);
             }
             else if (mi.Type == MessageItem.MessageType.Generator) {
                 // Holds the channels followed by one extra value in the last slot.

@@ -363,6 +363,9 @@ namespace MidiProcessor.Tests
                 var send = new MessageItem { Enabled = true, Name = "Send", Description = "", Type = (int)MIDIMessageType.SendGroup };
                 send.Groups.Add(p.UI.groups[0]);
                 Put(p, send);
+                // Added to the group it sends, it sends the other members.
+                Ui.Run(() => { ToHost(p); p.UI.GroupsList.SelectedIndex = 0; Select(p, 3); Click(p.UI, "button3_Click_1"); });
+                Assert.Equal(new[] { "B0 01 01", "B0 02 02" }, Send(p, 2, 3));
                 var t = new TriggerItem();
                 t.mitem.AddRange(new[] { send, c });
                 Ui.Run(() =>
