@@ -321,11 +321,11 @@ namespace MidiProcessor {
                         }
                         else if (!inSysEx) {
                             // Outside a SysEx block, the next three bytes are read as one short
-                            // message.
+                            // message; bytes missing at the end of the data are sent as zeros.
                             byte[] evData = new byte[4];
                             evData[0] = mi.SysExData[pos++];
-                            evData[1] = mi.SysExData[pos++];
-                            evData[2] = mi.SysExData[pos++];
+                            evData[1] = pos < mi.SysExData.Length ? mi.SysExData[pos++] : (byte)0;
+                            evData[2] = pos < mi.SysExData.Length ? mi.SysExData[pos++] : (byte)0;
                             evData[3] = (byte)0;
                             evt = new VstMidiEvent(0, mi.Trans1.Channel[0], 0, evData, 0, (byte)0);
                             if (PutOnTheEnd)

@@ -139,6 +139,14 @@ namespace MidiProcessor.Tests
 
                 Ui.Run(() => p.UI.listView.Items[1].Checked = true);
                 Assert.True(p.UI.mList[1].Enabled);
+
+                // A sequential Generic MIDI message from a saved state whose last message is short
+                // of a byte (its editor asks for whole ones): the missing byte goes out as zero.
+                var generic = new MessageItem { Enabled = true, Name = "Generic", Description = "", Type = (int)MIDIMessageType.GenericMIDI, TwoWay = true, SysExData = new byte[] { 0x90, 0x3C, 0x40, 0xC0, 0x05 } };
+                generic.Trans1.Channel[0] = 5;
+                Put(p, generic);
+                Ui.Run(() => { Select(p, 3); Click(p.UI, "SendBtn_Click"); });
+                Assert.Equal(new[] { "90 3C 40", "C0 05 00" }, Played(p, 2));
             }
         }
 
