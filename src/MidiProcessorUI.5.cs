@@ -34,9 +34,8 @@ namespace MidiProcessor
                     {
                         int DeviceID = reader.ReadInt32();
                         string DeviceName = reader.ReadString();
-                        // Every device row is rewritten for each saved entry, so only the match
-                        // for the last saved entry stays checked. Each pass unchecks whatever an
-                        // earlier entry had checked.
+                        // The first saved entry unchecks every other device row; each entry
+                        // then checks its match, so every saved device stays checked.
                         var lb1 = (CheckedListBox)comboBox2.DropDownControl;
                         lb1.SelectedIndex = -1;
                         for (int j = 0; j <= (MidiIn.NumberOfDevices - 1); j++)
@@ -46,7 +45,7 @@ namespace MidiProcessor
                                 lb1.SetItemChecked(j, true);
                                 lb1.SelectedIndex = j;
                             }
-                            else
+                            else if (i == 0)
                             {
                                 lb1.SetItemChecked(j, false);
                                 lb1.SelectedIndex = j;
@@ -72,7 +71,7 @@ namespace MidiProcessor
                                 lb2.SetItemChecked(j, true);
                                 lb2.SelectedIndex = j;
                             }
-                            else
+                            else if (i == 0)
                             {
                                 lb2.SetItemChecked(j, false);
                                 lb2.SelectedIndex = j;
@@ -444,7 +443,7 @@ namespace MidiProcessor
                                 lb1.SetItemChecked(j, true);
                                 lb1.SelectedIndex = j;
                             }
-                            else
+                            else if (i == 0)
                             {
                                 lb1.SetItemChecked(j, false);
                                 lb1.SelectedIndex = j;
@@ -471,7 +470,7 @@ namespace MidiProcessor
                                 lb2.SetItemChecked(j, true);
                                 lb2.SelectedIndex = j;
                             }
-                            else
+                            else if (i == 0)
                             {
                                 lb2.SetItemChecked(j, false);
                                 lb2.SelectedIndex = j;

@@ -76,6 +76,39 @@ namespace MidiProcessor.Tests
             return p.Take().ToArray();
         }
 
+        /// <summary>
+        /// Saves the host's state, lists one more MIDI In and MIDI Out device in it after the saved
+        /// ones (one this machine lacks, as in a project from another machine) and loads it back.
+        /// </summary>
+        static void LoadWithAnotherDevice(PluginFixture p)
+        {
+            string file = Path.GetTempFileName();
+            p.Host.HandleLine("save " + file);
+            var r = new BinaryReader(new MemoryStream(File.ReadAllBytes(file)));
+            using (var w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write(r.ReadInt32());
+                for (int list = 0; list < 2; list++)
+                {
+                    int count = r.ReadInt32();
+                    w.Write(count + 1);
+                    for (int i = 0; i < count; i++)
+                    {
+                        w.Write(r.ReadInt32());
+                        w.Write(r.ReadString());
+                        w.Write(r.ReadString());
+                    }
+                    w.Write(99);
+                    w.Write("Other");
+                    w.Write("");
+                    w.Write(r.ReadBoolean());
+                }
+                w.Write(r.ReadBytes((int)r.BaseStream.Length));
+            }
+            p.Host.HandleLine("load " + file);
+            File.Delete(file);
+        }
+
         [Fact]
         public void MoveUpMoveDownAndSelectAll()
         {
@@ -465,6 +498,9 @@ namespace MidiProcessor.Tests
                     Ui.Run(() => Pick(outs, 0, true));
                     Assert.Single(p.UI.MidiOutDevice);
                     Assert.False(p.Plugin._midiProcessor.ToHost);
+                    // A saved state that lists another device after it keeps it open.
+                    LoadWithAnotherDevice(p);
+                    Assert.Single(p.UI.MidiOutDevice);
                     Ui.Run(() => { Select(p, 0); Click(p.UI, "SendBtn_Click"); });
                     p.Blocks(3);
                     Assert.Equal(new[] { "B0 07 64" }, File.ReadAllLines(log));
@@ -507,6 +543,8 @@ namespace MidiProcessor.Tests
                     Assert.Single(p.UI.MidiInDevice);
                     Assert.False(mp.MidiInNone);
                     Assert.False(mp.FromHost);
+                    LoadWithAnotherDevice(p);
+                    Assert.Single(p.UI.MidiInDevice);
 
                     // A message from the device port reaches the host output.
                     File.AppendAllText(input, "90 3C 40\n");
