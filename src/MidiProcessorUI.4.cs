@@ -317,9 +317,9 @@ namespace MidiProcessor
             newgroups.Sort();
             for (int i = 0; i < mList.Count; i++)
             {
-                foreach (int gr in mList[i].GroupNum)
-                    if (newgroups.Contains(gr))
-                        mList[i].GroupNum.Add(newgroups.IndexOf(gr));
+                for (int g = 0; g < mList[i].GroupNum.Count; g++)
+                    if (newgroups.Contains(mList[i].GroupNum[g]))
+                        mList[i].GroupNum[g] = newgroups.IndexOf(mList[i].GroupNum[g]);
             }
 
             comboBox3.Items.Clear();
