@@ -230,12 +230,13 @@ namespace MidiProcessor
                             NAudio.MmResult rez = exc.Result;
                             switch (rez)
                             {
-                                 // Only AlreadyAllocated is reported to the user; other open
-                                 // failures leave the item checked with no port behind it.
+                                 // Every failed open is reported to the user; the item stays
+                                 // checked with no port behind it.
                                  case NAudio.MmResult.AlreadyAllocated:
                                     MessageBox.Show("Device " + MidiOut.DeviceInfo(selectedIndex).ProductName + " has been already allocated.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     break;
                                 default:
+                                    MessageBox.Show("Device " + MidiOut.DeviceInfo(selectedIndex).ProductName + " could not be opened: " + exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     break;
                             }
                         }
