@@ -127,8 +127,8 @@ namespace MidiProcessor
                         // element 0 of each list, so each list must hold at least one entry.
                         string str4 = "Type " + (m.Trans1.Status.Count > 1 ? "<Multi>" : ChannelMsgType[m.Trans1.Status[0]]) + "->" + (m.Trans2.Status[0] == 0 ? "<None>" : ChannelMsgType[m.Trans2.Status[0] - 1]) + ", Ch " + (m.Trans1.Channel.Count <= 1 ? (m.Trans1.Channel[0] + 1).ToString() : "<Multi>") + "->" + (m.Trans2.Channel[0] != 16 ? (m.Trans2.Channel[0] + 1).ToString() : "<Equal To Source>")
                                 + ", " + (m.Trans1.ControllerType + 1) + "->" + (m.Trans2.ControllerType + 1) + ", " + (m.Trans1.ValueType + 1) + "->" + (m.Trans2.ValueType + 1);
-                        // A transformation row gets its summary column only when
-                        // ProgramChangeState is set. Otherwise that row shows no summary at all.
+                        // A transformation row's summary gets its wait only when
+                        // ProgramChangeState is set.
                         if (m.ProgramChangeState)
                         {
                             if (m.TwoWay)
@@ -140,6 +140,8 @@ namespace MidiProcessor
                             if (m.Variables["Wait"] > 0)
                                 itm.SubItems.Add("W");
                         }
+                        else
+                            itm.SubItems.Add(str4);
                         break;
                     case 7:
                         // A stopper lists the display numbers of its targets, for example "Msgs.
