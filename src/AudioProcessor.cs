@@ -331,8 +331,8 @@ namespace MidiProcessor
                             mec--;
                             i--;
                             // The loop breaks here so nothing after the wait is released in this
-                            // block.
-                            break;
+                            // block; a wait of zero samples holds nothing and the loop goes on.
+                            if (Waiting > 0) break;
                         } else if (evt.DeltaFrames == -2) {
                             ctr++;
                             _midiProcessor.MessageEvents.Remove(evt);

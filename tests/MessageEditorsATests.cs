@@ -282,6 +282,12 @@ namespace MidiProcessor.Tests
                 Assert.Equal(new[] { 1, 4, 500 }, new[] { wait.Param1, wait.Param2, wait.WaitTime });
                 blocks = BlocksBetween(p);
                 Assert.InRange(blocks, 10, 12);
+
+                // 0 beats holds nothing: the second controller goes out with the first.
+                w = Edit<Wait>(p, 1);
+                Set(w, "NumUpDown", 0);
+                Press(w, "OKBtn");
+                Assert.Equal(0, BlocksBetween(p));
             }
         }
 
