@@ -388,8 +388,10 @@ namespace MidiProcessor
                             foreach (MessageItem n in item.Base.MessagesToStop) {
                                 for (int v = 0; v < _plugin._midiProcessor.SpecialEvents.Count; v++) {
                                     if (_plugin._midiProcessor.SpecialEvents[v].Base == n && _plugin._midiProcessor.SpecialEvents[v].Trans1.Filter) {
-                                        if(_plugin._midiProcessor.MessageEvents.Contains(_plugin._midiProcessor.SpecialEvents[v].Event))
+                                        if(_plugin._midiProcessor.MessageEvents.Contains(_plugin._midiProcessor.SpecialEvents[v].Event)) {
                                             _plugin._midiProcessor.MessageEvents.Remove(_plugin._midiProcessor.SpecialEvents[v].Event);
+                                            mec--;
+                                        }
                                         _midiProcessor.SpecialEvents.RemoveAt(v);
                                         ctr--;
                                         
