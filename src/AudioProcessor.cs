@@ -309,11 +309,11 @@ namespace MidiProcessor
                             else {
                                 item.Trans1.Filter = true;
                                 ctr++;
-                                if (!_plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(item.Base)].Text.Contains(" [R]"))
-                                    _plugin.InvokeOnUI(msg => {
+                                _plugin.InvokeOnUI(msg => {
+                                    if (!_plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Contains(" [R]"))
                                         _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
                                             _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text + " [R]";
-                                    }, item.Base);
+                                }, item.Base);
                             }
                         } else if (evt.DeltaFrames > 0) {
                             VstMidiEvent e = (VstMidiEvent)evt;
@@ -564,8 +564,8 @@ namespace MidiProcessor
             // Meters are sampled from the first sample of the block, only once every 2 * maxEmpty
             // + 1 blocks, to limit UI traffic.
             if (audioCounter >= 2 * maxEmpty) {
-                this._plugin._pluginEditor.SetVUMeter(0, (int)((127f * Math.Abs(inChannels[0][0]))));
-                this._plugin._pluginEditor.SetVUMeter(1, (int)((127f * Math.Abs(inChannels[1][0]))));
+                this._plugin.InvokeOnUI(index => this._plugin._pluginEditor.SetVUMeter(0, index), (int)((127f * Math.Abs(inChannels[0][0]))));
+                this._plugin.InvokeOnUI(index => this._plugin._pluginEditor.SetVUMeter(1, index), (int)((127f * Math.Abs(inChannels[1][0]))));
 
                 if (Bypass) {
                     this._plugin.InvokeOnUI(() => this._plugin._pluginEditor.SetVUMeter(5, 0));
