@@ -103,7 +103,8 @@ namespace MidiProcessor
 
         /// <summary>
         /// Releases the external MIDI ports and the internal clock, but only when called with true.
-        /// The order is outputs first, then inputs (stopped before closed), then the timer.
+        /// The order is outputs first, then inputs (stopped before closed), then the timer, and
+        /// last the base class's disposal.
         /// </summary>
         protected override void Dispose(bool b)
         {
@@ -120,6 +121,7 @@ namespace MidiProcessor
                 }
             if (b && this._pluginEditor.getTimer() != null)
                 this._pluginEditor.getTimer().Stop();
+            base.Dispose(b);
         }
 
         /// <summary>
@@ -128,7 +130,8 @@ namespace MidiProcessor
         /// </summary>
         public override void Resume()
         {
-            this._audioProcessor.OutAudioChannelsCleaned = false;
+            if (this._audioProcessor != null)
+                this._audioProcessor.OutAudioChannelsCleaned = false;
         }
 
         /// <summary>
