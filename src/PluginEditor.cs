@@ -20,7 +20,7 @@ namespace MidiProcessor
         private Plugin _plugin;
         public WinFormsControlWrapper<MidiProcessorUI> _uiWrapper;
         /// <summary>
-        /// Set by Open and by Close. SetLoad pushes CPU load to the UI only while this is true.
+        /// Set by Open and cleared by Close. SetLoad pushes CPU load to the UI only while this is true.
         /// </summary>
         public bool isReady;
 
@@ -392,11 +392,11 @@ namespace MidiProcessor
         }
 
         /// <summary>
-        /// Closing the window stops CPU load display updates but leaves isReady true.
+        /// Closing the window stops CPU load display updates and clears isReady.
         /// </summary>
         public void Close()
         {
-            isReady = true;
+            isReady = false;
             this._uiWrapper.Instance.TurnOnCPULoad = false;
         }
 
