@@ -309,11 +309,11 @@ namespace MidiProcessor
                             else {
                                 item.Trans1.Filter = true;
                                 ctr++;
-                                if (!_plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(item.Base)].Text.Contains(" [R]"))
-                                    _plugin.InvokeOnUI(msg => {
+                                _plugin.InvokeOnUI(msg => {
+                                    if (!_plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Contains(" [R]"))
                                         _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
                                             _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text + " [R]";
-                                    }, item.Base);
+                                }, item.Base);
                             }
                         } else if (evt.DeltaFrames > 0) {
                             VstMidiEvent e = (VstMidiEvent)evt;
@@ -331,8 +331,8 @@ namespace MidiProcessor
                             mec--;
                             i--;
                             // The loop breaks here so nothing after the wait is released in this
-                            // block.
-                            break;
+                            // block; a wait of zero samples holds nothing and the loop goes on.
+                            if (Waiting > 0) break;
                         } else if (evt.DeltaFrames == -2) {
                             ctr++;
                             _midiProcessor.MessageEvents.Remove(evt);
@@ -388,8 +388,10 @@ namespace MidiProcessor
                             foreach (MessageItem n in item.Base.MessagesToStop) {
                                 for (int v = 0; v < _plugin._midiProcessor.SpecialEvents.Count; v++) {
                                     if (_plugin._midiProcessor.SpecialEvents[v].Base == n && _plugin._midiProcessor.SpecialEvents[v].Trans1.Filter) {
-                                        if(_plugin._midiProcessor.MessageEvents.Contains(_plugin._midiProcessor.SpecialEvents[v].Event))
+                                        if(_plugin._midiProcessor.MessageEvents.Contains(_plugin._midiProcessor.SpecialEvents[v].Event)) {
                                             _plugin._midiProcessor.MessageEvents.Remove(_plugin._midiProcessor.SpecialEvents[v].Event);
+                                            mec--;
+                                        }
                                         _midiProcessor.SpecialEvents.RemoveAt(v);
                                         ctr--;
                                         
@@ -562,8 +564,8 @@ namespace MidiProcessor
             // Meters are sampled from the first sample of the block, only once every 2 * maxEmpty
             // + 1 blocks, to limit UI traffic.
             if (audioCounter >= 2 * maxEmpty) {
-                this._plugin._pluginEditor.SetVUMeter(0, (int)((127f * Math.Abs(inChannels[0][0]))));
-                this._plugin._pluginEditor.SetVUMeter(1, (int)((127f * Math.Abs(inChannels[1][0]))));
+                this._plugin.InvokeOnUI(index => this._plugin._pluginEditor.SetVUMeter(0, index), (int)((127f * Math.Abs(inChannels[0][0]))));
+                this._plugin.InvokeOnUI(index => this._plugin._pluginEditor.SetVUMeter(1, index), (int)((127f * Math.Abs(inChannels[1][0]))));
 
                 if (Bypass) {
                     this._plugin.InvokeOnUI(() => this._plugin._pluginEditor.SetVUMeter(5, 0));
