@@ -102,24 +102,25 @@ namespace MidiProcessor
         }
 
         /// <summary>
-        /// Releases the external MIDI ports and the internal clock, but only when called with true.
+        /// Releases the external MIDI ports and the internal clock, but only when called with true
+        /// and the editor that holds them was created.
         /// The order is outputs first, then inputs (stopped before closed), then the timer, and
         /// last the base class's disposal.
         /// </summary>
         protected override void Dispose(bool b)
         {
-            if(b && this._pluginEditor.GetMidiOutDevice()!=null)
+            if(b && this._pluginEditor != null && this._pluginEditor.GetMidiOutDevice()!=null)
             foreach (NAudio.Midi.MidiOut MIDIout in this._pluginEditor.GetMidiOutDevice())
             {
                 MIDIout.Close();
             }
-            if (b && this._pluginEditor.GetMidiInDevice() != null)
+            if (b && this._pluginEditor != null && this._pluginEditor.GetMidiInDevice() != null)
                 foreach (NAudio.Midi.MidiIn MIDIin in this._pluginEditor.GetMidiInDevice())
                 {
                     MIDIin.Stop();
                     MIDIin.Close();
                 }
-            if (b && this._pluginEditor.getTimer() != null)
+            if (b && this._pluginEditor != null && this._pluginEditor.getTimer() != null)
                 this._pluginEditor.getTimer().Stop();
             base.Dispose(b);
         }
