@@ -90,7 +90,7 @@ namespace MidiProcessor
         /// </summary>
         public int maxEmpty;
         int a, b, c, current, channel, type, value2, status;
-        bool state;
+        bool state, counted;
         Random rnd, rand;
         public long btime = 0;
         public long etime = 0;
@@ -684,7 +684,9 @@ namespace MidiProcessor
                 // reader of Events never sees half a block.
                 lock (Events)
                 {
-                    for (int i = 0; i < DelayedMessages.Count; i++)
+                    // Process clears counted once per block, so when it runs this for the host
+                    // events and then for the MIDI-in events, the countdown runs only once.
+                    for (int i = 0; !counted && i < DelayedMessages.Count; i++)
                     {
                         // Each pending message counts down by one audio block of samples. For
                         // example, Time 22050 with BlockSize 512 is released on the 44th block,
@@ -702,6 +704,7 @@ namespace MidiProcessor
                             i--;
                         }
                     }
+                    counted = true;
                     bool itsfilter = false;
                     bool grenade = false;
                     // The index starts at −1 and is raised at the top of the loop. This way every
@@ -1889,6 +1892,7 @@ namespace MidiProcessor
             if (hostEvents) state = true;
             // btime and etime record the raw Stopwatch ticks at the start and end of each block.
             btime = Stopwatch.GetTimestamp();
+            counted = false;
             // The meter is lit when input arrived since the last block. After maxEmpty + 1 idle
             // blocks it is reset and the count starts over.
             if (state)

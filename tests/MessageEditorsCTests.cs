@@ -430,7 +430,7 @@ namespace MidiProcessor.Tests
         /// <summary>
         /// Plays a note and counts the blocks until the transform's delayed output reaches the host.
         /// </summary>
-        static int DelayBlocks(PluginFixture p)
+        static int DelayBlocks(PluginFixture p, string hostEachBlock = null)
         {
             p.Take();
             p.Midi("90 3C 7F");
@@ -439,6 +439,8 @@ namespace MidiProcessor.Tests
                 p.Blocks();
                 if (p.Take().Contains("B1 07 28"))
                     return block;
+                if (hostEachBlock != null)
+                    p.Midi(hostEachBlock);
             }
             return -1;
         }
@@ -467,6 +469,18 @@ namespace MidiProcessor.Tests
                 Press(d, "OKBtn");
                 Assert.False(p.UI.mList[0].TwoWay);
                 Assert.InRange(DelayBlocks(p), 10, 12);
+
+                // Blocks with host events and MIDI-in events (a ramp fed back in) count down once.
+                var cc = Add<ContController>(p, "Changing Controller");
+                Set(cc, "KindCombo", 3);
+                Set(cc, "Data1UpDown", 1);
+                Set(cc, "EndUpDown", 127);
+                Set(cc, "TimeUpDown", 1000);
+                Set(cc, "CyclicBox", true);
+                Set(cc, "DestCombo", 3);
+                Press(cc, "OKBtn");
+                SendAndRunBlocks(p, 2, 1);
+                Assert.InRange(DelayBlocks(p, "80 3C 00"), 10, 12);
             }
         }
     }
