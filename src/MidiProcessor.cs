@@ -953,7 +953,7 @@ namespace MidiProcessor
                                                                 // used instead.
                                                                 if (min == max)
                                                                 {    
-                                                                    data1[1] = (byte)((double)(max2 - min2) / 2);
+                                                                    data1[1] = (byte)(((double)min2 + (double)max2) / 2);
                                                                 }else
                                                                     data1[1] = (byte)((double)(max2 - min2) * (((double)data1[1] - (double)min) / ((double)max - (double)min)) + (double)min2);
                                                             }
@@ -1106,7 +1106,7 @@ namespace MidiProcessor
                                                                 {
                                                                     if (min == max)
                                                                     {
-                                                                        data1[2] = (byte)((double)(max2 - min2) / 2);
+                                                                        data1[2] = (byte)(((double)min2 + (double)max2) / 2);
                                                                     }
                                                                     else {data1[2] = (byte)((double)(max2 - min2) * (((double)data1[2] - (double)min) / ((double)max - (double)min)) + (double)min2); 
                                                                     }
@@ -1547,7 +1547,7 @@ namespace MidiProcessor
                                                         if (mi.Trans1.ControllerType <= 4)
                                                         {
                                                             if (min == max)
-                                                                data1[1] = (byte)((double)(max2 - min2) / 2);
+                                                                data1[1] = (byte)(((double)min2 + (double)max2) / 2);
                                                             else
                                                                 data1[1] = (byte)((double)(max2 - min2) * (((double)data1[1] - (double)min) / ((double)max - (double)min)) + (double)min2);
                                                         }
@@ -1681,7 +1681,7 @@ namespace MidiProcessor
                                                             if (mi.Trans1.ValueType <= 4)
                                                             {
                                                                 if (min == max)
-                                                                    data1[2] = (byte)((double)(max2 - min2) / 2);
+                                                                    data1[2] = (byte)(((double)min2 + (double)max2) / 2);
                                                                 else
                                                                     data1[2] = (byte)((double)(max2 - min2) * (((double)data1[2] - (double)min) / ((double)max - (double)min)) + (double)min2);
                                                             }

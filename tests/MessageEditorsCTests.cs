@@ -389,6 +389,23 @@ namespace MidiProcessor.Tests
                 Press(d, "OKBtn");
                 Assert.False(p.UI.mList[0].WithWaitAfterWholeCycle);
                 Assert.Equal(expected, Play(p, "90 3C 40", "90 3C 64", "90 3C 7F", "90 3C 1E"));
+
+                // An Equal To test leaves one value, which goes to the middle of the output range: 64..127 -> 95.
+                foreach (string pass in new[] { "preRadio", "postRadio" })
+                {
+                    d = Edit<Transform>(p, 0);
+                    Set(d, pass, true);
+                    Set(d, "srcCtrlType", 1);
+                    Set(d, "srcCtrlV1", 0x3C);
+                    Set(d, "dstCtrlType", 2);
+                    Set(d, "dstCtrlV1", 64);
+                    Set(d, "dstCtrlV2", 127);
+                    Set(d, "srcValType", 1);
+                    Set(d, "srcValV1", 100);
+                    Set(d, "dstValV1", 64);
+                    Press(d, "OKBtn");
+                    Assert.Equal(new[] { "90 5F 5F" }, Play(p, "90 3C 64"));
+                }
             }
         }
 
