@@ -906,12 +906,12 @@ namespace MidiProcessor
                                                         case 3://wieksze
                                                             if (mi.Trans1.ControllerV1 < type)
                                                                 continue;
-                                                            min = mi.Trans1.ControllerV1;
+                                                            max = mi.Trans1.ControllerV1;
                                                             break;
                                                         case 4://mniejsze
                                                             if (mi.Trans1.ControllerV1 > type)
                                                                 continue;
-                                                            max = mi.Trans1.ControllerV1;
+                                                            min = mi.Trans1.ControllerV1;
                                                             break;
                                                         case 5://nie =
                                                             if (mi.Trans1.ControllerV1 == type)
@@ -1053,12 +1053,12 @@ namespace MidiProcessor
                                                             break;
                                                         case 3:// - wieksze
                                                             if (mi.Trans1.ValueV1 < value2) continue;
-                                                            min = mi.Trans1.ValueV1;
+                                                            max = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 4:// - mniejsze
                                                             if (mi.Trans1.ValueV1 > value2) continue;
-                                                            max = mi.Trans1.ValueV1;
+                                                            min = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 5:// - nie =
@@ -1509,12 +1509,12 @@ namespace MidiProcessor
                                                     case 3://wieksze
                                                         if (mi.Trans1.ControllerV1 < type)
                                                             continue;
-                                                        min = mi.Trans1.ControllerV1;
+                                                        max = mi.Trans1.ControllerV1;
                                                         break;
                                                     case 4://mniejsze
                                                         if (mi.Trans1.ControllerV1 > type)
                                                             continue;
-                                                        max = mi.Trans1.ControllerV1;
+                                                        min = mi.Trans1.ControllerV1;
                                                         break;
                                                     case 5://nie =
                                                         if (mi.Trans1.ControllerV1 == type)
@@ -1634,12 +1634,12 @@ namespace MidiProcessor
                                                         break;
                                                     case 3:// - wieksze
                                                         if (mi.Trans1.ValueV1 < value2) continue;
-                                                        min = mi.Trans1.ValueV1;
+                                                        max = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 4:// - mniejsze
                                                         if (mi.Trans1.ValueV1 > value2) continue;
-                                                        max = mi.Trans1.ValueV1;
+                                                        min = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 5:// - nie =

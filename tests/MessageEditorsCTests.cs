@@ -406,6 +406,22 @@ namespace MidiProcessor.Tests
                     Press(d, "OKBtn");
                     Assert.Equal(new[] { "90 5F 5F" }, Play(p, "90 3C 64"));
                 }
+
+                // Less Then Or Equal To 64 scales from 0..64, Greater Then Or Equal To 64 from 64..127: 32 -> 63, 100 -> 72.
+                foreach (string pass in new[] { "preRadio", "postRadio" })
+                    foreach (int type in new[] { 3, 4 })
+                    {
+                        d = Edit<Transform>(p, 0);
+                        Set(d, pass, true);
+                        Set(d, "srcCtrlType", type);
+                        Set(d, "srcCtrlV1", 64);
+                        Set(d, "dstCtrlV1", 0);
+                        Set(d, "srcValType", type);
+                        Set(d, "srcValV1", 64);
+                        Set(d, "dstValV1", 0);
+                        Press(d, "OKBtn");
+                        Assert.Equal(new[] { type == 3 ? "90 3F 3F" : "90 48 48" }, Play(p, type == 3 ? "90 20 20" : "90 64 64"));
+                    }
             }
         }
 
