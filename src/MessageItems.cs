@@ -221,6 +221,7 @@ namespace MidiProcessor {
             m.Description = new string(this.Description.ToCharArray());
             m.Enabled = this.Enabled;
             m.Key = this.Key;
+            m.Key2 = this.Key2;
             m.Memory = this.Memory;
             m.Name = new string(this.Name.ToCharArray());
             m.Param1 = this.Param1;
