@@ -1076,9 +1076,9 @@ namespace MidiProcessor
                                                             break;
                                                     }
                                                     grenade = true;
-                                                    // Status 0 in the target leaves the message kind and
-                                                    // channel as they are and keeps the value byte
-                                                    // unchanged. Otherwise the status byte is rebuilt:
+                                                    // Status 0 in the target (<None>) emits nothing, so
+                                                    // the item only filters, and the original goes on when
+                                                    // Filter is off. Otherwise the status byte is rebuilt:
                                                     // the kind comes from Status[0] when it is below 8,
                                                     // or from the incoming kind, and the channel comes
                                                     // from Channel[0] when it is below 16, or from the
