@@ -90,7 +90,7 @@ namespace MidiProcessor
         /// </summary>
         public int maxEmpty;
         int a, b, c, current, channel, type, value2, status;
-        bool state;
+        bool state, counted;
         Random rnd, rand;
         public long btime = 0;
         public long etime = 0;
@@ -684,7 +684,9 @@ namespace MidiProcessor
                 // reader of Events never sees half a block.
                 lock (Events)
                 {
-                    for (int i = 0; i < DelayedMessages.Count; i++)
+                    // Process clears counted once per block, so when it runs this for the host
+                    // events and then for the MIDI-in events, the countdown runs only once.
+                    for (int i = 0; !counted && i < DelayedMessages.Count; i++)
                     {
                         // Each pending message counts down by one audio block of samples. For
                         // example, Time 22050 with BlockSize 512 is released on the 44th block,
@@ -702,6 +704,7 @@ namespace MidiProcessor
                             i--;
                         }
                     }
+                    counted = true;
                     bool itsfilter = false;
                     bool grenade = false;
                     // The index starts at −1 and is raised at the top of the loop. This way every
@@ -903,12 +906,12 @@ namespace MidiProcessor
                                                         case 3://wieksze
                                                             if (mi.Trans1.ControllerV1 < type)
                                                                 continue;
-                                                            min = mi.Trans1.ControllerV1;
+                                                            max = mi.Trans1.ControllerV1;
                                                             break;
                                                         case 4://mniejsze
                                                             if (mi.Trans1.ControllerV1 > type)
                                                                 continue;
-                                                            max = mi.Trans1.ControllerV1;
+                                                            min = mi.Trans1.ControllerV1;
                                                             break;
                                                         case 5://nie =
                                                             if (mi.Trans1.ControllerV1 == type)
@@ -950,7 +953,7 @@ namespace MidiProcessor
                                                                 // used instead.
                                                                 if (min == max)
                                                                 {    
-                                                                    data1[1] = (byte)((double)(max2 - min2) / 2);
+                                                                    data1[1] = (byte)(((double)min2 + (double)max2) / 2);
                                                                 }else
                                                                     data1[1] = (byte)((double)(max2 - min2) * (((double)data1[1] - (double)min) / ((double)max - (double)min)) + (double)min2);
                                                             }
@@ -1050,12 +1053,12 @@ namespace MidiProcessor
                                                             break;
                                                         case 3:// - wieksze
                                                             if (mi.Trans1.ValueV1 < value2) continue;
-                                                            min = mi.Trans1.ValueV1;
+                                                            max = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 4:// - mniejsze
                                                             if (mi.Trans1.ValueV1 > value2) continue;
-                                                            max = mi.Trans1.ValueV1;
+                                                            min = mi.Trans1.ValueV1;
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                         case 5:// - nie =
@@ -1073,9 +1076,9 @@ namespace MidiProcessor
                                                             break;
                                                     }
                                                     grenade = true;
-                                                    // Status 0 in the target leaves the message kind and
-                                                    // channel as they are and keeps the value byte
-                                                    // unchanged. Otherwise the status byte is rebuilt:
+                                                    // Status 0 in the target (<None>) emits nothing, so
+                                                    // the item only filters, and the original goes on when
+                                                    // Filter is off. Otherwise the status byte is rebuilt:
                                                     // the kind comes from Status[0] when it is below 8,
                                                     // or from the incoming kind, and the channel comes
                                                     // from Channel[0] when it is below 16, or from the
@@ -1103,7 +1106,7 @@ namespace MidiProcessor
                                                                 {
                                                                     if (min == max)
                                                                     {
-                                                                        data1[2] = (byte)((double)(max2 - min2) / 2);
+                                                                        data1[2] = (byte)(((double)min2 + (double)max2) / 2);
                                                                     }
                                                                     else {data1[2] = (byte)((double)(max2 - min2) * (((double)data1[2] - (double)min) / ((double)max - (double)min)) + (double)min2); 
                                                                     }
@@ -1506,12 +1509,12 @@ namespace MidiProcessor
                                                     case 3://wieksze
                                                         if (mi.Trans1.ControllerV1 < type)
                                                             continue;
-                                                        min = mi.Trans1.ControllerV1;
+                                                        max = mi.Trans1.ControllerV1;
                                                         break;
                                                     case 4://mniejsze
                                                         if (mi.Trans1.ControllerV1 > type)
                                                             continue;
-                                                        max = mi.Trans1.ControllerV1;
+                                                        min = mi.Trans1.ControllerV1;
                                                         break;
                                                     case 5://nie =
                                                         if (mi.Trans1.ControllerV1 == type)
@@ -1544,7 +1547,7 @@ namespace MidiProcessor
                                                         if (mi.Trans1.ControllerType <= 4)
                                                         {
                                                             if (min == max)
-                                                                data1[1] = (byte)((double)(max2 - min2) / 2);
+                                                                data1[1] = (byte)(((double)min2 + (double)max2) / 2);
                                                             else
                                                                 data1[1] = (byte)((double)(max2 - min2) * (((double)data1[1] - (double)min) / ((double)max - (double)min)) + (double)min2);
                                                         }
@@ -1631,12 +1634,12 @@ namespace MidiProcessor
                                                         break;
                                                     case 3:// - wieksze
                                                         if (mi.Trans1.ValueV1 < value2) continue;
-                                                        min = mi.Trans1.ValueV1;
+                                                        max = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 4:// - mniejsze
                                                         if (mi.Trans1.ValueV1 > value2) continue;
-                                                        max = mi.Trans1.ValueV1;
+                                                        min = mi.Trans1.ValueV1;
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                     case 5:// - nie =
@@ -1678,7 +1681,7 @@ namespace MidiProcessor
                                                             if (mi.Trans1.ValueType <= 4)
                                                             {
                                                                 if (min == max)
-                                                                    data1[2] = (byte)((double)(max2 - min2) / 2);
+                                                                    data1[2] = (byte)(((double)min2 + (double)max2) / 2);
                                                                 else
                                                                     data1[2] = (byte)((double)(max2 - min2) * (((double)data1[2] - (double)min) / ((double)max - (double)min)) + (double)min2);
                                                             }
@@ -1889,6 +1892,7 @@ namespace MidiProcessor
             if (hostEvents) state = true;
             // btime and etime record the raw Stopwatch ticks at the start and end of each block.
             btime = Stopwatch.GetTimestamp();
+            counted = false;
             // The meter is lit when input arrived since the last block. After maxEmpty + 1 idle
             // blocks it is reset and the count starts over.
             if (state)

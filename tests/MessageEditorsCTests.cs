@@ -389,6 +389,39 @@ namespace MidiProcessor.Tests
                 Press(d, "OKBtn");
                 Assert.False(p.UI.mList[0].WithWaitAfterWholeCycle);
                 Assert.Equal(expected, Play(p, "90 3C 40", "90 3C 64", "90 3C 7F", "90 3C 1E"));
+
+                // An Equal To test leaves one value, which goes to the middle of the output range: 64..127 -> 95.
+                foreach (string pass in new[] { "preRadio", "postRadio" })
+                {
+                    d = Edit<Transform>(p, 0);
+                    Set(d, pass, true);
+                    Set(d, "srcCtrlType", 1);
+                    Set(d, "srcCtrlV1", 0x3C);
+                    Set(d, "dstCtrlType", 2);
+                    Set(d, "dstCtrlV1", 64);
+                    Set(d, "dstCtrlV2", 127);
+                    Set(d, "srcValType", 1);
+                    Set(d, "srcValV1", 100);
+                    Set(d, "dstValV1", 64);
+                    Press(d, "OKBtn");
+                    Assert.Equal(new[] { "90 5F 5F" }, Play(p, "90 3C 64"));
+                }
+
+                // Less Then Or Equal To 64 scales from 0..64, Greater Then Or Equal To 64 from 64..127: 32 -> 63, 100 -> 72.
+                foreach (string pass in new[] { "preRadio", "postRadio" })
+                    foreach (int type in new[] { 3, 4 })
+                    {
+                        d = Edit<Transform>(p, 0);
+                        Set(d, pass, true);
+                        Set(d, "srcCtrlType", type);
+                        Set(d, "srcCtrlV1", 64);
+                        Set(d, "dstCtrlV1", 0);
+                        Set(d, "srcValType", type);
+                        Set(d, "srcValV1", 64);
+                        Set(d, "dstValV1", 0);
+                        Press(d, "OKBtn");
+                        Assert.Equal(new[] { type == 3 ? "90 3F 3F" : "90 48 48" }, Play(p, type == 3 ? "90 20 20" : "90 64 64"));
+                    }
             }
         }
 
@@ -430,7 +463,7 @@ namespace MidiProcessor.Tests
         /// <summary>
         /// Plays a note and counts the blocks until the transform's delayed output reaches the host.
         /// </summary>
-        static int DelayBlocks(PluginFixture p)
+        static int DelayBlocks(PluginFixture p, string hostEachBlock = null)
         {
             p.Take();
             p.Midi("90 3C 7F");
@@ -439,6 +472,8 @@ namespace MidiProcessor.Tests
                 p.Blocks();
                 if (p.Take().Contains("B1 07 28"))
                     return block;
+                if (hostEachBlock != null)
+                    p.Midi(hostEachBlock);
             }
             return -1;
         }
@@ -467,6 +502,18 @@ namespace MidiProcessor.Tests
                 Press(d, "OKBtn");
                 Assert.False(p.UI.mList[0].TwoWay);
                 Assert.InRange(DelayBlocks(p), 10, 12);
+
+                // Blocks with host events and MIDI-in events (a ramp fed back in) count down once.
+                var cc = Add<ContController>(p, "Changing Controller");
+                Set(cc, "KindCombo", 3);
+                Set(cc, "Data1UpDown", 1);
+                Set(cc, "EndUpDown", 127);
+                Set(cc, "TimeUpDown", 1000);
+                Set(cc, "CyclicBox", true);
+                Set(cc, "DestCombo", 3);
+                Press(cc, "OKBtn");
+                SendAndRunBlocks(p, 2, 1);
+                Assert.InRange(DelayBlocks(p, "80 3C 00"), 10, 12);
             }
         }
     }
