@@ -606,6 +606,7 @@ namespace MidiProcessor
                 this.ticks = 0;
             }
             this.obtime = btime;
+            _midiProcessor.counted = false;
         }
     }
 }

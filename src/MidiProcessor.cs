@@ -90,7 +90,12 @@ namespace MidiProcessor
         /// </summary>
         public int maxEmpty;
         int a, b, c, current, channel, type, value2, status;
-        bool state, counted;
+        bool state;
+        /// <summary>
+        /// Set once the pending delayed messages have counted down in this audio block; the audio
+        /// processor clears it at the end of the block.
+        /// </summary>
+        public bool counted;
         Random rnd, rand;
         public long btime = 0;
         public long etime = 0;
@@ -684,8 +689,9 @@ namespace MidiProcessor
                 // reader of Events never sees half a block.
                 lock (Events)
                 {
-                    // Process clears counted once per block, so when it runs this for the host
-                    // events and then for the MIDI-in events, the countdown runs only once.
+                    // counted is cleared once per audio block, so when this runs for the host events,
+                    // for the MIDI-in events and again from the audio processor, the countdown runs
+                    // only once.
                     for (int i = 0; !counted && i < DelayedMessages.Count; i++)
                     {
                         // Each pending message counts down by one audio block of samples. For
@@ -1892,7 +1898,6 @@ namespace MidiProcessor
             if (hostEvents) state = true;
             // btime and etime record the raw Stopwatch ticks at the start and end of each block.
             btime = Stopwatch.GetTimestamp();
-            counted = false;
             // The meter is lit when input arrived since the last block. After maxEmpty + 1 idle
             // blocks it is reset and the count starts over.
             if (state)
