@@ -198,7 +198,7 @@ namespace MidiProcessor
 
         public CheckBox MidiLearnOnIntMsgs
         {
-            get { return this._uiWrapper.Instance.SceneCycle; }
+            get { return this._uiWrapper.Instance.MidiLearnOnIntMsgs; }
         }
 
         public CheckBox SendMessages

@@ -280,6 +280,15 @@ namespace MidiProcessor.Tests
                 p.Blocks(2);
                 Assert.Equal(new object[] { 5, 64 }, new[] { "Data1UpDown", "StartUpDown" }.Select(n => Get(c, n)));
                 Press(c, "CancelBtn");
+
+                // Scene Cycle is another option: ticked, the plug-in's own messages are still not learned.
+                Ui.Run(() => p.UI.SceneCycle.Checked = true);
+                PressSend(p, 0);
+                c = Add<ContController>(p, "Changing Controller");
+                Press(c, "AllLearnBtn");
+                p.Blocks(3);
+                Assert.Equal(new object[] { 0, 0 }, new[] { "Data1UpDown", "StartUpDown" }.Select(n => Get(c, n)));
+                Press(c, "CancelBtn");
             }
         }
     }
