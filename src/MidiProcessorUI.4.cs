@@ -217,14 +217,18 @@ namespace MidiProcessor
                         }
                         catch (NAudio.MmException ex)
                         {
-                            // Only a device already allocated elsewhere is reported to the user;
-                            // any other MmException is ignored quietly.
+                            // Every failed open is reported to the user, a device already
+                            // allocated elsewhere with its own message.
                             if (ex.Result == NAudio.MmResult.AlreadyAllocated)
                             {
                                 MessageBox.Show("Device " + NAudio.Midi.MidiIn.DeviceInfo(index).ProductName +
                                 " has been already allocated.", "Error",
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
+                            else
+                                MessageBox.Show("Device " + NAudio.Midi.MidiIn.DeviceInfo(index).ProductName +
+                                " could not be opened: " + ex.Message, "Error",
+                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                 }
