@@ -51,7 +51,7 @@ namespace MidiProcessor
         }
 
         /// <summary>
-        /// Walks the data as the sequential sender does (MidiProcessorUI.3.cs): whether every byte
+        /// Walks the data as the sequential sender does (MidiProcessorUI.Queue.cs): whether every byte
         /// outside a block is part of a whole 3-byte message and no block is left open.
         /// </summary>
         private static bool Sequential(byte[] data)
