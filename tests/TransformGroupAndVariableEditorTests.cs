@@ -12,7 +12,7 @@ namespace MidiProcessor.Tests
     /// editors, opened from the panel as a user does, and what the processing code then does with
     /// the host's MIDI and sends to the host.
     /// </summary>
-    public class MessageEditorsCTests
+    public class TransformGroupAndVariableEditorTests
     {
         static int Num(Form d, string name)
         {

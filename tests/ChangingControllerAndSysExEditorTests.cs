@@ -12,7 +12,7 @@ namespace MidiProcessor.Tests
     /// The Changing Controller, SysEx and Generic MIDI editors, opened from the panel as a user
     /// does, and what the processing code then plays to the host.
     /// </summary>
-    public class MessageEditorsBTests
+    public class ChangingControllerAndSysExEditorTests
     {
         /// <summary>
         /// Presses OK expecting a refusal: closes the message box that shows, and checks that it

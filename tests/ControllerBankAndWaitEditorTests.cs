@@ -11,7 +11,7 @@ namespace MidiProcessor.Tests
     /// The Controller, Bank/Program Change and Wait editors, opened from the panel as a user does,
     /// and what the processing code then plays to the host.
     /// </summary>
-    public class MessageEditorsATests : IDisposable
+    public class ControllerBankAndWaitEditorTests : IDisposable
     {
         /// <summary>
         /// A failed test may leave its dialog open: close it, so the next test gets its own.
