@@ -19,7 +19,7 @@ namespace MidiProcessor
         /// Removes every selected message from its link; a link left with one member is dissolved
         /// and the higher link numbers shift down by one.
         /// </summary>
-        private void button1_Click_1(object sender, EventArgs e)
+        private void UnlinkBtn_Click(object sender, EventArgs e)
         {
             if (MapListVw.SelectedItems.Count == 0) // nothing to process
                 return;
@@ -33,7 +33,7 @@ namespace MidiProcessor
                 // members have to be moved onto a new head before it leaves.
                 if (mes.Linked == mes) //this is linked
                 {
-                    comboBox4.Text = "";
+                    LinksList.Text = "";
                     mes.Linked = null;
                     // The new head is the first other member still pointing at the old head; it
                     // stays null when the head was the only member.
@@ -55,12 +55,12 @@ namespace MidiProcessor
                     }
                     // A counter of 1 means only the head pointed at itself, so buffer is the sole
                     // survivor and the link is dissolved; LinkNum doubles as the index into
-                    // comboBox4.Items.
+                    // LinksList.Items.
                     if (counter == 1)
                     {
                         buffer.Linked = null;
                         linked = buffer.LinkNum;
-                        comboBox4.Items.RemoveAt(buffer.LinkNum);
+                        LinksList.Items.RemoveAt(buffer.LinkNum);
                         foreach (MessageItem mi in mList)
                         {
                             // Keeps LinkNum equal to the combo index after the removed entry, for
@@ -83,7 +83,7 @@ namespace MidiProcessor
                         // member still points at the head.
                         MessageItem buffer = mList[0];
                         mes.Linked = null;
-                        comboBox4.Text = "";
+                        LinksList.Text = "";
                         int counter = 0;
                         foreach (MessageItem mi in mList)
                         {
@@ -99,7 +99,7 @@ namespace MidiProcessor
                         {
                             buffer.Linked = null;
                             linked = buffer.LinkNum;
-                            comboBox4.Items.RemoveAt(buffer.LinkNum);
+                            LinksList.Items.RemoveAt(buffer.LinkNum);
                             foreach (MessageItem mi in mList)
                             {
                                 if (mi.LinkNum > linked)
@@ -111,7 +111,7 @@ namespace MidiProcessor
                     }
                 }
             }
-            // OrderLinks renumbers the remaining links from zero and rebuilds comboBox4, so any
+            // OrderLinks renumbers the remaining links from zero and rebuilds LinksList, so any
             // gaps left above close up.
             OrderLinks();
             FillList(true);
@@ -119,7 +119,7 @@ namespace MidiProcessor
         #endregion
 
         #region //Messages
-        private void toolStripMenuItem1_Click(object sender, System.EventArgs e)
+        private void controllerToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             // Every menu entry below builds a Type editor that inserts after the selected row, or
             // at the end when nothing is selected, and then runs one of its buttons.
@@ -128,16 +128,16 @@ namespace MidiProcessor
                 cc = new Type(this, MapListVw.Items.Count);
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
-            cc.button1_Click(sender, e);
+            cc.ControllerBtn_Click(sender, e);
         }
-        private void toolStripMenuItem2_Click(object sender, System.EventArgs e)
+        private void waitToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             Type cc;
             if (MapListVw.SelectedIndices.Count == 0)
                 cc = new Type(this, MapListVw.Items.Count);
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
-            cc.button3_Click(sender, e);
+            cc.WaitBtn_Click(sender, e);
         }
         private void bankProgramChangeToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -146,7 +146,7 @@ namespace MidiProcessor
                 cc = new Type(this, MapListVw.Items.Count);
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
-            cc.button2_Click(sender, e);
+            cc.BankProgramChangeBtn_Click(sender, e);
         }
         private void changingControllerToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -156,7 +156,7 @@ namespace MidiProcessor
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
 
-            cc.button4_Click(sender, e);
+            cc.ChangingControllerBtn_Click(sender, e);
         }
         private void systemExclusiveToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -166,7 +166,7 @@ namespace MidiProcessor
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
 
-            cc.button5_Click(sender, e);
+            cc.SysExBtn_Click(sender, e);
         }
         private void genericMIDIMessageToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -176,14 +176,14 @@ namespace MidiProcessor
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
 
-            cc.button6_Click(sender, e);
+            cc.GenericMidiMessageBtn_Click(sender, e);
         }
         #endregion
 
         #region //MidiIn
-        private void comboBox2_SelectedIndexChanged(System.Object sender, System.EventArgs e)
+        private void MidiInList_SelectedIndexChanged(System.Object sender, System.EventArgs e)
         {
-            CheckedListBox chLst = (CheckedListBox)comboBox2.DropDownControl;
+            CheckedListBox chLst = (CheckedListBox)MidiInList.DropDownControl;
 
             int index = chLst.SelectedIndex;
 
@@ -255,7 +255,7 @@ namespace MidiProcessor
             _plugin._midiProcessor.MidiInNone = !_plugin._midiProcessor.FromHost &&
                 !(MidiInDevice.Count > 0);
 
-            comboBox2_TextChanged(sender, e);
+            MidiInList_TextChanged(sender, e);
             // The selection is cleared so that clicking the same entry again raises another
             // SelectedIndexChanged.
             chLst.SetSelected(chLst.SelectedIndex, false);
@@ -264,14 +264,14 @@ namespace MidiProcessor
         #endregion
 
         #region //link_unlink
-        private void comboBox4_SelectedIndexChanged(object sender, EventArgs e)
+        private void LinksList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (comboBox4.SelectedIndex >= 0) //selected link
+            if (LinksList.SelectedIndex >= 0) //selected link
                 for (int i = 0; i < MapListVw.Items.Count; i++)
                 {
                     // LinkNum is the same as the combo index, so picking "Link n" selects exactly
                     // the messages in that link.
-                    if (((MessageItem)MapListVw.Items[i].Tag).LinkNum == comboBox4.SelectedIndex)
+                    if (((MessageItem)MapListVw.Items[i].Tag).LinkNum == LinksList.SelectedIndex)
                         MapListVw.Items[i].Selected = true;
                     else
                         MapListVw.Items[i].Selected = false;
@@ -281,12 +281,12 @@ namespace MidiProcessor
         /// Dissolves the selected link completely, clearing LinkNum and Linked on every member
         /// before the links are renumbered.
         /// </summary>
-        private void button8_Click_1(object sender, EventArgs e)
+        private void DissolveLinkBtn_Click(object sender, EventArgs e)
         {
-            int link = comboBox4.SelectedIndex;
+            int link = LinksList.SelectedIndex;
             if (link < 0)
             {
-                comboBox4.Text = "";
+                LinksList.Text = "";
                 return;
             }
 
@@ -299,7 +299,7 @@ namespace MidiProcessor
                     mes.Linked = null;
                 }
             }
-            comboBox4.Text = "";
+            LinksList.Text = "";
             OrderLinks();
             FillList(true);
         }
@@ -311,7 +311,7 @@ namespace MidiProcessor
         public void OrderGroups()
         {
             ArrayList newgroups = new ArrayList();
-            int sel = comboBox3.SelectedIndex;
+            int sel = GroupsList.SelectedIndex;
             for (int i = 0; i < mList.Count; i++)
             {
                 foreach (int gr in mList[i].GroupNum)
@@ -326,13 +326,13 @@ namespace MidiProcessor
                         mList[i].GroupNum[g] = newgroups.IndexOf(mList[i].GroupNum[g]);
             }
 
-            comboBox3.Items.Clear();
+            GroupsList.Items.Clear();
             for (int i = 0; i < newgroups.Count; i++)
-                comboBox3.Items.Add(groups[i].Name);
+                GroupsList.Items.Add(groups[i].Name);
             if (sel > -1)
-                comboBox3.Text = groups[sel].Name;
+                GroupsList.Text = groups[sel].Name;
             else
-                comboBox3.Text = "";
+                GroupsList.Text = "";
         }
 
         /// <summary>
@@ -342,7 +342,7 @@ namespace MidiProcessor
         public void OrderLinks()
         {
             ArrayList newLinks = new ArrayList();
-            int sel = comboBox4.SelectedIndex;
+            int sel = LinksList.SelectedIndex;
             for (int i = 0; i < mList.Count; i++)
             {
                 if (!newLinks.Contains(mList[i].LinkNum) && mList[i].LinkNum != -1)
@@ -353,19 +353,19 @@ namespace MidiProcessor
                 if (newLinks.Contains(mList[i].LinkNum))
                     mList[i].LinkNum = newLinks.IndexOf(mList[i].LinkNum);
             }
-            // linkedCounter is the number of links still in use, and comboBox4 gets one "Link n"
+            // linkedCounter is the number of links still in use, and LinksList gets one "Link n"
             // entry for each of them.
             linkedCounter = newLinks.Count;
-            comboBox4.Items.Clear();
+            LinksList.Items.Clear();
             // The add followed by a clear resets the combo's list state, not only its items.
-            comboBox4.Items.Add("");
-            comboBox4.Items.Clear();
+            LinksList.Items.Add("");
+            LinksList.Items.Clear();
             for (int i = 0; i < linkedCounter; i++)
-                comboBox4.Items.Add("Link " + (i + 1));
+                LinksList.Items.Add("Link " + (i + 1));
             if (newLinks.Contains(sel))
-                comboBox4.Text = "Link " + (newLinks.IndexOf(sel) + 1);
+                LinksList.Text = "Link " + (newLinks.IndexOf(sel) + 1);
             else
-                comboBox4.Text = "";
+                LinksList.Text = "";
         }
         #endregion
 
@@ -374,7 +374,7 @@ namespace MidiProcessor
         /// The Group dialog adds its new group to the end of groups, so groups.Count - 1 is the
         /// index of that new group.
         /// </summary>
-        private void button6_Click_1(object sender, EventArgs e)
+        private void NewGroupBtn_Click(object sender, EventArgs e)
         {
             if (MapListVw.SelectedItems.Count == 0) // nothing to process
                 return;
@@ -390,10 +390,10 @@ namespace MidiProcessor
                         groups.Count - 1
                         );
                 }
-                comboBox3.Items.Add(
+                GroupsList.Items.Add(
                     groups[groups.Count - 1].Name
                     );
-                comboBox3.Text = groups[groups.Count - 1].Name;
+                GroupsList.Text = groups[groups.Count - 1].Name;
                 FillList(true);
             }
             _plugin._midiProcessor.LearnMode = LearnMode.Nothing;
@@ -403,12 +403,12 @@ namespace MidiProcessor
         /// Deletes the selected group: removes its index from every message, shifts the higher
         /// indices down by one, and drops groups and combo entries at the same position.
         /// </summary>
-        private void button2_Click_1(object sender, EventArgs e)
+        private void DeleteGroupBtn_Click(object sender, EventArgs e)
         {
-            if (comboBox3.SelectedIndex == -1)
+            if (GroupsList.SelectedIndex == -1)
                 return;
             GroupItem toremove;
-            int sel = comboBox3.SelectedIndex;
+            int sel = GroupsList.SelectedIndex;
             toremove = groups[sel];
             // GroupNum indices must be shifted before groups.RemoveAt so they stay in step with
             // the list positions.
@@ -423,8 +423,8 @@ namespace MidiProcessor
                 }
             }
             groups.RemoveAt(sel);
-            comboBox3.Items.RemoveAt(sel);
-            comboBox3.Text = "";
+            GroupsList.Items.RemoveAt(sel);
+            GroupsList.Text = "";
             foreach (MessageItem mi in mList)
             {
                 // Type 9 messages refer to groups by object rather than by index; one left with no
@@ -443,17 +443,17 @@ namespace MidiProcessor
                     i--;
                 }
             }
-            if (comboBox3.Items.Count == 0)
+            if (GroupsList.Items.Count == 0)
             {
-                comboBox3.Items.Add("");
-                comboBox3.Items.Clear();
+                GroupsList.Items.Add("");
+                GroupsList.Items.Clear();
             }
             FillList(true);
         }
 
-        private void button10_Click(object sender, EventArgs e)
+        private void EditGroupBtn_Click(object sender, EventArgs e)
         {
-            if (comboBox3.SelectedIndex == -1)
+            if (GroupsList.SelectedIndex == -1)
                 return;
 
             // The selected items are saved because FillList rebuilds the rows, and the selection
@@ -467,12 +467,12 @@ namespace MidiProcessor
                 }
             }
 
-            Group dialog = new Group(this, comboBox3.SelectedIndex);
+            Group dialog = new Group(this, GroupsList.SelectedIndex);
             _plugin._midiProcessor.groupDialog = dialog;
             if (dialog.ShowDialog(this) == DialogResult.OK)
             {
-                comboBox3.Text = groups[comboBox3.SelectedIndex].Name;
-                comboBox3.Items[comboBox3.SelectedIndex] = groups[comboBox3.SelectedIndex].Name;
+                GroupsList.Text = groups[GroupsList.SelectedIndex].Name;
+                GroupsList.Items[GroupsList.SelectedIndex] = groups[GroupsList.SelectedIndex].Name;
                 FillList(true);
 
                 for (int i = 0; i < MapListVw.Items.Count; i++)
@@ -487,16 +487,16 @@ namespace MidiProcessor
             _plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
-        private void button3_Click_1(object sender, EventArgs e)
+        private void AddToGroupBtn_Click(object sender, EventArgs e)
         {
-            if (MapListVw.SelectedItems.Count == 0 || comboBox3.SelectedIndex == -1)
+            if (MapListVw.SelectedItems.Count == 0 || GroupsList.SelectedIndex == -1)
                 return;
             foreach (object obj in MapListVw.SelectedItems)
             {
                 ListViewItem item = (ListViewItem)obj;
-                if (!((MessageItem)item.Tag).GroupNum.Contains(comboBox3.SelectedIndex))
+                if (!((MessageItem)item.Tag).GroupNum.Contains(GroupsList.SelectedIndex))
                     ((MessageItem)item.Tag).GroupNum.Add(
-                        comboBox3.SelectedIndex
+                        GroupsList.SelectedIndex
                         );
             }
             FillList(true);
@@ -506,12 +506,12 @@ namespace MidiProcessor
         /// Takes the selected messages out of the current group, and deletes the group if no
         /// message still belongs to it.
         /// </summary>
-        private void button7_Click_1(object sender, EventArgs e)
+        private void RemoveFromGroupBtn_Click(object sender, EventArgs e)
         {
             if (MapListVw.SelectedItems.Count == 0)
                 return;
 
-            if (comboBox3.Text == "")
+            if (GroupsList.Text == "")
                 return;
 
             if (MessageBox.Show(this,
@@ -520,12 +520,12 @@ namespace MidiProcessor
                 MessageBoxButtons.YesNo,
                     MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                int group_txt = comboBox3.SelectedIndex;
+                int group_txt = GroupsList.SelectedIndex;
                 foreach (object obj in MapListVw.SelectedItems)
                 {
                     ListViewItem item = (ListViewItem)obj;
-                    if (((MessageItem)item.Tag).GroupNum.Contains(comboBox3.SelectedIndex))
-                        ((MessageItem)item.Tag).GroupNum.Remove(comboBox3.SelectedIndex);
+                    if (((MessageItem)item.Tag).GroupNum.Contains(GroupsList.SelectedIndex))
+                        ((MessageItem)item.Tag).GroupNum.Remove(GroupsList.SelectedIndex);
                 }
                 // Despite its name, is_empty is true when some message still belongs to the group.
                 bool is_empty = false;
@@ -549,8 +549,8 @@ namespace MidiProcessor
                                 mi.GroupNum[i]--;
                         }
                     }
-                    comboBox3.Items.RemoveAt(group_txt);
-                    comboBox3.Text = "";
+                    GroupsList.Items.RemoveAt(group_txt);
+                    GroupsList.Text = "";
 
                     for (int i = 0; i < mList.Count; i++)
                     {
@@ -563,19 +563,19 @@ namespace MidiProcessor
                         }
                     }
                 }
-                if (comboBox3.Items.Count == 0)
+                if (GroupsList.Items.Count == 0)
                 {
-                    comboBox3.Items.Add("");
-                    comboBox3.Items.Clear();
+                    GroupsList.Items.Add("");
+                    GroupsList.Items.Clear();
                 }
                 FillList(true);
             }
         }
-        private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
+        private void GroupsList_SelectedIndexChanged(object sender, EventArgs e)
         {
             for (int i = 0; i < MapListVw.Items.Count; i++)
             {
-                if (((MessageItem)MapListVw.Items[i].Tag).GroupNum.Contains(comboBox3.SelectedIndex))
+                if (((MessageItem)MapListVw.Items[i].Tag).GroupNum.Contains(GroupsList.SelectedIndex))
                     MapListVw.Items[i].Selected = true;
                 else
                     MapListVw.Items[i].Selected = false;
@@ -644,10 +644,10 @@ namespace MidiProcessor
         /// <summary>
         /// The channel list is rebuilt only when the typed text is not already one of the entries.
         /// </summary>
-        private void customComboBox1_TextChanged(object sender, EventArgs e)
+        private void MidiOutChannelsList_TextChanged(object sender, EventArgs e)
         {
-            if (!((CheckedListBox)customComboBox1.DropDownControl).Items.Contains(
-                    customComboBox1.Text))
+            if (!((CheckedListBox)MidiOutChannelsList.DropDownControl).Items.Contains(
+                    MidiOutChannelsList.Text))
             {
                 UpdateMidiOutChannelList();
             }
@@ -655,7 +655,7 @@ namespace MidiProcessor
         #endregion
 
         #region //cycles
-        private void button21_Click(object sender, EventArgs e)
+        private void SelectAllBtn_Click(object sender, EventArgs e)
         {
             if (MapListVw.Items.Count > 0)
                 for (int i = 0; i < MapListVw.Items.Count; i++)
@@ -664,7 +664,7 @@ namespace MidiProcessor
         #endregion
 
         #region //triger
-        private void button22_Click(object sender, EventArgs e)
+        private void TriggersBtn_Click(object sender, EventArgs e)
         {
             if (mList.Count == 0)
                 return;
@@ -707,7 +707,7 @@ namespace MidiProcessor
                 cc = new Type(this, MapListVw.Items.Count);
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
-            cc.button7_Click(sender, e);
+            cc.StopChangingControllerBtn_Click(sender, e);
         }
         private void mIDIFilterTransformMessageToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
@@ -716,7 +716,7 @@ namespace MidiProcessor
                 cc = new Type(this, MapListVw.Items.Count);
             else
                 cc = new Type(this, MapListVw.SelectedIndices[0]);
-            cc.button8_Click(sender, e);
+            cc.FilterTransformBtn_Click(sender, e);
         }
 
         private void stopMIDIFTMessageToolStripMenuItem_Click(object sender, System.EventArgs e)
@@ -730,12 +730,12 @@ namespace MidiProcessor
                         cc = new Type(this, MapListVw.Items.Count);
                     else
                         cc = new Type(this, MapListVw.SelectedIndices[0]);
-                    cc.button9_Click(sender, e);
+                    cc.CancelFilterTransformBtn_Click(sender, e);
                     break;
                 }
             }
         }
-        private void button23_Click_1(object sender, EventArgs e)
+        private void TriggerStatesBtn_Click(object sender, EventArgs e)
         {
             TStates.Show();
         }
@@ -743,7 +743,7 @@ namespace MidiProcessor
         /// Sends Note Off for every note on each checked channel, followed by All Sound Off (CC
         /// 120) and All Notes Off (CC 123).
         /// </summary>
-        private void button24_Click(object sender, EventArgs e)
+        private void PanicBtn_Click(object sender, EventArgs e)
         {
             VstEventCollection messageEvents = _plugin._midiProcessor.MessageEvents;
             Monitor.Enter(messageEvents);
@@ -791,7 +791,7 @@ namespace MidiProcessor
                     cc = new Type(this, MapListVw.Items.Count);
                 else
                     cc = new Type(this, MapListVw.SelectedIndices[0]);
-                cc.button10_Click(sender, e);
+                cc.SendGroupBtn_Click(sender, e);
             }
         }
         #endregion
@@ -822,12 +822,12 @@ namespace MidiProcessor
                 // been disposed, cannot throw back into the caller.
                 try
                 {
-                    SetControlPropertyThreadSafe(textBox1, "Text", "CPU: " + load.ToString("P"));
+                    SetControlPropertyThreadSafe(CpuLoadBox, "Text", "CPU: " + load.ToString("P"));
                 }
                 catch (Exception) { }
                 try
                 {
-                    SetControlPropertyThreadSafe(textBox2, "Text", "BPM: " + (SetTempoManually ? ManualTempo : bpm).ToString());
+                    SetControlPropertyThreadSafe(BpmBox, "Text", "BPM: " + (SetTempoManually ? ManualTempo : bpm).ToString());
                 }
                 catch (Exception) { }
             }

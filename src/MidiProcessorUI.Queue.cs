@@ -519,7 +519,7 @@ namespace MidiProcessor {
         /// skipped, so a contiguous block moves only at its top edge. The first selection moves
         /// only if it is not already at the top.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e) 
+        private void MoveUpBtn_Click(object sender, EventArgs e) 
         {
             
             for (int i = 0; i < MapListVw.SelectedIndices.Count; ++i) 
@@ -564,7 +564,7 @@ namespace MidiProcessor {
         /// Mirror of the move-up method. It walks from the last selection backwards so the lower
         /// rows move first, and the last row moves only if it is not at the bottom of the list.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e) 
+        private void MoveDownBtn_Click(object sender, EventArgs e) 
         {
 
             for (int i = MapListVw.SelectedIndices.Count - 1; i >= 0; --i) 
@@ -606,7 +606,7 @@ namespace MidiProcessor {
 
         #endregion
 
-        private void button4_Click(object sender, EventArgs e) {
+        private void ClearQueuesBtn_Click(object sender, EventArgs e) {
             ClearQueuesMethod();
             FillList(true);
         }
@@ -647,7 +647,7 @@ namespace MidiProcessor {
 
         #region GlobalEvents
 
-        private void button5_Click(object sender, EventArgs e) 
+        private void GlobalOptionsBtn_Click(object sender, EventArgs e) 
         {
             GlobalOptions s = new GlobalOptions(this);
             _plugin._midiProcessor.globalDialog = s;
@@ -658,21 +658,21 @@ namespace MidiProcessor {
 
         #endregion
 
-        private void button6_Click(object sender, EventArgs e) 
+        private void DeleteAllBtn_Click(object sender, EventArgs e) 
         {
             if (MessageBox.Show(this, String.Format("Are you sure you want to delete all current items?"), "Delete all messages",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes) 
             {
                 // Resetting the link counter means new links are numbered from "Link 1" again.
                 linkedCounter = 0;
-                comboBox4.Items.Clear();
-                comboBox4.Items.Add("");
-                comboBox4.Items.Clear();
-                comboBox4.Text = "";
-                comboBox3.Items.Clear();
-                comboBox3.Items.Add("");
-                comboBox3.Items.Clear();
-                comboBox3.Text = "";
+                LinksList.Items.Clear();
+                LinksList.Items.Add("");
+                LinksList.Items.Clear();
+                LinksList.Text = "";
+                GroupsList.Items.Clear();
+                GroupsList.Items.Add("");
+                GroupsList.Items.Clear();
+                GroupsList.Text = "";
                 groups.Clear();
 
                 mList.Clear();
@@ -714,7 +714,7 @@ namespace MidiProcessor {
             AddBtn.Text = f.ToString();
         }
 
-        private void button7_Click(object sender, EventArgs e) 
+        private void CopyBtn_Click(object sender, EventArgs e) 
         { 
             // Stores references, not copies. Clone makes the copy, while link needs the originals
             // to still be in the list.
@@ -725,11 +725,11 @@ namespace MidiProcessor {
             }
         }
 
-        private void button8_Click(object sender, EventArgs e) {
-            contextMenuStrip2.Show(button8, new System.Drawing.Point(0, button8.Height));
+        private void PasteBtn_Click(object sender, EventArgs e) {
+            PasteMenu.Show(PasteBtn, new System.Drawing.Point(0, PasteBtn.Height));
         }
 
-        private void button9_Click(object sender, EventArgs e) {
+        private void SceneOptionsBtn_Click(object sender, EventArgs e) {
             SceneOptions scOpt = new SceneOptions(this);
             scOpt.ShowDialog();
         }
@@ -742,8 +742,8 @@ namespace MidiProcessor {
 
         #endregion
 
-        private void checkBox3_CheckedChanged(object sender, EventArgs e) {
-            if (checkBox3.Checked) {
+        private void MidiSync_CheckedChanged(object sender, EventArgs e) {
+            if (MidiSync.Checked) {
                 hrTimer.Start();
             }
             else {
@@ -803,7 +803,7 @@ namespace MidiProcessor {
                     mi.Linked = mi;
                     mi.LinkNum = linkedCounter;
                     mii.LinkNum = linkedCounter;
-                    comboBox4.Items.Add("Link " + (linkedCounter + 1).ToString());
+                    LinksList.Items.Add("Link " + (linkedCounter + 1).ToString());
                     ++linkedCounter;
                 }
                 else {

@@ -36,7 +36,7 @@ namespace MidiProcessor
                         string DeviceName = reader.ReadString();
                         // The first saved entry unchecks every other device row; each entry
                         // then checks its match, so every saved device stays checked.
-                        var lb1 = (CheckedListBox)comboBox2.DropDownControl;
+                        var lb1 = (CheckedListBox)MidiInList.DropDownControl;
                         lb1.SelectedIndex = -1;
                         for (int j = 0; j <= (MidiIn.NumberOfDevices - 1); j++)
                         {
@@ -62,7 +62,7 @@ namespace MidiProcessor
                     {
                         int DeviceID = reader.ReadInt32();
                         string DeviceName = reader.ReadString();
-                        var lb2 = (CheckedListBox)comboBox1.DropDownControl;
+                        var lb2 = (CheckedListBox)MidiOutList.DropDownControl;
                         lb2.SelectedIndex = -1;
                         for (int j = 0; j <= (MidiOut.NumberOfDevices - 1); j++)
                         {
@@ -430,7 +430,7 @@ namespace MidiProcessor
                         int DeviceID = reader.ReadInt32();
                         string DeviceName = reader.ReadString();
                         string strDeviceManufacturer = reader.ReadString();
-                        var lb1 = (CheckedListBox)comboBox2.DropDownControl;
+                        var lb1 = (CheckedListBox)MidiInList.DropDownControl;
                         lb1.SelectedIndex = -1;
                         for (int j = 0; j <= (MidiIn.NumberOfDevices - 1); j++)
                         {
@@ -459,7 +459,7 @@ namespace MidiProcessor
                         int DeviceID = reader.ReadInt32();
                         string DeviceName = reader.ReadString();
                         string strDeviceManufacturer = reader.ReadString();
-                        var lb2 = (CheckedListBox)comboBox1.DropDownControl;
+                        var lb2 = (CheckedListBox)MidiOutList.DropDownControl;
                         lb2.SelectedIndex = -1;
                         for (int j = 0; j <= (MidiOut.NumberOfDevices - 1); j++)
                         {

@@ -189,7 +189,7 @@ namespace MidiProcessor
             _plugin._midiProcessor.LearnMode = 0;
         }
 
-        private void MidiNoteMapperUI_Load(object sender, EventArgs e)
+        private void MidiProcessorUI_Load(object sender, EventArgs e)
         {
         }
 
@@ -197,9 +197,9 @@ namespace MidiProcessor
         /// Check-list indices below MidiOut.NumberOfDevices are hardware outputs; the index after
         /// them is the host.
         /// </summary>
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void MidiOutList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CheckedListBox check_list = (CheckedListBox)comboBox1.DropDownControl;
+            CheckedListBox check_list = (CheckedListBox)MidiOutList.DropDownControl;
 
             int selectedIndex = check_list.SelectedIndex;
             if (selectedIndex < 0)
@@ -263,7 +263,7 @@ namespace MidiProcessor
                 }
             }
             // Refreshes the combo text so it matches the new checked state.
-            comboBox1_TextChanged(sender, e);
+            MidiOutList_TextChanged(sender, e);
             // Clearing the selection lets the next click on the same item raise
             // SelectedIndexChanged again.
             check_list.SetSelected(check_list.SelectedIndex, false);
@@ -321,9 +321,9 @@ namespace MidiProcessor
         /// <summary>
         /// A checked box means processing is active, so Bypass is its inverse.
         /// </summary>
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void AudioThru_CheckedChanged(object sender, EventArgs e)
         {
-            if (checkBox1.Checked)
+            if (AudioThru.Checked)
                 this._plugin._audioProcessor.Bypass = false;
             else
                 this._plugin._audioProcessor.Bypass = true;
@@ -335,15 +335,15 @@ namespace MidiProcessor
         /// </summary>
         public void UpdateMidiOutChannelList()
         {
-            CheckedListBox CS = (CheckedListBox)customComboBox1.DropDownControl;
+            CheckedListBox CS = (CheckedListBox)MidiOutChannelsList.DropDownControl;
             // <None> takes priority over Omni, and Omni takes priority over individual channels.
             if (CS.GetItemChecked(0))
             {
-                customComboBox1.Text = "<None>";
+                MidiOutChannelsList.Text = "<None>";
             }
             else if (CS.GetItemChecked(17))
             {
-                customComboBox1.Text = "Omni";
+                MidiOutChannelsList.Text = "Omni";
             }
             else
             {
@@ -355,7 +355,7 @@ namespace MidiProcessor
                     if (CS.GetItemChecked(i)) ls = ls + i.ToString() + ",";
                 }
                 if (ls.Length > 0) ls = ls.Remove(ls.Length - 1);
-                customComboBox1.Text = ls;
+                MidiOutChannelsList.Text = ls;
             }
         }
 
@@ -363,9 +363,9 @@ namespace MidiProcessor
         /// Keeps &lt;None&gt;, channels 1 to 16 and Omni consistent after a click and updates the
         /// combo text to match.
         /// </summary>
-        public void customComboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        public void MidiOutChannelsList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CheckedListBox CS = (CheckedListBox)customComboBox1.DropDownControl;
+            CheckedListBox CS = (CheckedListBox)MidiOutChannelsList.DropDownControl;
             if (CS.SelectedIndex > -1)
             {
                 if ((CS.SelectedIndex == 0) && (CS.GetItemChecked(0)))
@@ -375,7 +375,7 @@ namespace MidiProcessor
                     {
                         CS.SetItemChecked(i, false);
                     }
-                    customComboBox1.Text = "<None>";
+                    MidiOutChannelsList.Text = "<None>";
                 }
                 else if ((CS.SelectedIndex == 0) && (!CS.GetItemChecked(0)))
                 {
@@ -394,13 +394,13 @@ namespace MidiProcessor
                             if (CS.GetItemChecked(i)) ls = ls + i.ToString() + ",";
                         }
                         if (ls.Length > 0) ls = ls.Remove(ls.Length - 1);
-                        customComboBox1.Text = ls;
+                        MidiOutChannelsList.Text = ls;
                         // When all 16 channels are checked, the count is 16 because <None> was
                         // just cleared, so Omni is checked too.
                         if (CS.CheckedItems.Count == 16)
                         {
                             CS.SetItemChecked(17, true);
-                            customComboBox1.Text = "Omni";
+                            MidiOutChannelsList.Text = "Omni";
                         }
                     }
                     else
@@ -413,13 +413,13 @@ namespace MidiProcessor
                             if (CS.GetItemChecked(i)) ls = ls + i.ToString() + ",";
                         }
                         if (ls.Length > 0) ls = ls.Remove(ls.Length - 1);
-                        customComboBox1.Text = ls;
+                        MidiOutChannelsList.Text = ls;
                         // With no channel left, the list falls back to <None> rather than staying
                         // empty.
                         if (CS.CheckedItems.Count == 0)
                         {
                             CS.SetItemChecked(0, true);
-                            customComboBox1.Text = "<None>";
+                            MidiOutChannelsList.Text = "<None>";
                         }
                     }
                 }
@@ -431,7 +431,7 @@ namespace MidiProcessor
                     {
                         CS.SetItemChecked(i, true);
                     }
-                    customComboBox1.Text = "Omni";
+                    MidiOutChannelsList.Text = "Omni";
                 }
                 else
                 {
@@ -441,12 +441,12 @@ namespace MidiProcessor
                     {
                         CS.SetItemChecked(i, false);
                     }
-                    customComboBox1.Text = "<None>";
+                    MidiOutChannelsList.Text = "<None>";
                 }
                 if (!CS.GetItemChecked(17) && (CS.SelectedIndex == 17))
                 {
                     CS.SetItemChecked(0, true);
-                    customComboBox1.Text = "<None>";
+                    MidiOutChannelsList.Text = "<None>";
                 }
                 // Deselecting lets the same entry be clicked again and still raise this event.
                 CS.SetSelected(CS.SelectedIndex, false);
@@ -476,7 +476,7 @@ namespace MidiProcessor
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void SendEnabledBtn_Click(object sender, EventArgs e)
         {
             SendEnabled(false);
         }

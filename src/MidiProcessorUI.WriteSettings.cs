@@ -428,7 +428,7 @@ namespace MidiProcessor
         /// The label shows the single checked item's text, "&lt;None&gt;" when nothing is checked,
         /// or "&lt;Multiple&gt;" when more than one is.
         /// </summary>
-        private void comboBox2_TextChanged(object sender, EventArgs e)
+        private void MidiInList_TextChanged(object sender, EventArgs e)
         {
             int j = 0;
             int k = 0;
@@ -444,20 +444,20 @@ namespace MidiProcessor
             {
                 // Setting Text raises TextChanged again, but the next pass computes the same text,
                 // so the repeat settles after one more pass.
-                comboBox2.Text = "<None>";
+                MidiInList.Text = "<None>";
 
             }
             else
                 if (j == 1)
                 {
-                    comboBox2.Text = (MidiInList.DropDownControl as CheckedListBox).Items[k].ToString();
+                    MidiInList.Text = (MidiInList.DropDownControl as CheckedListBox).Items[k].ToString();
                 }
-                else comboBox2.Text = "<Multiple>";
+                else MidiInList.Text = "<Multiple>";
 
 
         }
 
-        private void comboBox1_TextChanged(object sender, EventArgs e)
+        private void MidiOutList_TextChanged(object sender, EventArgs e)
         {
             int j = 0;
             int k = 0;
@@ -471,19 +471,19 @@ namespace MidiProcessor
             }
             if (j == 0)
             {
-                comboBox1.Text = "<None>";
+                MidiOutList.Text = "<None>";
 
             }
             else
                 if (j == 1)
                 {
-                    comboBox1.Text = (MidiOutList.DropDownControl as CheckedListBox).Items[k].ToString();
+                    MidiOutList.Text = (MidiOutList.DropDownControl as CheckedListBox).Items[k].ToString();
                 }
-                else comboBox1.Text = "<Multiple>";
+                else MidiOutList.Text = "<Multiple>";
 
         }
 
-        private void button25_Click(object sender, EventArgs e)
+        private void ManageVariablesBtn_Click(object sender, EventArgs e)
         {
             var mv = new ManageVariables(this);
             mv.ShowDialog();
@@ -507,11 +507,11 @@ namespace MidiProcessor
             {
                 t = new Type(this, MapListVw.SelectedIndices[0]);
             }
-            t.button11_Click(sender, e);
+            t.VariableBtn_Click(sender, e);
 
         }
 
-        private void button23_Click(object sender, EventArgs e)
+        private void WatchVariablesBtn_Click(object sender, EventArgs e)
         {
             WVar.RefreshAll();
             // Show and Activate reuse the same WVar instance each time, so it is not created anew

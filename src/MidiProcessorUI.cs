@@ -238,7 +238,7 @@ namespace MidiProcessor
 
         private void AddBtn_Click(object sender, EventArgs e)
         {
-            contextMenuStrip1.Show(AddBtn, new System.Drawing.Point(0, AddBtn.Height));
+            AddMenu.Show(AddBtn, new System.Drawing.Point(0, AddBtn.Height));
         }
 
         /// <summary>
@@ -538,7 +538,7 @@ namespace MidiProcessor
                             }
                         // Removes a group entirely when this item is counted as its only member,
                         // judged by the messages still in mList. The group's entry in
-                        // groups and in comboBox3 are removed at the same index, and the higher
+                        // groups and in GroupsList are removed at the same index, and the higher
                         // group numbers of every message move down by one; the highest groups go
                         // first so the lower numbers still hold. Send-group messages (type 9) that
                         // are left with no groups are then deleted and taken out of every trigger.
@@ -565,7 +565,7 @@ namespace MidiProcessor
                                         k--;
                                     }
                                 groups.RemoveAt(num);
-                                comboBox3.Items.RemoveAt(num);
+                                GroupsList.Items.RemoveAt(num);
                                 foreach (var msG in mList)
                                     for (int g = 0; g < msG.GroupNum.Count; g++)
                                         if (msG.GroupNum[g] > num)
@@ -576,7 +576,7 @@ namespace MidiProcessor
                         // The item is the head of its link, since it links to itself. The first
                         // remaining member becomes the new head, and every other member is pointed
                         // at it. If exactly one member is left, the link is dissolved: its
-                        // comboBox4 entry is removed and its LinkNum is reset to -1.
+                        // LinksList entry is removed and its LinkNum is reset to -1.
                         if (item.Linked == item)
                         {
                             item.Linked = null;
@@ -593,7 +593,7 @@ namespace MidiProcessor
                             if (c == 1)
                             {
                                 linkedItem.Linked = null;
-                                comboBox4.Items.RemoveAt(linkedItem.LinkNum);
+                                LinksList.Items.RemoveAt(linkedItem.LinkNum);
                                 linkedItem.LinkNum = -1;
                             }
                         }
@@ -612,7 +612,7 @@ namespace MidiProcessor
                             if (c == 1)
                             {
                                 linkedItem.Linked = null;
-                                comboBox4.Items.RemoveAt(linkedItem.LinkNum);
+                                LinksList.Items.RemoveAt(linkedItem.LinkNum);
                                 linkedItem.LinkNum = -1;
                             }
                         }
@@ -622,12 +622,12 @@ namespace MidiProcessor
 
                         RemoveFromTriggers(item);
                     }
-                    if (comboBox3.Items.Count == 0) { comboBox3.Items.Add(""); comboBox3.Items.Clear(); }
-                    if (comboBox4.Items.Count == 0) { comboBox4.Items.Add(""); comboBox4.Items.Clear(); }
+                    if (GroupsList.Items.Count == 0) { GroupsList.Items.Add(""); GroupsList.Items.Clear(); }
+                    if (LinksList.Items.Count == 0) { LinksList.Items.Add(""); LinksList.Items.Clear(); }
                     // Both combo boxes are cleared of text, because the group or link entry they
                     // showed may just have been removed.
-                    comboBox4.Text = "";
-                    comboBox3.Text = "";
+                    LinksList.Text = "";
+                    GroupsList.Text = "";
                     // Links are reordered before the rebuild, because the row labels are built
                     // from LinkNum.
                     OrderLinks();

@@ -350,7 +350,7 @@ namespace MidiProcessor
 
         public ListView listView
         {
-            get { return this._uiWrapper.Instance.listView; }
+            get { return this._uiWrapper.Instance.MapListVw; }
         }
 
         public void SetVUMeter(int num, int value)

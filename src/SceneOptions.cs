@@ -31,10 +31,10 @@ namespace MidiProcessor
         private System.ComponentModel.IContainer components;
         private Button CancelBtn;
         private Button OKBtn;
-        private Button button1;
-        private Button button2;
-        private Button button3;
-        private Button button4;
+        private Button SaveBtn;
+        private Button ReadBtn;
+        private Button ExportBtn;
+        private Button AddFromFileBtn;
         #endregion
 
         #region Constructors    //Konstruktory
@@ -63,13 +63,13 @@ namespace MidiProcessor
 
         #region Form stuff  //Zarządzanie okienkiem
 
-        private void Wait_Load(object sender, EventArgs e)
+        private void SceneOptions_Load(object sender, EventArgs e)
         {
 
         }
 
 
-        private void Wait_FormClosed(object sender, FormClosedEventArgs e)
+        private void SceneOptions_FormClosed(object sender, FormClosedEventArgs e)
         {
             DialogResult temp = this.DialogResult;
         }
@@ -79,7 +79,7 @@ namespace MidiProcessor
         /// Loading replaces the open scene through ReadSettings, unlike the merge button, which
         /// appends.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void ReadBtn_Click(object sender, EventArgs e)
         {
             #region Open scene from file
 
@@ -95,7 +95,7 @@ namespace MidiProcessor
             #endregion
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void SaveBtn_Click(object sender, EventArgs e)
         {
             #region Save settings to file
 
@@ -118,7 +118,7 @@ namespace MidiProcessor
         /// Writes a readable report. Indices in the report are 1-based positions in the current
         /// lists, and "x" marks a set option.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void ExportBtn_Click(object sender, EventArgs e)
         {
             #region Export to text file
 
@@ -577,7 +577,7 @@ namespace MidiProcessor
         /// groups and triggers are appended, with their indices shifted past the existing ones, and
         /// clashing group and trigger names get a "New " prefix.
         /// </summary>
-        private void button4_Click(object sender, EventArgs e)
+        private void AddFromFileBtn_Click(object sender, EventArgs e)
         {
 
             #region Read old & new scenes from file
@@ -1364,10 +1364,10 @@ namespace MidiProcessor
         {
             this.CancelBtn = new System.Windows.Forms.Button();
             this.OKBtn = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
+            this.SaveBtn = new System.Windows.Forms.Button();
+            this.ReadBtn = new System.Windows.Forms.Button();
+            this.ExportBtn = new System.Windows.Forms.Button();
+            this.AddFromFileBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // CancelBtn
@@ -1395,57 +1395,57 @@ namespace MidiProcessor
             this.OKBtn.Text = "OK";
             this.OKBtn.UseVisualStyleBackColor = false;
             // 
-            // button1
+            // SaveBtn
             // 
-            this.button1.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.button1.CausesValidation = false;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.Location = new System.Drawing.Point(12, 12);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(268, 23);
-            this.button1.TabIndex = 19;
-            this.button1.Text = "Save Scene Settings To File";
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.SaveBtn.BackColor = System.Drawing.Color.LightSteelBlue;
+            this.SaveBtn.CausesValidation = false;
+            this.SaveBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.SaveBtn.Location = new System.Drawing.Point(12, 12);
+            this.SaveBtn.Name = "SaveBtn";
+            this.SaveBtn.Size = new System.Drawing.Size(268, 23);
+            this.SaveBtn.TabIndex = 19;
+            this.SaveBtn.Text = "Save Scene Settings To File";
+            this.SaveBtn.UseVisualStyleBackColor = false;
+            this.SaveBtn.Click += new System.EventHandler(this.SaveBtn_Click);
             // 
-            // button2
+            // ReadBtn
             // 
-            this.button2.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.button2.CausesValidation = false;
-            this.button2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button2.Location = new System.Drawing.Point(12, 50);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(268, 23);
-            this.button2.TabIndex = 20;
-            this.button2.Text = "Read Scene Settings From File";
-            this.button2.UseVisualStyleBackColor = false;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.ReadBtn.BackColor = System.Drawing.Color.LightSteelBlue;
+            this.ReadBtn.CausesValidation = false;
+            this.ReadBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ReadBtn.Location = new System.Drawing.Point(12, 50);
+            this.ReadBtn.Name = "ReadBtn";
+            this.ReadBtn.Size = new System.Drawing.Size(268, 23);
+            this.ReadBtn.TabIndex = 20;
+            this.ReadBtn.Text = "Read Scene Settings From File";
+            this.ReadBtn.UseVisualStyleBackColor = false;
+            this.ReadBtn.Click += new System.EventHandler(this.ReadBtn_Click);
             // 
-            // button3
+            // ExportBtn
             // 
-            this.button3.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.button3.CausesValidation = false;
-            this.button3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button3.Location = new System.Drawing.Point(12, 126);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(268, 23);
-            this.button3.TabIndex = 21;
-            this.button3.Text = "Export Scene Settings To Text File";
-            this.button3.UseVisualStyleBackColor = false;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.ExportBtn.BackColor = System.Drawing.Color.LightSteelBlue;
+            this.ExportBtn.CausesValidation = false;
+            this.ExportBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ExportBtn.Location = new System.Drawing.Point(12, 126);
+            this.ExportBtn.Name = "ExportBtn";
+            this.ExportBtn.Size = new System.Drawing.Size(268, 23);
+            this.ExportBtn.TabIndex = 21;
+            this.ExportBtn.Text = "Export Scene Settings To Text File";
+            this.ExportBtn.UseVisualStyleBackColor = false;
+            this.ExportBtn.Click += new System.EventHandler(this.ExportBtn_Click);
             // 
-            // button4
+            // AddFromFileBtn
             // 
-            this.button4.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.button4.CausesValidation = false;
-            this.button4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button4.Location = new System.Drawing.Point(12, 88);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(268, 23);
-            this.button4.TabIndex = 22;
-            this.button4.Text = "Add Scene Settings From File";
-            this.button4.UseVisualStyleBackColor = false;
-            this.button4.Click += new System.EventHandler(this.button4_Click);
+            this.AddFromFileBtn.BackColor = System.Drawing.Color.LightSteelBlue;
+            this.AddFromFileBtn.CausesValidation = false;
+            this.AddFromFileBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.AddFromFileBtn.Location = new System.Drawing.Point(12, 88);
+            this.AddFromFileBtn.Name = "AddFromFileBtn";
+            this.AddFromFileBtn.Size = new System.Drawing.Size(268, 23);
+            this.AddFromFileBtn.TabIndex = 22;
+            this.AddFromFileBtn.Text = "Add Scene Settings From File";
+            this.AddFromFileBtn.UseVisualStyleBackColor = false;
+            this.AddFromFileBtn.Click += new System.EventHandler(this.AddFromFileBtn_Click);
             // 
             // SceneOptions
             // 
@@ -1453,10 +1453,10 @@ namespace MidiProcessor
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.LightSteelBlue;
             this.ClientSize = new System.Drawing.Size(302, 206);
-            this.Controls.Add(this.button4);
-            this.Controls.Add(this.button3);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.AddFromFileBtn);
+            this.Controls.Add(this.ExportBtn);
+            this.Controls.Add(this.ReadBtn);
+            this.Controls.Add(this.SaveBtn);
             this.Controls.Add(this.OKBtn);
             this.Controls.Add(this.CancelBtn);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -1466,8 +1466,8 @@ namespace MidiProcessor
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Scene Transfer";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Wait_FormClosed);
-            this.Load += new System.EventHandler(this.Wait_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.SceneOptions_FormClosed);
+            this.Load += new System.EventHandler(this.SceneOptions_Load);
             this.ResumeLayout(false);
 
         }

@@ -193,7 +193,7 @@ namespace MidiProcessor
                 var t = new TriggerItem { Name = "Trigger " + (Items.Count + 1) };
                 if (forTrigger)
                 {
-                    foreach (ListViewItem item in _form.listView.SelectedItems)
+                    foreach (ListViewItem item in _form.MapListVw.SelectedItems)
                         t.mitem.Add((MessageItem)item.Tag);
                 }
                 else

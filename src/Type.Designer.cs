@@ -5,12 +5,12 @@ namespace MidiProcessor
         private System.ComponentModel.IContainer components;
 
         private System.Windows.Forms.Button CancelBtn;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button button2;
-        private System.Windows.Forms.Button button3;
-        private System.Windows.Forms.Button button4;
-        private System.Windows.Forms.Button button5;
-        private System.Windows.Forms.Button button6;
+        private System.Windows.Forms.Button ControllerBtn;
+        private System.Windows.Forms.Button BankProgramChangeBtn;
+        private System.Windows.Forms.Button WaitBtn;
+        private System.Windows.Forms.Button ChangingControllerBtn;
+        private System.Windows.Forms.Button SysExBtn;
+        private System.Windows.Forms.Button GenericMidiMessageBtn;
 
         protected override void Dispose(bool disposing)
         {
@@ -24,12 +24,12 @@ namespace MidiProcessor
         private void InitializeComponent()
         {
             this.CancelBtn = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button4 = new System.Windows.Forms.Button();
-            this.button5 = new System.Windows.Forms.Button();
-            this.button6 = new System.Windows.Forms.Button();
+            this.ControllerBtn = new System.Windows.Forms.Button();
+            this.BankProgramChangeBtn = new System.Windows.Forms.Button();
+            this.WaitBtn = new System.Windows.Forms.Button();
+            this.ChangingControllerBtn = new System.Windows.Forms.Button();
+            this.SysExBtn = new System.Windows.Forms.Button();
+            this.GenericMidiMessageBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // CancelBtn
@@ -44,83 +44,83 @@ namespace MidiProcessor
             this.CancelBtn.Text = "Cancel";
             this.CancelBtn.UseVisualStyleBackColor = true;
             // 
-            // button1
+            // ControllerBtn
             // 
-            this.button1.CausesValidation = false;
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.Location = new System.Drawing.Point(27, 12);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(130, 23);
-            this.button1.TabIndex = 7;
-            this.button1.Text = "Controller";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.ControllerBtn.CausesValidation = false;
+            this.ControllerBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.ControllerBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ControllerBtn.Location = new System.Drawing.Point(27, 12);
+            this.ControllerBtn.Name = "ControllerBtn";
+            this.ControllerBtn.Size = new System.Drawing.Size(130, 23);
+            this.ControllerBtn.TabIndex = 7;
+            this.ControllerBtn.Text = "Controller";
+            this.ControllerBtn.UseVisualStyleBackColor = true;
+            this.ControllerBtn.Click += new System.EventHandler(this.ControllerBtn_Click);
             // 
-            // button2
+            // BankProgramChangeBtn
             // 
-            this.button2.CausesValidation = false;
-            this.button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button2.Location = new System.Drawing.Point(27, 41);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(130, 23);
-            this.button2.TabIndex = 8;
-            this.button2.Text = "Bank/Program Change";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.BankProgramChangeBtn.CausesValidation = false;
+            this.BankProgramChangeBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.BankProgramChangeBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.BankProgramChangeBtn.Location = new System.Drawing.Point(27, 41);
+            this.BankProgramChangeBtn.Name = "BankProgramChangeBtn";
+            this.BankProgramChangeBtn.Size = new System.Drawing.Size(130, 23);
+            this.BankProgramChangeBtn.TabIndex = 8;
+            this.BankProgramChangeBtn.Text = "Bank/Program Change";
+            this.BankProgramChangeBtn.UseVisualStyleBackColor = true;
+            this.BankProgramChangeBtn.Click += new System.EventHandler(this.BankProgramChangeBtn_Click);
             // 
-            // button3
+            // WaitBtn
             // 
-            this.button3.CausesValidation = false;
-            this.button3.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button3.Location = new System.Drawing.Point(27, 70);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(130, 23);
-            this.button3.TabIndex = 9;
-            this.button3.Text = "Wait";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.WaitBtn.CausesValidation = false;
+            this.WaitBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.WaitBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.WaitBtn.Location = new System.Drawing.Point(27, 70);
+            this.WaitBtn.Name = "WaitBtn";
+            this.WaitBtn.Size = new System.Drawing.Size(130, 23);
+            this.WaitBtn.TabIndex = 9;
+            this.WaitBtn.Text = "Wait";
+            this.WaitBtn.UseVisualStyleBackColor = true;
+            this.WaitBtn.Click += new System.EventHandler(this.WaitBtn_Click);
             // 
-            // button4
+            // ChangingControllerBtn
             // 
-            this.button4.CausesValidation = false;
-            this.button4.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button4.Location = new System.Drawing.Point(27, 99);
-            this.button4.Name = "button4";
-            this.button4.Size = new System.Drawing.Size(130, 23);
-            this.button4.TabIndex = 10;
-            this.button4.Text = "Changing Controller";
-            this.button4.UseVisualStyleBackColor = true;
-            this.button4.Click += new System.EventHandler(this.button4_Click);
+            this.ChangingControllerBtn.CausesValidation = false;
+            this.ChangingControllerBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.ChangingControllerBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ChangingControllerBtn.Location = new System.Drawing.Point(27, 99);
+            this.ChangingControllerBtn.Name = "ChangingControllerBtn";
+            this.ChangingControllerBtn.Size = new System.Drawing.Size(130, 23);
+            this.ChangingControllerBtn.TabIndex = 10;
+            this.ChangingControllerBtn.Text = "Changing Controller";
+            this.ChangingControllerBtn.UseVisualStyleBackColor = true;
+            this.ChangingControllerBtn.Click += new System.EventHandler(this.ChangingControllerBtn_Click);
             // 
-            // button5
+            // SysExBtn
             // 
-            this.button5.CausesValidation = false;
-            this.button5.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button5.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button5.Location = new System.Drawing.Point(27, 128);
-            this.button5.Name = "button5";
-            this.button5.Size = new System.Drawing.Size(130, 23);
-            this.button5.TabIndex = 11;
-            this.button5.Text = "SysEx Message";
-            this.button5.UseVisualStyleBackColor = true;
-            this.button5.Click += new System.EventHandler(this.button5_Click);
+            this.SysExBtn.CausesValidation = false;
+            this.SysExBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.SysExBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.SysExBtn.Location = new System.Drawing.Point(27, 128);
+            this.SysExBtn.Name = "SysExBtn";
+            this.SysExBtn.Size = new System.Drawing.Size(130, 23);
+            this.SysExBtn.TabIndex = 11;
+            this.SysExBtn.Text = "SysEx Message";
+            this.SysExBtn.UseVisualStyleBackColor = true;
+            this.SysExBtn.Click += new System.EventHandler(this.SysExBtn_Click);
             // 
-            // button6
+            // GenericMidiMessageBtn
             // 
-            this.button6.CausesValidation = false;
-            this.button6.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button6.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button6.Location = new System.Drawing.Point(27, 157);
-            this.button6.Name = "button6";
-            this.button6.Size = new System.Drawing.Size(130, 23);
-            this.button6.TabIndex = 12;
-            this.button6.Text = "Generic MIDI Message";
-            this.button6.UseVisualStyleBackColor = true;
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.GenericMidiMessageBtn.CausesValidation = false;
+            this.GenericMidiMessageBtn.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.GenericMidiMessageBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.GenericMidiMessageBtn.Location = new System.Drawing.Point(27, 157);
+            this.GenericMidiMessageBtn.Name = "GenericMidiMessageBtn";
+            this.GenericMidiMessageBtn.Size = new System.Drawing.Size(130, 23);
+            this.GenericMidiMessageBtn.TabIndex = 12;
+            this.GenericMidiMessageBtn.Text = "Generic MIDI Message";
+            this.GenericMidiMessageBtn.UseVisualStyleBackColor = true;
+            this.GenericMidiMessageBtn.Click += new System.EventHandler(this.GenericMidiMessageBtn_Click);
             // 
             // Type
             // 
@@ -128,12 +128,12 @@ namespace MidiProcessor
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.LightSteelBlue;
             this.ClientSize = new System.Drawing.Size(185, 247);
-            this.Controls.Add(this.button6);
-            this.Controls.Add(this.button5);
-            this.Controls.Add(this.button4);
-            this.Controls.Add(this.button3);
-            this.Controls.Add(this.button2);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.GenericMidiMessageBtn);
+            this.Controls.Add(this.SysExBtn);
+            this.Controls.Add(this.ChangingControllerBtn);
+            this.Controls.Add(this.WaitBtn);
+            this.Controls.Add(this.BankProgramChangeBtn);
+            this.Controls.Add(this.ControllerBtn);
             this.Controls.Add(this.CancelBtn);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.MaximizeBox = false;

@@ -53,7 +53,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button1_Click(object sender, EventArgs e) {
+        public void ControllerBtn_Click(object sender, EventArgs e) {
             // The editor is stored on the processor before it is shown, so the processor can reach
             // the open dialog while it is modal.
             Controller _Controller = new Controller(this);
@@ -92,7 +92,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button3_Click(object sender, EventArgs e) {
+        public void WaitBtn_Click(object sender, EventArgs e) {
             Wait _Wait = new Wait(this);
             _form._plugin._midiProcessor.waitDialog = _Wait;
 
@@ -122,7 +122,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button2_Click(object sender, EventArgs e) {
+        public void BankProgramChangeBtn_Click(object sender, EventArgs e) {
             BankProgramChange _BankProgramChange = new BankProgramChange(this);
             _form._plugin._midiProcessor.bankDialog = _BankProgramChange;
 
@@ -156,7 +156,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button4_Click(object sender, EventArgs e) {
+        public void ChangingControllerBtn_Click(object sender, EventArgs e) {
             ContController _ContController = new ContController(this);
             _form._plugin._midiProcessor.contControllerDialog = _ContController;
 
@@ -185,7 +185,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button5_Click(object sender, EventArgs e) {
+        public void SysExBtn_Click(object sender, EventArgs e) {
             SysEx _SysEx = new SysEx(this);
             _form._plugin._midiProcessor.sysexDialog = _SysEx;
 
@@ -217,7 +217,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button6_Click(object sender, EventArgs e) {
+        public void GenericMidiMessageBtn_Click(object sender, EventArgs e) {
             AnyMIDIMessage _anyMIDIMessage = new AnyMIDIMessage(this);
             _form._plugin._midiProcessor.anymmDialog = _anyMIDIMessage;
 
@@ -250,18 +250,18 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button7_Click(object sender, EventArgs e) {
+        public void StopChangingControllerBtn_Click(object sender, EventArgs e) {
             // Counts the ConditionalControl entries shown in the list view, because a stop message
             // needs at least one of them to refer to.
             int num = 0;
-            for (int i = 0; i < _form.listView.Items.Count; i++) {
+            for (int i = 0; i < _form.MapListVw.Items.Count; i++) {
                 // Every list view item's Tag must hold a MessageItem, or this cast throws.
-                if (((MessageItem)_form.listView.Items[i].Tag).Type == (int)MIDIMessageType.ConditionalControl)
+                if (((MessageItem)_form.MapListVw.Items[i].Tag).Type == (int)MIDIMessageType.ConditionalControl)
                     num++;
             }
 
             // With nothing to stop, no dialog is opened at all.
-            if ((num == 0) || (_form.listView.Items.Count == 0))
+            if ((num == 0) || (_form.MapListVw.Items.Count == 0))
                 return;
 
             StopContController _StopContCont = new StopContController(this);
@@ -288,7 +288,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button8_Click(object sender, EventArgs e) {
+        public void FilterTransformBtn_Click(object sender, EventArgs e) {
             Transform _Transform = new Transform(this);
             _form._plugin._midiProcessor.transformDialog = _Transform;
 
@@ -323,7 +323,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button9_Click(object sender, EventArgs e) {
+        public void CancelFilterTransformBtn_Click(object sender, EventArgs e) {
             // This editor is not registered on the processor, unlike the ones with learn support.
             CancelTransform _CancelTransform = new CancelTransform(this);
             _CancelTransform.mItem = new MessageItem() {
@@ -343,7 +343,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button10_Click(object sender, EventArgs e) {
+        public void SendGroupBtn_Click(object sender, EventArgs e) {
             SendGroup _sendGroup = new SendGroup(this);
             _sendGroup.mItem = new MessageItem() {
                 Enabled = true,
@@ -362,7 +362,7 @@ namespace MidiProcessor {
         /// </summary>
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
-        public void button11_Click(object sender, EventArgs e) {
+        public void VariableBtn_Click(object sender, EventArgs e) {
             Variable _Variable = new Variable(this);
             _form._plugin._midiProcessor.variableDialog = _Variable;
 

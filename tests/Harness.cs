@@ -258,7 +258,7 @@ namespace MidiProcessor.Tests
         public static T Add<T>(PluginFixture p, string entry) where T : Form
         {
             Select(p);
-            var menu = Field<ContextMenuStrip>(p.UI, "contextMenuStrip1");
+            var menu = Field<ContextMenuStrip>(p.UI, "AddMenu");
             return Open<T>(p, () => menu.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick());
         }
 
@@ -272,8 +272,8 @@ namespace MidiProcessor.Tests
         {
             return Open<T>(p, () =>
             {
-                var r = p.UI.listView.Items[row].Bounds;
-                typeof(Control).GetMethod("OnMouseDoubleClick", Private).Invoke(p.UI.listView,
+                var r = p.UI.MapListVw.Items[row].Bounds;
+                typeof(Control).GetMethod("OnMouseDoubleClick", Private).Invoke(p.UI.MapListVw,
                     new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + 5, r.Y + r.Height / 2, 0) });
             });
         }
@@ -285,9 +285,9 @@ namespace MidiProcessor.Tests
         {
             Ui.Run(() =>
             {
-                p.UI.listView.SelectedIndices.Clear();
+                p.UI.MapListVw.SelectedIndices.Clear();
                 foreach (int row in rows)
-                    p.UI.listView.Items[row].Selected = true;
+                    p.UI.MapListVw.Items[row].Selected = true;
             });
         }
 
@@ -467,7 +467,7 @@ namespace MidiProcessor.Tests
             Ui.Run(() =>
             {
                 Select(p, row);
-                Find<Button>(p.UI, "button7").PerformClick();
+                Find<Button>(p.UI, "CopyBtn").PerformClick();
                 Field<ToolStripMenuItem>(p.UI, "linkToolStripMenuItem").PerformClick();
             });
         }

@@ -50,7 +50,7 @@ namespace MidiProcessor.Tests
         static void NewGroup(PluginFixture p, string name, params int[] rows)
         {
             Select(p, rows);
-            var g = OpenFromPanel<Group>(p, "button14");
+            var g = OpenFromPanel<Group>(p, "NewGroupBtn");
             Ui.Run(() => g.name.Text = name);
             Press(g, "OKBtn");
             DisposeClosed(g);
@@ -61,7 +61,7 @@ namespace MidiProcessor.Tests
             Ui.Run(() =>
             {
                 Select(p, rows);
-                Click(p.UI, "button7_Click");
+                Click(p.UI, "CopyBtn_Click");
             });
         }
 
@@ -119,19 +119,19 @@ namespace MidiProcessor.Tests
                 Ui.Run(() =>
                 {
                     Select(p, 1);
-                    Click(p.UI, "button2_Click");
+                    Click(p.UI, "MoveUpBtn_Click");
                     Assert.Equal(new[] { b, a, c }, p.UI.mList);
                     Assert.Equal(new[] { 1, 2, 3 }, p.UI.mList.Select(m => m.Number));
                     // The moved row stays selected: moving up at the top does nothing.
-                    Click(p.UI, "button2_Click");
+                    Click(p.UI, "MoveUpBtn_Click");
                     Assert.Equal(new[] { b, a, c }, p.UI.mList);
                     Select(p, 0, 1);
-                    Click(p.UI, "button3_Click");
+                    Click(p.UI, "MoveDownBtn_Click");
                     Assert.Equal(new[] { c, b, a }, p.UI.mList);
-                    Assert.Same(c, p.UI.listView.Items[0].Tag);
+                    Assert.Same(c, p.UI.MapListVw.Items[0].Tag);
                     Select(p);
-                    Click(p.UI, "button21_Click");
-                    Assert.Equal(3, p.UI.listView.SelectedItems.Count);
+                    Click(p.UI, "SelectAllBtn_Click");
+                    Assert.Equal(3, p.UI.MapListVw.SelectedItems.Count);
                 });
             }
         }
@@ -151,16 +151,16 @@ namespace MidiProcessor.Tests
                 {
                     ToHost(p);
                     Select(p, 1);
-                    p.UI.listView.Items[1].Checked = false;
+                    p.UI.MapListVw.Items[1].Checked = false;
                 });
                 Assert.False(p.UI.mList[1].Enabled);
                 Assert.True(p.UI.mList[0].Enabled);
                 // Moving the row up and back down rebuilds the list; it stays unticked and disabled.
-                Ui.Run(() => { Click(p.UI, "button2_Click"); Click(p.UI, "button3_Click"); });
-                Assert.False(p.UI.listView.Items[1].Checked);
+                Ui.Run(() => { Click(p.UI, "MoveUpBtn_Click"); Click(p.UI, "MoveDownBtn_Click"); });
+                Assert.False(p.UI.MapListVw.Items[1].Checked);
                 Assert.False(p.UI.mList[1].Enabled);
 
-                Ui.Run(() => Click(p.UI, "button1_Click"));
+                Ui.Run(() => Click(p.UI, "SendEnabledBtn_Click"));
                 Assert.Equal(new[] { "B0 01 0A", "B0 03 1E" }, Played(p, 2));
                 Ui.Run(() => Click(p.UI, "SendAllBtn_Click"));
                 Assert.Equal(new[] { "B0 01 0A", "B0 02 14", "B0 03 1E" }, Played(p, 3));
@@ -170,7 +170,7 @@ namespace MidiProcessor.Tests
                 Ui.Run(() => { Select(p, 0, 2); Click(p.UI, "SendBtn_Click"); });
                 Assert.Equal(new[] { "B0 01 0A", "B0 03 1E" }, Played(p, 2));
 
-                Ui.Run(() => p.UI.listView.Items[1].Checked = true);
+                Ui.Run(() => p.UI.MapListVw.Items[1].Checked = true);
                 Assert.True(p.UI.mList[1].Enabled);
 
                 // A sequential Generic MIDI message from a saved state whose last message is short
@@ -202,7 +202,7 @@ namespace MidiProcessor.Tests
                 Ui.Run(() => { Select(p); Click(p.UI, "linkToolStripMenuItem_Click"); });
                 MessageItem a2 = p.UI.mList[5];
                 Assert.Same(a, a2.Linked);
-                Assert.Contains("[T]", p.UI.listView.Items[0].Text);
+                Assert.Contains("[T]", p.UI.MapListVw.Items[0].Text);
 
                 Answer(DialogResult.No, () => { Select(p, 0, 5); Click(p.UI, "DeleteBtn_Click"); });
                 Assert.Equal(6, p.UI.mList.Count);
@@ -215,7 +215,7 @@ namespace MidiProcessor.Tests
                 Assert.Null(a.Linked);
                 Assert.Equal(-1, a.LinkNum);
                 Assert.Equal(0, p.UI.LinksList.Items.Count);
-                Assert.Equal(3, p.UI.listView.Items.Count);
+                Assert.Equal(3, p.UI.MapListVw.Items.Count);
             }
         }
 
@@ -251,7 +251,7 @@ namespace MidiProcessor.Tests
                 // Both members of G3 in one Delete: G3 goes, and its Send Group message leaves the
                 // list and its trigger.
                 Put(p, ControlChange(4, 4));
-                Ui.Run(() => { p.UI.GroupsList.SelectedIndex = 0; Select(p, 1); Click(p.UI, "button3_Click_1"); });
+                Ui.Run(() => { p.UI.GroupsList.SelectedIndex = 0; Select(p, 1); Click(p.UI, "AddToGroupBtn_Click"); });
                 var sendG3 = new MessageItem { Enabled = true, Name = "Send", Description = "", Type = (int)MIDIMessageType.SendGroup };
                 sendG3.Groups.Add(p.UI.groups[0]);
                 Put(p, sendG3);
@@ -278,13 +278,13 @@ namespace MidiProcessor.Tests
                 t.mitem.Add(p.UI.mList[0]);
                 Ui.Run(() => p.UI.TriggersList.Add(t));
 
-                Answer(DialogResult.Yes, () => Click(p.UI, "button6_Click"));
+                Answer(DialogResult.Yes, () => Click(p.UI, "DeleteAllBtn_Click"));
                 Assert.Empty(p.UI.mList);
                 Assert.Empty(p.UI.groups);
                 Assert.Empty(p.UI.TriggersList);
                 Assert.Equal(0, p.UI.GroupsList.Items.Count);
                 Assert.Equal(0, p.UI.LinksList.Items.Count);
-                Assert.Equal(0, p.UI.listView.Items.Count);
+                Assert.Equal(0, p.UI.MapListVw.Items.Count);
                 Assert.Equal(0, p.UI.linkedCounter);
             }
         }
@@ -309,7 +309,7 @@ namespace MidiProcessor.Tests
                 Assert.Empty(a1.GroupNum);
                 Assert.Null(a1.Linked);
                 Assert.Equal(-1, a1.LinkNum);
-                Assert.DoesNotContain("Link", p.UI.listView.Items[3].Text);
+                Assert.DoesNotContain("Link", p.UI.MapListVw.Items[3].Text);
                 Assert.Equal(new[] { 0 }, a.GroupNum);
             }
         }
@@ -327,7 +327,7 @@ namespace MidiProcessor.Tests
                 MessageItem a1 = p.UI.mList[2], a2 = p.UI.mList[3];
                 Assert.All(new[] { a, a1, a2 }, m => { Assert.Same(a, m.Linked); Assert.Equal(0, m.LinkNum); });
                 Assert.Equal(new object[] { "Link 1" }, p.UI.LinksList.Items.Cast<object>());
-                Assert.StartsWith("  [Link 1]", p.UI.listView.Items[2].Text);
+                Assert.StartsWith("  [Link 1]", p.UI.MapListVw.Items[2].Text);
 
                 Copy(p, 1);
                 Ui.Run(() => { Select(p); Click(p.UI, "linkToolStripMenuItem_Click"); });
@@ -339,20 +339,20 @@ namespace MidiProcessor.Tests
                 {
                     Select(p);
                     p.UI.LinksList.SelectedIndex = 0;
-                    Assert.Equal(new[] { 0, 2, 3 }, p.UI.listView.SelectedIndices.Cast<int>());
+                    Assert.Equal(new[] { 0, 2, 3 }, p.UI.MapListVw.SelectedIndices.Cast<int>());
                     p.UI.LinksList.SelectedIndex = 1;
-                    Assert.Equal(new[] { 1, 4 }, p.UI.listView.SelectedIndices.Cast<int>());
+                    Assert.Equal(new[] { 1, 4 }, p.UI.MapListVw.SelectedIndices.Cast<int>());
                 });
 
                 // Unlink a2: the link keeps a and a1.
-                Ui.Run(() => { Select(p, 3); Click(p.UI, "button1_Click_1"); });
+                Ui.Run(() => { Select(p, 3); Click(p.UI, "UnlinkBtn_Click"); });
                 Assert.Null(a2.Linked);
                 Assert.Equal(-1, a2.LinkNum);
                 Assert.Same(a, a1.Linked);
                 // The box still names the chosen link.
                 Assert.Equal("Link 2", p.UI.LinksList.Text);
                 // Unlinking the head of a two-member link dissolves it; Link 2 becomes Link 1.
-                Ui.Run(() => { Select(p, 0); Click(p.UI, "button1_Click_1"); });
+                Ui.Run(() => { Select(p, 0); Click(p.UI, "UnlinkBtn_Click"); });
                 Assert.Null(a.Linked);
                 Assert.Null(a1.Linked);
                 Assert.Equal(-1, a1.LinkNum);
@@ -361,11 +361,11 @@ namespace MidiProcessor.Tests
                 Assert.Equal("Link 1", p.UI.LinksList.Text);
 
                 // Dissolve Link 1 (b and b1), the link the box still names.
-                Ui.Run(() => Click(p.UI, "button8_Click_1"));
+                Ui.Run(() => Click(p.UI, "DissolveLinkBtn_Click"));
                 Assert.All(new[] { b, b1 }, m => { Assert.Null(m.Linked); Assert.Equal(-1, m.LinkNum); });
                 Assert.Equal(0, p.UI.LinksList.Items.Count);
                 Assert.Equal("", p.UI.LinksList.Text);
-                Assert.All(p.UI.listView.Items.Cast<ListViewItem>(), i => Assert.DoesNotContain("Link", i.Text));
+                Assert.All(p.UI.MapListVw.Items.Cast<ListViewItem>(), i => Assert.DoesNotContain("Link", i.Text));
             }
         }
 
@@ -379,25 +379,25 @@ namespace MidiProcessor.Tests
                 NewGroup(p, "G1", 0);
                 Assert.Equal(new[] { 0 }, a.GroupNum);
                 Assert.Equal("G1", p.UI.GroupsList.Text);
-                Assert.Equal("In 1 Group(s)", p.UI.listView.Items[0].SubItems[2].Text);
+                Assert.Equal("In 1 Group(s)", p.UI.MapListVw.Items[0].SubItems[2].Text);
 
                 Ui.Run(() =>
                 {
                     // Choosing the group selects its members; then add b and c to it (a is in it once).
                     p.UI.GroupsList.SelectedIndex = 0;
-                    Assert.Equal(new[] { 0 }, p.UI.listView.SelectedIndices.Cast<int>());
+                    Assert.Equal(new[] { 0 }, p.UI.MapListVw.SelectedIndices.Cast<int>());
                     Select(p, 0, 1, 2);
-                    Click(p.UI, "button3_Click_1");
+                    Click(p.UI, "AddToGroupBtn_Click");
                     Assert.Equal(new[] { 0 }, a.GroupNum);
                     p.UI.GroupsList.SelectedIndex = -1;
                     p.UI.GroupsList.SelectedIndex = 0;
-                    Assert.Equal(new[] { 0, 1, 2 }, p.UI.listView.SelectedIndices.Cast<int>());
+                    Assert.Equal(new[] { 0, 1, 2 }, p.UI.MapListVw.SelectedIndices.Cast<int>());
                 });
 
-                Answer(DialogResult.Yes, () => { Select(p, 2); Click(p.UI, "button7_Click_1"); });
+                Answer(DialogResult.Yes, () => { Select(p, 2); Click(p.UI, "RemoveFromGroupBtn_Click"); });
                 Assert.Empty(c.GroupNum);
                 Assert.Single(p.UI.groups);
-                Assert.Equal("", p.UI.listView.Items[2].SubItems[2].Text);
+                Assert.Equal("", p.UI.MapListVw.Items[2].SubItems[2].Text);
 
                 // A Send Group message that loses its last group leaves the list and its trigger,
                 // by Delete Group and by Remove From Group of the last member.
@@ -405,7 +405,7 @@ namespace MidiProcessor.Tests
                 send.Groups.Add(p.UI.groups[0]);
                 Put(p, send);
                 // Added to the group it sends, it sends the other members.
-                Ui.Run(() => { ToHost(p); p.UI.GroupsList.SelectedIndex = 0; Select(p, 3); Click(p.UI, "button3_Click_1"); });
+                Ui.Run(() => { ToHost(p); p.UI.GroupsList.SelectedIndex = 0; Select(p, 3); Click(p.UI, "AddToGroupBtn_Click"); });
                 Assert.Equal(new[] { "B0 01 01", "B0 02 02" }, Send(p, 2, 3));
                 var t = new TriggerItem();
                 t.mitem.AddRange(new[] { send, c });
@@ -413,7 +413,7 @@ namespace MidiProcessor.Tests
                 {
                     p.UI.TriggersList.Add(t);
                     p.UI.GroupsList.SelectedIndex = 0;
-                    Click(p.UI, "button2_Click_1");
+                    Click(p.UI, "DeleteGroupBtn_Click");
                 });
                 Assert.Empty(p.UI.groups);
                 Assert.Equal(0, p.UI.GroupsList.Items.Count);
@@ -427,7 +427,7 @@ namespace MidiProcessor.Tests
                 send2.Groups.Add(p.UI.groups[0]);
                 Put(p, send2);
                 Ui.Run(() => t.mitem.Add(send2));
-                Answer(DialogResult.Yes, () => { Select(p, 2); Click(p.UI, "button7_Click_1"); });
+                Answer(DialogResult.Yes, () => { Select(p, 2); Click(p.UI, "RemoveFromGroupBtn_Click"); });
                 Assert.Empty(p.UI.groups);
                 Assert.Equal(new[] { a, b, c }, p.UI.mList);
                 Assert.Equal(new[] { c }, t.mitem);
@@ -446,7 +446,7 @@ namespace MidiProcessor.Tests
                     Pick(p.UI.chListBox, 1, true);
                     Pick(p.UI.chListBox, 3, true);
                     Assert.Equal("1,3", p.UI.MidiOutChannelsList.Text);
-                    Click(p.UI, "button24_Click");
+                    Click(p.UI, "PanicBtn_Click");
                 });
                 string[] sent = Played(p, 260);
                 var expected = new[] { 2, 0 }.SelectMany(ch =>
@@ -472,7 +472,7 @@ namespace MidiProcessor.Tests
                 p.Blocks(2);
                 var mp = p.Plugin._midiProcessor;
                 Assert.NotEmpty(mp.MessageEvents);
-                Ui.Run(() => Click(p.UI, "button4_Click"));
+                Ui.Run(() => Click(p.UI, "ClearQueuesBtn_Click"));
                 Assert.True(Ui.Run(() => p.UI.Visible));
                 Assert.Empty(mp.MessageEvents);
                 Assert.Empty(mp.SpecialEvents);
@@ -672,8 +672,8 @@ namespace MidiProcessor.Tests
                         top[m] = Math.Max(top[m], meters[m].Level);
                 }
                 Assert.All(top, level => Assert.True(level > 0));
-                Assert.Matches(@"^CPU: \d", Field<TextBox>(p.UI, "textBox1").Text);
-                Assert.Equal("BPM: 90", Field<TextBox>(p.UI, "textBox2").Text);
+                Assert.Matches(@"^CPU: \d", Field<TextBox>(p.UI, "CpuLoadBox").Text);
+                Assert.Equal("BPM: 90", Field<TextBox>(p.UI, "BpmBox").Text);
             }
         }
 
@@ -716,7 +716,7 @@ namespace MidiProcessor.Tests
                 Controller dialog = null;
                 Ui.Run(() =>
                 {
-                    ListView list = p.UI.listView;
+                    ListView list = p.UI.MapListVw;
                     var items = (Control)typeof(ListView).GetField("item_control", Private).GetValue(list);
                     var r = list.Items[1].Bounds;
                     int x = r.X + list.Columns[0].Width + list.Columns[1].Width + list.Columns[2].Width + 5 - items.Left;

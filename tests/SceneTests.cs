@@ -65,7 +65,7 @@ namespace MidiProcessor.Tests
 
         static string Through(PluginFixture p, string button, string file)
         {
-            SceneOptions so = OpenFromPanel<SceneOptions>(p, "button9");
+            SceneOptions so = OpenFromPanel<SceneOptions>(p, "SceneOptionsBtn");
             try
             {
                 return PressAndChooseFile(so, button, file);
@@ -244,7 +244,7 @@ namespace MidiProcessor.Tests
                 "groups " + Join(ui.groups.Select(g => g.Name)) + " " + Join(ui.GroupsList.Items.Cast<object>()),
                 "triggers " + Join(ui.TriggersList.Select(t => t.Name)),
                 "links " + ui.linkedCounter + " " + Join(ui.LinksList.Items.Cast<object>()) + " " + Join(ui.mList.Select(m => m.LinkNum)),
-                "rows " + ui.listView.Items.Count,
+                "rows " + ui.MapListVw.Items.Count,
             };
             lines.AddRange(ui.variables.Select(v => "var " + v.Name + " " + v.Description + " " + v.Type + " " + v.LBound + ".." + v.UBound + " " + v.Up + " " + v.Value));
             return lines;
@@ -260,12 +260,12 @@ namespace MidiProcessor.Tests
                 Build(p);
                 messages = Ui.Run(() => Describe(p.UI));
                 settings = Ui.Run(() => Settings(p.UI));
-                Assert.Null(Through(p, "button1", file));
+                Assert.Null(Through(p, "SaveBtn", file));
             }
             Assert.Equal(12, messages.Count(l => !l.StartsWith("group") && !l.StartsWith("trigger")));
             using (var p = new PluginFixture())
             {
-                Assert.Null(Through(p, "button2", file));
+                Assert.Null(Through(p, "ReadBtn", file));
                 Assert.Equal(messages, Ui.Run(() => Describe(p.UI)));
                 Assert.Equal(settings, Ui.Run(() => Settings(p.UI)));
                 Assert.Single(p.UI.MidiOutDevice);
@@ -286,7 +286,7 @@ namespace MidiProcessor.Tests
             {
                 Build(p);
                 messages = Ui.Run(() => Describe(p.UI));
-                Through(p, "button1", file);
+                Through(p, "SaveBtn", file);
             }
             using (var p = new PluginFixture())
             {
@@ -313,7 +313,7 @@ namespace MidiProcessor.Tests
                 });
                 List<string> before = Ui.Run(() => Describe(p.UI));
 
-                Assert.Null(Through(p, "button4", file));
+                Assert.Null(Through(p, "AddFromFileBtn", file));
 
                 MidiProcessorUI u = p.UI;
                 Assert.Equal(15, u.mList.Count);
@@ -331,7 +331,7 @@ namespace MidiProcessor.Tests
                 // Two links, each with its own number.
                 Assert.Equal(2, u.linkedCounter);
                 Assert.Equal(new[] { 0, 0, -1, 1, 1 }, u.mList.Take(5).Select(m => m.LinkNum));
-                Assert.Equal(15, u.listView.Items.Count);
+                Assert.Equal(15, u.MapListVw.Items.Count);
             }
         }
 
@@ -342,7 +342,7 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 Build(p);
-                Assert.Null(Through(p, "button3", file));
+                Assert.Null(Through(p, "ExportBtn", file));
                 string report = File.ReadAllText(file);
                 string[] lines = File.ReadAllLines(file);
                 var channels = (CheckedListBox)p.UI.MidiOutChannelsList.DropDownControl;
@@ -384,7 +384,7 @@ namespace MidiProcessor.Tests
                 messages = Ui.Run(() => Describe(p.UI));
                 settings = Ui.Run(() => Settings(p.UI));
                 p.Host.HandleLine("save " + chunk);
-                Through(p, "button1", scene);
+                Through(p, "SaveBtn", scene);
             }
             Assert.Equal(File.ReadAllBytes(scene), File.ReadAllBytes(chunk));
             using (var p = new PluginFixture())
@@ -405,9 +405,9 @@ namespace MidiProcessor.Tests
                 Build(p);
                 p.Host.HandleLine("save " + cut);
                 File.WriteAllBytes(cut, File.ReadAllBytes(cut).Take(300).ToArray());
-                Assert.Equal("Incorrect file format!", Through(p, "button2", text));
+                Assert.Equal("Incorrect file format!", Through(p, "ReadBtn", text));
                 // Merge shows it for a scene file cut short.
-                Assert.Equal("Incorrect file format!", Through(p, "button4", cut));
+                Assert.Equal("Incorrect file format!", Through(p, "AddFromFileBtn", cut));
             }
         }
     }

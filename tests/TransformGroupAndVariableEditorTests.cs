@@ -66,7 +66,7 @@ namespace MidiProcessor.Tests
 
         static string RowText(PluginFixture p, int row)
         {
-            return Ui.Run(() => p.UI.listView.Items[row].Text);
+            return Ui.Run(() => p.UI.MapListVw.Items[row].Text);
         }
 
         /// <summary>

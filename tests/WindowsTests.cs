@@ -76,7 +76,7 @@ namespace MidiProcessor.Tests
                 Put(p, ControlChange(7, 100), ControlChange(10, 64), ControlChange(11, 32));
 
                 Select(p, 0, 1);
-                var g = OpenFromPanel<Group>(p, "button14");
+                var g = OpenFromPanel<Group>(p, "NewGroupBtn");
                 Ui.Run(() => g.name.Text = "Pads");
                 Press(g.editor.addBtn);
                 Condition(g.editor, 1, 0, 60);
@@ -91,14 +91,14 @@ namespace MidiProcessor.Tests
 
                 // Edit: Cancel changes nothing; OK renames it and moves its trigger to note 61.
                 Ui.Run(() => p.UI.GroupsList.SelectedIndex = 0);
-                g = OpenFromPanel<Group>(p, "button10");
+                g = OpenFromPanel<Group>(p, "EditGroupBtn");
                 Assert.Equal("Pads", g.name.Text);
                 Ui.Run(() => { g.name.Text = "X"; g.editor.controller1.Value = 61; });
                 Close(g, "CancelBtn");
                 Assert.Equal("Pads", p.UI.groups[0].Name);
                 Assert.Equal(60, p.UI.groups[0].TriggersList[0].ControllerV1);
 
-                g = OpenFromPanel<Group>(p, "button10");
+                g = OpenFromPanel<Group>(p, "EditGroupBtn");
                 Ui.Run(() => { g.name.Text = "Strings"; g.editor.controller1.Value = 61; });
                 Close(g, "OKBtn");
                 Assert.Equal("Strings", p.UI.GroupsList.Text);
@@ -106,7 +106,7 @@ namespace MidiProcessor.Tests
                 Assert.Equal(new[] { "B0 07 64", "B0 0A 40" }, Play(p, "90 3D 40", 2));
 
                 Ui.Run(() => p.UI.GroupsList.SelectedIndex = 0);
-                Press(Find<Button>(p.UI, "button12"));
+                Press(Find<Button>(p.UI, "DeleteGroupBtn"));
                 Assert.Empty(p.UI.groups);
                 Assert.Empty(p.UI.mList[0].GroupNum);
                 Assert.Empty(Play(p, "90 3D 40", 0));
@@ -121,7 +121,7 @@ namespace MidiProcessor.Tests
                 HostInAndOut(p);
                 Put(p, ControlChange(7, 100));
                 Select(p, 0);
-                var g = OpenFromPanel<Group>(p, "button14");
+                var g = OpenFromPanel<Group>(p, "NewGroupBtn");
                 Press(g.editor.learnBtns[3]);
                 Assert.Equal(47, p.Plugin._midiProcessor.LearnMode);
                 p.Midi("93 15 33");
@@ -164,7 +164,7 @@ namespace MidiProcessor.Tests
 
                 // A second group may not take the same name.
                 Select(p, 0);
-                g = OpenFromPanel<Group>(p, "button14");
+                g = OpenFromPanel<Group>(p, "NewGroupBtn");
                 Ui.Run(() => g.name.Text = "G");
                 Press(g, "OKBtn");
                 Assert.Contains("name", g.error.Text);
@@ -182,7 +182,7 @@ namespace MidiProcessor.Tests
                 Put(p, ControlChange(7, 100), ControlChange(10, 64));
 
                 Select(p, 1);
-                var t = OpenFromPanel<Trigger>(p, "button22");
+                var t = OpenFromPanel<Trigger>(p, "TriggersBtn");
                 Press(t.editor.addBtn);
                 // The new trigger starts with the panel's selected message.
                 Assert.Equal(new[] { 1 }, Ui.Run(() => t.editor.messages.CheckedIndices.Cast<int>().ToArray()));
@@ -190,7 +190,7 @@ namespace MidiProcessor.Tests
                 Close(t, "OKBtn");
                 TriggerItem item = p.UI.TriggersList.Single();
                 Assert.Same(p.UI.mList[1], item.mitem.Single());
-                Assert.Contains("[T]", p.UI.listView.Items[1].Text);
+                Assert.Contains("[T]", p.UI.MapListVw.Items[1].Text);
                 Assert.Equal("Trigger 1", p.UI.TStates.table.Items[0].SubItems[1].Text);
 
                 // "Any" value: every value of controller 20 on channel 1 sends it.
@@ -202,7 +202,7 @@ namespace MidiProcessor.Tests
                 Assert.Equal("2", p.UI.TStates.message.Text);
 
                 // Edit it: value Equal To 9 and also the first message.
-                t = OpenFromPanel<Trigger>(p, "button22");
+                t = OpenFromPanel<Trigger>(p, "TriggersBtn");
                 Ui.Run(() =>
                 {
                     t.editor.valueType.SelectedIndex = 1;
@@ -224,7 +224,7 @@ namespace MidiProcessor.Tests
                 HostInAndOut(p);
                 Put(p, ControlChange(7, 100));
                 Select(p);
-                var t = OpenFromPanel<Trigger>(p, "button22");
+                var t = OpenFromPanel<Trigger>(p, "TriggersBtn");
                 // Learn All makes a trigger when there is none.
                 Press(t.editor.learnBtns[3]);
                 Assert.Equal(43, p.Plugin._midiProcessor.LearnMode);
@@ -273,7 +273,7 @@ namespace MidiProcessor.Tests
                 HostInAndOut(p);
                 Assert.Equal(-1, p.UI.PrevController);
                 Put(p, ControlChange(7, 1), ControlChange(7, 2), ControlChange(7, 3));
-                var d = OpenFromPanel<GlobalOptions>(p, "button5");
+                var d = OpenFromPanel<GlobalOptions>(p, "GlobalOptionsBtn");
                 for (int r = 0; r < 6; r++)
                     Remote(d, r, 101 + r);
                 Ui.Run(() => { d.filter.Checked = true; d.sendOnTheEnd.Checked = true; });
@@ -310,7 +310,7 @@ namespace MidiProcessor.Tests
                 Assert.Empty(p.Plugin._midiProcessor.MessageEvents);
 
                 // Back to <None>: the row is unset (-1) and the message passes to the host.
-                d = OpenFromPanel<GlobalOptions>(p, "button5");
+                d = OpenFromPanel<GlobalOptions>(p, "GlobalOptionsBtn");
                 Ui.Run(() => { d.kind[1].SelectedIndex = 0; d.filter.Checked = false; });
                 Close(d, "OKBtn");
                 Assert.Equal(-1, p.UI.NextStatus);
@@ -330,7 +330,7 @@ namespace MidiProcessor.Tests
             {
                 HostInAndOut(p);
                 Put(p, ControlChange(7, 1), ControlChange(7, 2));
-                var d = OpenFromPanel<GlobalOptions>(p, "button5");
+                var d = OpenFromPanel<GlobalOptions>(p, "GlobalOptionsBtn");
                 Assert.Equal(1, Ui.Run(() => (int)d.tempo.Minimum));
                 Press(d.learn[1]);
                 Assert.Equal(25, p.Plugin._midiProcessor.LearnMode);
@@ -371,7 +371,7 @@ namespace MidiProcessor.Tests
                 Assert.Equal(new[] { "B0 07 02" }, Play(p, "C3 05 00", 1));
 
                 // Cancel leaves everything as it was.
-                d = OpenFromPanel<GlobalOptions>(p, "button5");
+                d = OpenFromPanel<GlobalOptions>(p, "GlobalOptionsBtn");
                 Ui.Run(() => { d.kind[1].SelectedIndex = 0; d.tempo.Value = 10; d.tempoManually.Checked = false; });
                 Close(d, "CancelBtn");
                 Assert.Equal(4, p.UI.NextStatus);
@@ -386,7 +386,7 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 HostInAndOut(p);
-                var d = OpenFromPanel<ManageVariables>(p, "button25");
+                var d = OpenFromPanel<ManageVariables>(p, "ManageVariablesBtn");
                 Action<string, int, int, int, int> fill = (name, type, l, u, v) => Ui.Run(() =>
                 {
                     d.name.Text = name;
@@ -441,7 +441,7 @@ namespace MidiProcessor.Tests
                 Close(d, "CloseBtn");
                 Assert.False(d.Visible);
 
-                var w = OpenFromPanel<WatchVar>(p, "button23");
+                var w = OpenFromPanel<WatchVar>(p, "WatchVariablesBtn");
                 Assert.Equal("3", w.table.Items[0].SubItems[1].Text);
                 PressSend(p, 1);
                 Idle(p);
@@ -454,7 +454,7 @@ namespace MidiProcessor.Tests
                 Ui.Run(() => w.Close());
                 Assert.False(w.IsDisposed);
                 Assert.False(w.Visible);
-                Assert.Same(w, OpenFromPanel<WatchVar>(p, "button23"));
+                Assert.Same(w, OpenFromPanel<WatchVar>(p, "WatchVariablesBtn"));
                 Ui.Run(() => w.Close());
             }
         }
@@ -475,7 +475,7 @@ namespace MidiProcessor.Tests
                 p.UI.NextChannel = 0;
                 p.UI.NextController = 1;
 
-                var s = OpenFromPanel<TriggersState>(p, "button17");
+                var s = OpenFromPanel<TriggersState>(p, "TriggerStatesBtn");
                 Assert.Same(p.UI.TStates, s);
                 Assert.Equal("2", s.table.Items[0].SubItems[2].Text);
 
@@ -491,7 +491,7 @@ namespace MidiProcessor.Tests
                 Ui.Run(() => s.Close());
                 Assert.False(s.IsDisposed);
                 Assert.False(s.Visible);
-                Assert.Same(s, OpenFromPanel<TriggersState>(p, "button17"));
+                Assert.Same(s, OpenFromPanel<TriggersState>(p, "TriggerStatesBtn"));
                 Ui.Run(() => s.Close());
             }
         }
