@@ -515,7 +515,7 @@ namespace MidiProcessor
                 return;
 
             if (MessageBox.Show(this,
-                string.Format("Remove from group?"),
+                "Remove from group?",
                 "Remove From Group",
                 MessageBoxButtons.YesNo,
                     MessageBoxIcon.Warning) == DialogResult.Yes)

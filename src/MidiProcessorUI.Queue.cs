@@ -38,21 +38,21 @@ namespace MidiProcessor {
                 // Takes the port from the upper nibble of Channel, minus 8, and clamps it at zero.
                 // For example, Channel 0x93 gives 9 - 8 = 1, while any Channel below 0x90 gives
                 // port 0.
-                int port = (int) Math.Max(0, (mi.Channel >> 4) - 8);
+                int port = Math.Max(0, (mi.Channel >> 4) - 8);
                 int[] newdata = new int[8];
                 // A nonzero variable slot overrides the stored value with slot minus one, so slot
                 // 0 means "use the stored value". Slots 1..N select values 0..N-1.
                 newdata[0] =
                     mi.Variables["Channel"] == 0
                         ? mi.Channel
-                        : (int) (mi.Variables["Channel"] - 1);
+                        : mi.Variables["Channel"] - 1;
                 newdata[1] =
                     mi.Variables["Controller"] == 0
                         ? mi.Param1
-                        : (int) (mi.Variables["Controller"] - 1);
+                        : mi.Variables["Controller"] - 1;
                 newdata[2] = mi.Variables["Value"] == 0
                     ? mi.Param2
-                    : (int) (mi.Variables["Value"] - 1);
+                    : mi.Variables["Value"] - 1;
                 // Slots 0-2 hold the values that will actually be sent. Slots 4-6 keep the item's
                 // own channel, controller and value, so the processor can still see the originals
                 // after an override.
@@ -84,11 +84,11 @@ namespace MidiProcessor {
                     int port = 3;
                     newdata[0] = mi.Variables["Channel"] == 0
                                      ? (176 + mi.Channel)
-                                     : (int) (mi.Variables["Channel"] - 1);
+                                     : mi.Variables["Channel"] - 1;
                     newdata[1] = 0;
                     newdata[2] = mi.Variables["Bank MSB"] == 0
                                      ? mi.Param1
-                                     : (int) (mi.Variables["Bank MSB"] - 1);
+                                     : mi.Variables["Bank MSB"] - 1;
                     newdata[3] = 0;
                     newdata[4] = mi.Channel;
                     newdata[6] = mi.Param1;
@@ -108,12 +108,12 @@ namespace MidiProcessor {
                     port = 3;
                     newdata1[0] = mi.Variables["Channel"] == 0
                                       ? (176 + mi.Channel)
-                                      : (int) (mi.Variables["Channel"] - 1);
+                                      : mi.Variables["Channel"] - 1;
                     // Controller 32 carries the Bank LSB and follows the MSB sent on controller 0.
                     newdata1[1] = (byte) 32;
                     newdata1[2] = mi.Variables["Bank LSB"] == 0
                                       ? mi.Param2
-                                      : (int) (mi.Variables["Bank LSB"] - 1);
+                                      : mi.Variables["Bank LSB"] - 1;
                     newdata1[3] = 0;
                     newdata1[4] = mi.Channel;
                     newdata1[6] = mi.Param2;
@@ -135,11 +135,11 @@ namespace MidiProcessor {
                     int port = 4;
                     // 192 is the program-change status byte for channel 0.
                     newdata[0] = mi.Variables["Channel"] == 0
-                                     ? (int) 192 + mi.Channel
-                                     : (int) (mi.Variables["Channel"] - 1);
+                                     ? 192 + mi.Channel
+                                     : mi.Variables["Channel"] - 1;
                     newdata[1] = mi.Variables["Program"] == 0
                                      ? mi.Program
-                                     : (int) (mi.Variables["Program"] - 1);
+                                     : mi.Variables["Program"] - 1;
                     newdata[2] = 0;
                     newdata[3] = 0;
                     newdata[4] = mi.Channel;
@@ -660,7 +660,7 @@ namespace MidiProcessor {
 
         private void DeleteAllBtn_Click(object sender, EventArgs e) 
         {
-            if (MessageBox.Show(this, String.Format("Are you sure you want to delete all current items?"), "Delete all messages",
+            if (MessageBox.Show(this, "Are you sure you want to delete all current items?", "Delete all messages",
                 MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes) 
             {
                 // Resetting the link counter means new links are numbered from "Link 1" again.

@@ -54,7 +54,7 @@ namespace MidiProcessor
                     }
                     // The virtual input sits one row past the real devices, at index
                     // NumberOfDevices. For example, with 3 hardware inputs it is row 3.
-                    bool VirtInput = Convert.ToBoolean(reader.ReadBoolean());
+                    bool VirtInput = reader.ReadBoolean();
                     ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SetItemChecked(MidiIn.NumberOfDevices, VirtInput);
                     ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SelectedIndex = MidiIn.NumberOfDevices;
                     count = reader.ReadInt32();
@@ -78,7 +78,7 @@ namespace MidiProcessor
                             }
                         }
                     }
-                    bool VirtOutput = Convert.ToBoolean(reader.ReadBoolean());
+                    bool VirtOutput = reader.ReadBoolean();
                     ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SetItemChecked(MidiOut.NumberOfDevices, VirtOutput);
                     ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SelectedIndex = MidiOut.NumberOfDevices;
                     // Exactly 18 channel flags follow, at rows 0 to 17. The loop must read all 18
@@ -88,11 +88,11 @@ namespace MidiProcessor
                     // Called after all 18 flags are set, so the list is refreshed from the final
                     // checked state.
                     _plugin._pluginEditor.UpdateMidiOutChannelList();
-                    _plugin._pluginEditor.AudioThru.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.ClearQueues.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.MidiSync.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.SceneCycle.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.SendMessages.Checked = Convert.ToBoolean(reader.ReadBoolean());
+                    _plugin._pluginEditor.AudioThru.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.ClearQueues.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.MidiSync.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.SceneCycle.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.SendMessages.Checked = reader.ReadBoolean();
                     PrevSceneController = reader.ReadInt32();
                     NextSceneController = reader.ReadInt32();
                     SceneNoController = reader.ReadInt32();
@@ -125,7 +125,7 @@ namespace MidiProcessor
                     _plugin._pluginEditor.ManualSendOnTheEnd = reader.ReadBoolean();
                     _plugin._pluginEditor.SetTempoManually = reader.ReadBoolean();
                     _plugin._pluginEditor.ManualTempo = reader.ReadInt32();
-                    _plugin._pluginEditor.Channeliser.Checked = Convert.ToBoolean(reader.ReadBoolean());
+                    _plugin._pluginEditor.Channeliser.Checked = reader.ReadBoolean();
                     int varCount = reader.ReadInt32();
                     for (int i = 0; i <= (varCount - 1); i++)
                     {
@@ -165,25 +165,25 @@ namespace MidiProcessor
                     for (int i = 0; i <= messageCount - 1; i++)
                     {
                         var item = new MessageItem();
-                        item.BankChangeState = Convert.ToBoolean(reader.ReadBoolean());
+                        item.BankChangeState = reader.ReadBoolean();
                         item.Channel = reader.ReadByte();
                         item.Description = reader.ReadString();
-                        item.Enabled = Convert.ToBoolean(reader.ReadBoolean());
+                        item.Enabled = reader.ReadBoolean();
                         item.Name = reader.ReadString();
                         item.Param1 = reader.ReadByte();
                         item.Param2 = reader.ReadByte();
                         item.Program = reader.ReadByte();
-                        item.ProgramChangeState = Convert.ToBoolean(reader.ReadBoolean());
+                        item.ProgramChangeState = reader.ReadBoolean();
                         item.Type = reader.ReadByte();
                         item.WaitTime = reader.ReadInt32();
                         item.Memory = reader.ReadDouble();
-                        item.TwoWay = Convert.ToBoolean(reader.ReadBoolean());
+                        item.TwoWay = reader.ReadBoolean();
                         item.Counter = reader.ReadInt32();
-                        item.Cyclic = Convert.ToBoolean(reader.ReadBoolean());
-                        item.WithWaitAfter = Convert.ToBoolean(reader.ReadBoolean());
+                        item.Cyclic = reader.ReadBoolean();
+                        item.WithWaitAfter = reader.ReadBoolean();
                         item.WaitAfter = reader.ReadInt32();
                         item.WaitAfterCounter = reader.ReadInt32();
-                        item.WithWaitAfterWholeCycle = Convert.ToBoolean(reader.ReadBoolean());
+                        item.WithWaitAfterWholeCycle = reader.ReadBoolean();
                         // OldMem starts at -1 after load instead of being read from the file.
                         item.OldMem = -1d;
                         // The first Trans1 channel is always present in the stream, whatever the
@@ -230,7 +230,7 @@ namespace MidiProcessor
                             item.Trans2.ValueV2 = reader.ReadByte();
                             // Trans1.Filter is the last field of the type 6 block and is read
                             // after Trans2.
-                            item.Trans1.Filter = Convert.ToBoolean(reader.ReadBoolean());
+                            item.Trans1.Filter = reader.ReadBoolean();
                             
                         }
                         else if ((item.Type == 10))
@@ -256,7 +256,7 @@ namespace MidiProcessor
                         // every message has been read.
                         item.Key = reader.ReadInt32();
                         item.Key2 = reader.ReadInt32();
-                        item.SysExWithBP = Convert.ToBoolean(reader.ReadBoolean());
+                        item.SysExWithBP = reader.ReadBoolean();
                         // A false flag means sysex bytes follow, prefixed by an int length. With a
                         // length of 0 the item gets an empty array. When the flag is true, nothing
                         // is read and SysExData stays as the constructor left it.
@@ -316,7 +316,7 @@ namespace MidiProcessor
                             trigger.ValueType = reader.ReadInt32();
                             trigger.ValueV1 = reader.ReadByte();
                             trigger.ValueV2 = reader.ReadByte();
-                            trigger.Filter = Convert.ToBoolean(reader.ReadBoolean());
+                            trigger.Filter = reader.ReadBoolean();
                             g.TriggersList.Add(trigger);
                         }
 
@@ -374,7 +374,7 @@ namespace MidiProcessor
                         trigger.ValueType = reader.ReadInt32();
                         trigger.ValueV1 = reader.ReadByte();
                         trigger.ValueV2 = reader.ReadByte();
-                        trigger.Filter = Convert.ToBoolean(reader.ReadBoolean());
+                        trigger.Filter = reader.ReadBoolean();
                         cntr = reader.ReadInt32();
                         for (int i1 = 0; i1 <= cntr - 1; i1++)
                         {
@@ -450,7 +450,7 @@ namespace MidiProcessor
                             }
                         }
                     }
-                    bool VirtInput = Convert.ToBoolean(reader.ReadBoolean());
+                    bool VirtInput = reader.ReadBoolean();
                     ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SetItemChecked(MidiIn.NumberOfDevices, VirtInput);
                     ((CheckedListBox)_plugin._pluginEditor.MidiInList.DropDownControl).SelectedIndex = MidiIn.NumberOfDevices;
                     midiInCount = reader.ReadInt32();
@@ -477,17 +477,17 @@ namespace MidiProcessor
                             }
                         }
                     }
-                    bool VirtOutput = Convert.ToBoolean(reader.ReadBoolean());
+                    bool VirtOutput = reader.ReadBoolean();
                     ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SetItemChecked(MidiOut.NumberOfDevices, VirtOutput);
                     ((CheckedListBox)_plugin._pluginEditor.MidiOutList.DropDownControl).SelectedIndex = MidiOut.NumberOfDevices;
                     for (int i = 0; i <= 17; i++)
                         ((CheckedListBox)_plugin._pluginEditor.MidiOutChannelsList.DropDownControl).SetItemChecked(i, reader.ReadBoolean());
                     _plugin._pluginEditor.UpdateMidiOutChannelList();
-                    _plugin._pluginEditor.AudioThru.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.ClearQueues.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.MidiSync.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.SceneCycle.Checked = Convert.ToBoolean(reader.ReadBoolean());
-                    _plugin._pluginEditor.SendMessages.Checked = Convert.ToBoolean(reader.ReadBoolean());
+                    _plugin._pluginEditor.AudioThru.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.ClearQueues.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.MidiSync.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.SceneCycle.Checked = reader.ReadBoolean();
+                    _plugin._pluginEditor.SendMessages.Checked = reader.ReadBoolean();
                     PrevSceneController = reader.ReadInt32();
                     NextSceneController = reader.ReadInt32();
                     SceneNoController = reader.ReadInt32();
@@ -520,7 +520,7 @@ namespace MidiProcessor
                     _plugin._pluginEditor.ManualSendOnTheEnd = reader.ReadBoolean();
                     _plugin._pluginEditor.SetTempoManually = reader.ReadBoolean();
                     _plugin._pluginEditor.ManualTempo = reader.ReadInt32();
-                    _plugin._pluginEditor.Channeliser.Checked = Convert.ToBoolean(reader.ReadBoolean());
+                    _plugin._pluginEditor.Channeliser.Checked = reader.ReadBoolean();
                     int varCount = reader.ReadInt32();
                     for (int i = 0; i <= (varCount - 1); i++)
                     {
@@ -551,25 +551,25 @@ namespace MidiProcessor
                     for (int i = 0; i <= messageCount - 1; i++)
                     {
                         var item = new MessageItem();
-                        item.BankChangeState = Convert.ToBoolean(reader.ReadBoolean());
+                        item.BankChangeState = reader.ReadBoolean();
                         item.Channel = reader.ReadByte();
                         item.Description = reader.ReadString();
-                        item.Enabled = Convert.ToBoolean(reader.ReadBoolean());
+                        item.Enabled = reader.ReadBoolean();
                         item.Name = reader.ReadString();
                         item.Param1 = reader.ReadByte();
                         item.Param2 = reader.ReadByte();
                         item.Program = reader.ReadByte();
-                        item.ProgramChangeState = Convert.ToBoolean(reader.ReadBoolean());
+                        item.ProgramChangeState = reader.ReadBoolean();
                         item.Type = reader.ReadByte();
                         item.WaitTime = reader.ReadInt32();
                         item.Memory = reader.ReadDouble();
-                        item.TwoWay = Convert.ToBoolean(reader.ReadBoolean());
+                        item.TwoWay = reader.ReadBoolean();
                         item.Counter = reader.ReadInt32();
-                        item.Cyclic = Convert.ToBoolean(reader.ReadBoolean());
-                        item.WithWaitAfter = Convert.ToBoolean(reader.ReadBoolean());
+                        item.Cyclic = reader.ReadBoolean();
+                        item.WithWaitAfter = reader.ReadBoolean();
                         item.WaitAfter = reader.ReadInt32();
                         item.WaitAfterCounter = reader.ReadInt32();
-                        item.WithWaitAfterWholeCycle = Convert.ToBoolean(reader.ReadBoolean());
+                        item.WithWaitAfterWholeCycle = reader.ReadBoolean();
                         item.OldMem = -1d;
                         item.Trans1.Channel[0] = reader.ReadInt32();
                         if (item.Type == 6)
@@ -606,7 +606,7 @@ namespace MidiProcessor
                             item.Trans2.ValueType = reader.ReadInt32();
                             item.Trans2.ValueV1 = reader.ReadByte();
                             item.Trans2.ValueV2 = reader.ReadByte();
-                            item.Trans1.Filter = Convert.ToBoolean(reader.ReadBoolean());
+                            item.Trans1.Filter = reader.ReadBoolean();
                             
                         }
                         else if ((item.Type == 10))
@@ -628,7 +628,7 @@ namespace MidiProcessor
                             item.GroupNum.Add(reader.ReadInt32());
                         item.Key = reader.ReadInt32();
                         item.Key2 = reader.ReadInt32();
-                        item.SysExWithBP = Convert.ToBoolean(reader.ReadBoolean());
+                        item.SysExWithBP = reader.ReadBoolean();
                         // Same rule as in the older layout: false means a length-prefixed byte
                         // block follows.
                         if (!reader.ReadBoolean())
@@ -681,7 +681,7 @@ namespace MidiProcessor
                             trigger.ValueType = reader.ReadInt32();
                             trigger.ValueV1 = reader.ReadByte();
                             trigger.ValueV2 = reader.ReadByte();
-                            trigger.Filter = Convert.ToBoolean(reader.ReadBoolean());
+                            trigger.Filter = reader.ReadBoolean();
                             g.TriggersList.Add(trigger);
                         }
 
@@ -730,7 +730,7 @@ namespace MidiProcessor
                         trigger.ValueType = reader.ReadInt32();
                         trigger.ValueV1 = reader.ReadByte();
                         trigger.ValueV2 = reader.ReadByte();
-                        trigger.Filter = Convert.ToBoolean(reader.ReadBoolean());
+                        trigger.Filter = reader.ReadBoolean();
                         cntr = reader.ReadInt32();
                         for (int i1 = 0; i1 <= cntr - 1; i1++)
                         {
@@ -772,8 +772,8 @@ namespace MidiProcessor
                     // a lower value would run past the end of the stream.
                     if (init_0 > 1002)
                     {
-                        MinimizeToTray = Convert.ToBoolean(reader.ReadBoolean());
-                        StartMinimized = Convert.ToBoolean(reader.ReadBoolean());
+                        MinimizeToTray = reader.ReadBoolean();
+                        StartMinimized = reader.ReadBoolean();
                     }
                 }
             }

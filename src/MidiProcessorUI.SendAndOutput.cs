@@ -29,8 +29,7 @@ namespace MidiProcessor
                 switch (((MessageItem)i.Item.Tag).Type)
                 {
                     case 0: //controller
-                        Controller cd;
-                        cd = new Controller(new WindowWrapper(this)) as Controller;
+                        var cd = new Controller(new WindowWrapper(this));
                         // Storing the open dialog on the processor lets other code reach the live
                         // dialog while it is shown modally.
                         _plugin._midiProcessor.controllerDialog = cd;
@@ -47,8 +46,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 1: //bank/program
-                        BankProgramChange mid;
-                        mid = new BankProgramChange(new WindowWrapper(this)) as BankProgramChange;
+                        var mid = new BankProgramChange(new WindowWrapper(this));
                         _plugin._midiProcessor.bankDialog = mid;
                         mid.mItem = (MessageItem)i.Item.Tag;
                         if (mid.ShowDialog(this) == DialogResult.Yes)
@@ -61,8 +59,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 2: //wait
-                        Wait wd;
-                        wd = new Wait(new WindowWrapper(this)) as Wait;
+                        var wd = new Wait(new WindowWrapper(this));
                         _plugin._midiProcessor.waitDialog = wd;
                         wd.mItem = (MessageItem)i.Item.Tag;
                         if (wd.ShowDialog(this) == DialogResult.Yes)
@@ -75,8 +72,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 3: //continuous controller
-                        ContController cg;
-                        cg = new ContController(new WindowWrapper(this)) as ContController;
+                        var cg = new ContController(new WindowWrapper(this));
                         _plugin._midiProcessor.contControllerDialog = cg;
                         cg.mItem = (MessageItem)i.Item.Tag;
                         if (cg.ShowDialog(this) == DialogResult.Yes)
@@ -89,8 +85,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 4: //sysex
-                        SysEx se;
-                        se = new SysEx(new WindowWrapper(this)) as SysEx;
+                        var se = new SysEx(new WindowWrapper(this));
                         _plugin._midiProcessor.sysexDialog = se;
                         se.mItem = (MessageItem)i.Item.Tag;
                         if (se.ShowDialog(this) == DialogResult.Yes)
@@ -103,8 +98,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 5: //any midi message
-                        AnyMIDIMessage am;
-                        am = new AnyMIDIMessage(new WindowWrapper(this)) as AnyMIDIMessage;
+                        var am = new AnyMIDIMessage(new WindowWrapper(this));
                         _plugin._midiProcessor.anymmDialog = am;
                         am.mItem = (MessageItem)i.Item.Tag;
                         if (am.ShowDialog(this) == DialogResult.Yes)
@@ -117,8 +111,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 6: //transform dialog
-                        Transform trd;
-                        trd = new Transform(new WindowWrapper(this)) as Transform;
+                        var trd = new Transform(new WindowWrapper(this));
                         _plugin._midiProcessor.transformDialog = trd;
                         trd.mItem = (MessageItem)i.Item.Tag;
                         if (trd.ShowDialog(this) == DialogResult.Yes)
@@ -131,8 +124,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 7: //cancel transform dialog
-                        CancelTransform ctrd;
-                        ctrd = new CancelTransform(new WindowWrapper(this)) as CancelTransform;
+                        var ctrd = new CancelTransform(new WindowWrapper(this));
                         ctrd.mItem = (MessageItem)i.Item.Tag;
                         if (ctrd.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -144,8 +136,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 8://stop continuous controllers
-                        StopContController scc;
-                        scc = new StopContController(new WindowWrapper(this)) as StopContController;
+                        var scc = new StopContController(new WindowWrapper(this));
                         scc.mItem = (MessageItem)i.Item.Tag;
                         if (scc.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -157,8 +148,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 9://SendGroup Dialog
-                        SendGroup sgd;
-                        sgd = new SendGroup(new WindowWrapper(this)) as SendGroup;
+                        var sgd = new SendGroup(new WindowWrapper(this));
                         sgd.mItem = (MessageItem)i.Item.Tag;
                         if (sgd.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -170,8 +160,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 10://Variable Dialog
-                        Variable vard;
-                        vard = new Variable(new WindowWrapper(this)) as Variable;
+                        var vard = new Variable(new WindowWrapper(this));
                         vard.mItem = (MessageItem)i.Item.Tag;
                         if (vard.ShowDialog(this) == DialogResult.Yes)
                         {

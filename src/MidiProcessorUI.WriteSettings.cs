@@ -233,7 +233,7 @@ namespace MidiProcessor
                 // -1 as well and the link reads back as absent.
                 if (item.Linked != null && item.Linked != item)
                 {
-                    writer.Write(_plugin.mList.FindIndex(mit => mit == (MessageItem)item.Linked));
+                    writer.Write(_plugin.mList.FindIndex(mit => mit == item.Linked));
                 }
                 else
                     if (item.Linked == null)
@@ -248,7 +248,7 @@ namespace MidiProcessor
                 if (item.Base != null)
                 {
                     // Base is also an mList index, with -1 meaning none.
-                    writer.Write(_plugin.mList.FindIndex(mit => mit == (MessageItem)item.Base));
+                    writer.Write(_plugin.mList.FindIndex(mit => mit == item.Base));
                 }
                 else
                 {

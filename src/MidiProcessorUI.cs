@@ -113,11 +113,11 @@ namespace MidiProcessor
                     case 4:
                         // Types 4 and 5 share one summary: the data length, plus the wait time if
                         // the item is cyclic, plus a note if bank and program are sent with it.
-                        string length1 = (itm.Tag as MessageItem).SysExData.Length + " Bytes" + ((itm.Tag as MessageItem).Cyclic ? " + Wait " + (itm.Tag as MessageItem).WaitTime + " ms" : "") + ((itm.Tag as MessageItem).SysExWithBP ? " + Bnk/Prg Change" : "");
+                        string length1 = m.SysExData.Length + " Bytes" + (m.Cyclic ? " + Wait " + m.WaitTime + " ms" : "") + (m.SysExWithBP ? " + Bnk/Prg Change" : "");
                         itm.SubItems.Add(length1);
                         break;
                     case 5:
-                        string length2 = (itm.Tag as MessageItem).SysExData.Length + " Bytes" + ((itm.Tag as MessageItem).Cyclic ? " + Wait " + (itm.Tag as MessageItem).WaitTime + " ms" : "") + ((itm.Tag as MessageItem).SysExWithBP ? " + Bnk/Prg Change" : "");
+                        string length2 = m.SysExData.Length + " Bytes" + (m.Cyclic ? " + Wait " + m.WaitTime + " ms" : "") + (m.SysExWithBP ? " + Bnk/Prg Change" : "");
                         itm.SubItems.Add(length2);
                         break;
                     case 6:
@@ -233,7 +233,7 @@ namespace MidiProcessor
             // Restores the remembered selection by matching each row's Tag against the saved
             // references.
             for (int i = 0; i < MapListVw.Items.Count; i++)
-                MapListVw.Items[i].Selected = selectedMessages.Contains((MapListVw.Items[i] as ListViewItem).Tag as MessageItem);
+                MapListVw.Items[i].Selected = selectedMessages.Contains(MapListVw.Items[i].Tag as MessageItem);
         }
 
         private void AddBtn_Click(object sender, EventArgs e)
@@ -273,7 +273,7 @@ namespace MidiProcessor
                 switch (type)
                 {
                     case 0: // Controller
-                        var cDlg = new Controller(new Type(this)) as Controller;
+                        var cDlg = new Controller(new Type(this));
                         // Some dialogs are also registered on the processor while open, and others
                         // are not.
                         _plugin._midiProcessor.controllerDialog = cDlg;
@@ -285,7 +285,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 1: // Bank/Program Change
-                        var bDlg = new BankProgramChange(new Type(this)) as BankProgramChange;
+                        var bDlg = new BankProgramChange(new Type(this));
                         _plugin._midiProcessor.bankDialog = bDlg;
                         bDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (bDlg.ShowDialog(this) == DialogResult.Yes)
@@ -295,7 +295,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 2: // Wait
-                        var wDlg = new Wait(new Type(this)) as Wait;
+                        var wDlg = new Wait(new Type(this));
                         wDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (wDlg.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -314,7 +314,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 4: // SysEx
-                        var seDlg = new SysEx(new Type(this)) as SysEx;
+                        var seDlg = new SysEx(new Type(this));
                         _plugin._midiProcessor.sysexDialog = seDlg;
                         seDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (seDlg.ShowDialog(this) == DialogResult.Yes)
@@ -324,7 +324,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 5: // SysEx
-                        var amDlg = new AnyMIDIMessage(new Type(this)) as AnyMIDIMessage;
+                        var amDlg = new AnyMIDIMessage(new Type(this));
                         _plugin._midiProcessor.anymmDialog = amDlg;
                         amDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (amDlg.ShowDialog(this) == DialogResult.Yes)
@@ -334,7 +334,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 6: // Transformation
-                        var trDlg = new Transform(new Type(this)) as Transform;
+                        var trDlg = new Transform(new Type(this));
                         _plugin._midiProcessor.transformDialog = trDlg;
                         trDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (trDlg.ShowDialog(this) == DialogResult.Yes)
@@ -344,7 +344,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 7: // Canceller
-                        var cnDlg = new CancelTransform(new Type(this)) as CancelTransform;
+                        var cnDlg = new CancelTransform(new Type(this));
                         cnDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (cnDlg.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -353,7 +353,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 8: // Controller Stopper
-                        var ctDlg = new StopContController(new Type(this)) as StopContController;
+                        var ctDlg = new StopContController(new Type(this));
                         ctDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (ctDlg.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -362,7 +362,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 9: // Group
-                        var gDlg = new SendGroup(new Type(this)) as SendGroup;
+                        var gDlg = new SendGroup(new Type(this));
                         gDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (gDlg.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -371,7 +371,7 @@ namespace MidiProcessor
                         }
                         break;
                     case 10: // Variable
-                        var vDlg = new Variable(new Type(this)) as Variable;
+                        var vDlg = new Variable(new Type(this));
                         vDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (vDlg.ShowDialog(this) == DialogResult.Yes)
                         {
@@ -401,7 +401,7 @@ namespace MidiProcessor
         {
             if (MapListVw.SelectedItems.Count > 0)
             {
-                if (MessageBox.Show(this, string.Format("Are you sure you want to delete selected items?"), "Delete a message", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                if (MessageBox.Show(this, "Are you sure you want to delete selected items?", "Delete a message", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     foreach (ListViewItem i in MapListVw.SelectedItems)
                     {
