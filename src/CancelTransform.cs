@@ -20,7 +20,7 @@ namespace MidiProcessor
 
         protected override void Fill()
         {
-            OfferMessages(MessageItem.MessageType.ChangeActiveState);
+            OfferMessages(MessageItem.MessageType.FilterTransform);
         }
 
         protected override void Store()

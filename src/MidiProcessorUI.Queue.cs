@@ -34,7 +34,7 @@ namespace MidiProcessor {
 
             TStates.message.Text = mi.Number.ToString();
 
-            if (mi.Type == MessageItem.MessageType.MIDI) {
+            if (mi.Type == MessageItem.MessageType.Controller) {
                 // Takes the port from the upper nibble of Channel, minus 8, and clamps it at zero.
                 // For example, Channel 0x93 gives 9 - 8 = 1, while any Channel below 0x90 gives
                 // port 0.
@@ -74,7 +74,7 @@ namespace MidiProcessor {
                     _plugin._midiProcessor.MessageEvents.Insert(0, evt);
                 ++_plugin._audioProcessor.mec;
             }
-            else if (mi.Type == MessageItem.MessageType.BankAndProgChange) {
+            else if (mi.Type == MessageItem.MessageType.BankProgramChange) {
                 // ii is the next front-of-queue slot. Using it keeps Bank MSB, Bank LSB and
                 // Program in that order when they are inserted at the front, instead of each one
                 // reversing the previous.
@@ -144,8 +144,8 @@ namespace MidiProcessor {
                     newdata[3] = 0;
                     newdata[4] = mi.Channel;
                     newdata[5] = mi.Program;
-                    // Program uses bit 4 here, not bit 2. This matches the MIDI branch, where the
-                    // value sits in slot 2 and its flag is 4.
+                    // Program uses bit 4 here, not bit 2. This matches the Controller branch, where
+                    // the value sits in slot 2 and its flag is 4.
                     int data = (mi.Variables["Channel"] == 0 ? 0 : 1) +
                                (mi.Variables["Program"] == 0 ? 0 : 4);
                     VstMidiEvent evt = new VstMidiEvent((int) VstInputEventsEnum.ClickMessage, mi.Trans1.Channel[0],
@@ -172,7 +172,7 @@ namespace MidiProcessor {
                     _plugin._midiProcessor.MessageEvents.Insert(0, evt);
                 ++_plugin._audioProcessor.mec;
             }
-            else if (mi.Type == MessageItem.MessageType.SwitchBanks) {
+            else if (mi.Type == MessageItem.MessageType.ConditionalControl) {
                 // SpecialEvents is locked because the processing side reads it. The clone and its
                 // placeholder event must enter both lists together.
                 lock (_plugin._midiProcessor.SpecialEvents) {
@@ -202,7 +202,7 @@ namespace MidiProcessor {
                     ++_plugin._audioProcessor.mec;
                 }
             }
-            else if (mi.Type == MessageItem.MessageType.Function) {
+            else if (mi.Type == MessageItem.MessageType.SysEx) {
                 // Data shorter than three bytes is ignored and nothing is queued.
                 if (mi.SysExData.Length < 3) return;
                 VstMidiSysExEvent evt = new VstMidiSysExEvent(0, mi.SysExData);
@@ -265,7 +265,7 @@ namespace MidiProcessor {
                     }
                 }
             }
-            else if (mi.Type == MessageItem.MessageType.SendCC) {
+            else if (mi.Type == MessageItem.MessageType.GenericMIDI) {
                 VstEvent evt;
                 int ii = 0;
                 // In one-way mode, up to three bytes are sent as a single short message padded
@@ -392,7 +392,7 @@ namespace MidiProcessor {
                     }
                 }
             }
-            else if (mi.Type == MessageItem.MessageType.ChangeActiveState) {
+            else if (mi.Type == MessageItem.MessageType.FilterTransform) {
                 lock (_plugin._midiProcessor.SpecialEvents) {
                     MessageItem newmi = (MessageItem) mi.Clone();
                     newmi.Base = mi;
@@ -412,7 +412,7 @@ namespace MidiProcessor {
                     ++_plugin._audioProcessor.mec;
                 }
             }
-            else if (mi.Type == MessageItem.MessageType.ChangeActiveScene) {
+            else if (mi.Type == MessageItem.MessageType.CancelFilterTransform) {
                 lock (_plugin._midiProcessor.SpecialEvents) {
                     MessageItem newmi = (MessageItem)mi.Clone();
                     newmi.Base = mi;
@@ -431,7 +431,7 @@ namespace MidiProcessor {
                     ++_plugin._audioProcessor.mec;
                 }
             }
-            else if (mi.Type == MessageItem.MessageType.NextScene) {
+            else if (mi.Type == MessageItem.MessageType.StopConditionalControl) {
                 lock (_plugin._midiProcessor.SpecialEvents) {
                     MessageItem newmi = (MessageItem)mi.Clone();
                     newmi.Base = mi;
@@ -449,14 +449,14 @@ namespace MidiProcessor {
                     ++_plugin._audioProcessor.mec;
                 }
             }
-            else if (mi.Type == MessageItem.MessageType.SelectGroup) {
+            else if (mi.Type == MessageItem.MessageType.SendGroup) {
                 // Every other list item whose GroupNum holds the index of a group in mi.Groups is
                 // queued, once per such group, and always at the end of the queue.
                 foreach (var group in mi.Groups)
                     foreach (MessageItem item in mList)
                         if (item != mi && item.GroupNum.Contains(groups.IndexOf(group))) PutMessageItemInQueue(item, true);
             }
-            else if (mi.Type == MessageItem.MessageType.Generator) {
+            else if (mi.Type == MessageItem.MessageType.VarEvent) {
                 // Holds the channels followed by one extra value in the last slot.
                 int[] data = new int[mi.Trans1.Channel.Count+1];
                 int ii = 0;

@@ -20,7 +20,7 @@ namespace MidiProcessor
 
         protected override void Fill()
         {
-            OfferMessages(MessageItem.MessageType.SwitchBanks);
+            OfferMessages(MessageItem.MessageType.ConditionalControl);
         }
 
         protected override void Store()

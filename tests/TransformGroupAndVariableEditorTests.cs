@@ -98,7 +98,7 @@ namespace MidiProcessor.Tests
             {
                 HostInAndOut(p);
                 MessageItem t = AddNoteToCcTransform(p);
-                Assert.Equal(MessageItem.MessageType.ChangeActiveState, t.Type);
+                Assert.Equal(MessageItem.MessageType.FilterTransform, t.Type);
                 Assert.Equal(new[] { 1 }, t.Trans1.Status);
                 Assert.Equal(new[] { 0 }, t.Trans1.Channel);
                 Assert.Equal(new[] { 4, 1, 1, 7, 2, 20, 40 }, new[] { t.Trans2.Status[0], t.Trans2.Channel[0],
@@ -147,7 +147,7 @@ namespace MidiProcessor.Tests
                 Check(c, "itemsList", 0);
                 Press(c, "OKBtn");
                 MessageItem cancel = p.UI.mList[2];
-                Assert.Equal(MessageItem.MessageType.ChangeActiveScene, cancel.Type);
+                Assert.Equal(MessageItem.MessageType.CancelFilterTransform, cancel.Type);
                 Assert.Same(t, cancel.MessagesToStop.Single());
 
                 SendAndRunBlocks(p, 2, 0);
@@ -186,7 +186,7 @@ namespace MidiProcessor.Tests
                 Check(s, "itemsList", 0);
                 Press(s, "OKBtn");
                 MessageItem stop = p.UI.mList[1];
-                Assert.Equal(MessageItem.MessageType.NextScene, stop.Type);
+                Assert.Equal(MessageItem.MessageType.StopConditionalControl, stop.Type);
                 Assert.Same(ramp, stop.MessagesToStop.Single());
 
                 // The ramp runs: CC 1 values keep coming, block after block.
@@ -226,7 +226,7 @@ namespace MidiProcessor.Tests
                 Check(d, "itemsList", 0);
                 Press(d, "OKBtn");
                 MessageItem sg = p.UI.mList[3];
-                Assert.Equal(MessageItem.MessageType.SelectGroup, sg.Type);
+                Assert.Equal(MessageItem.MessageType.SendGroup, sg.Type);
                 Assert.Same(p.UI.groups[0], sg.Groups.Single());
 
                 // S1: the members of "odd" go out, once each; not "even", not the whole list.
@@ -268,7 +268,7 @@ namespace MidiProcessor.Tests
                 Set(d, "valueBox", 8);
                 Press(d, "OKBtn");
                 MessageItem ev = p.UI.mList[1];
-                Assert.Equal(MessageItem.MessageType.Generator, ev.Type);
+                Assert.Equal(MessageItem.MessageType.VarEvent, ev.Type);
                 Assert.Equal(new[] { 0, 1, 2 }, ev.Trans1.Channel);
 
                 SendAndRunBlocks(p, 2, 1);
