@@ -653,7 +653,7 @@ namespace MidiProcessor {
             _plugin._midiProcessor.globalDialog = s;
             s.ShowDialog(this);
             // Learn mode is switched off once the modal dialog returns.
-            _plugin._midiProcessor.LearnMode = 0;
+            _plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         #endregion

@@ -175,7 +175,7 @@ namespace MidiProcessor
             }
             // LearnMode is reset after every double click, whether or not a dialog opened or was
             // confirmed.
-            _plugin._midiProcessor.LearnMode = 0;
+            _plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         private void MidiProcessorUI_Load(object sender, EventArgs e)

@@ -384,7 +384,7 @@ namespace MidiProcessor
             }
             // Learn mode is reset every time this handler runs, even if nothing was selected or
             // the dialog was cancelled.
-            _plugin._midiProcessor.LearnMode = 0;
+            _plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         private bool Equals(MessageItem mi1, MessageItem mi2)

@@ -84,7 +84,7 @@ namespace MidiProcessor {
 
             // Runs whether the editor was confirmed or cancelled, so learn mode never stays active
             // after this editor closes.
-            _form._plugin._midiProcessor.LearnMode = 0;
+            _form._plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace MidiProcessor {
                 _form.FillList(true);
             }
 
-            _form._plugin._midiProcessor.LearnMode = 0;
+            _form._plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace MidiProcessor {
                 _form.FillList(true);
             }
 
-            _form._plugin._midiProcessor.LearnMode = 0;
+            _form._plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace MidiProcessor {
                 _form.FillList(true);
             }
 
-            _form._plugin._midiProcessor.LearnMode = 0;
+            _form._plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace MidiProcessor {
                 _form.FillList(true);
             }
 
-            _form._plugin._midiProcessor.LearnMode = 0;
+            _form._plugin._midiProcessor.LearnMode = LearnMode.Nothing;
         }
 
         /// <summary>
