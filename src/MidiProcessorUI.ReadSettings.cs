@@ -23,11 +23,11 @@ namespace MidiProcessor
                 // The first int picks the layout. The value 1000 selects the older layout without
                 // device manufacturers, and any other value selects the newer one. Values above
                 // 1002 also carry the tray flags at the end.
-                int init_0 = reader.ReadInt32();
+                int version = reader.ReadInt32();
 
                 // Older layout: device entries hold only an id and a name. Apart from that, the
                 // field order matches the newer branch below.
-                if (init_0 == 1000)
+                if (version == 1000)
                 {
                     int count = reader.ReadInt32();
                     for (int i = 0; i <= count - 1; i++)
@@ -235,13 +235,13 @@ namespace MidiProcessor
                         }
                         else if ((item.Type == 10))
                         {
-                            string temp3;
+                            string variableName;
                             item.Trans1.Channel.Clear();
                             int c = reader.ReadInt32();
                             for (int ch = 0; ch <= c - 1; ch++)
                             {
-                                temp3 = reader.ReadString();
-                                int cc = _plugin._pluginEditor.variables().FindIndex(v => v.Name == temp3);
+                                variableName = reader.ReadString();
+                                int cc = _plugin._pluginEditor.variables().FindIndex(v => v.Name == variableName);
 
                                 if (!item.Trans1.Channel.Contains(cc))
                                     item.Trans1.Channel.Add(cc);
@@ -262,8 +262,7 @@ namespace MidiProcessor
                         // is read and SysExData stays as the constructor left it.
                         if (!reader.ReadBoolean())
                         {
-                            int Struc = reader.ReadInt32();
-                            int length = Struc;
+                            int length = reader.ReadInt32();
                             byte[] sysExData = new byte[length];
                             for (int i1 = 0; i1 <= length - 1; i1++)
                             {
@@ -279,12 +278,12 @@ namespace MidiProcessor
                         for (int i1 = 0; i1 <= (varsCount - 1); i1++)
                         {
                             string key = reader.ReadString();
-                            bool Type = reader.ReadBoolean();
-                            string temp3 = "";
-                            if (Type)
-                                temp3 = reader.ReadString();
+                            bool isBound = reader.ReadBoolean();
+                            string variableName = "";
+                            if (isBound)
+                                variableName = reader.ReadString();
 
-                            item.Variables.Add(key, Type ? _plugin._pluginEditor.variables().FindIndex(v => v.Name == temp3) + 1 : 0);
+                            item.Variables.Add(key, isBound ? _plugin._pluginEditor.variables().FindIndex(v => v.Name == variableName) + 1 : 0);
                         }
                         _plugin.mList.Add(item);
                     }
@@ -611,13 +610,13 @@ namespace MidiProcessor
                         }
                         else if ((item.Type == 10))
                         {
-                            string temp3;
+                            string variableName;
                             item.Trans1.Channel.Clear();
                             int c = reader.ReadInt32();
                             for (int ch = 0; ch <= c - 1; ch++)
                             {
-                                temp3 = reader.ReadString();
-                                int cc = _plugin._pluginEditor.variables().FindIndex(v => v.Name == temp3);
+                                variableName = reader.ReadString();
+                                int cc = _plugin._pluginEditor.variables().FindIndex(v => v.Name == variableName);
 
                                 if (!item.Trans1.Channel.Contains(cc))
                                     item.Trans1.Channel.Add(cc);
@@ -633,8 +632,7 @@ namespace MidiProcessor
                         // block follows.
                         if (!reader.ReadBoolean())
                         {
-                            var Struc = reader.ReadInt32();
-                            int count = Struc;
+                            int count = reader.ReadInt32();
                             byte[] sysExData = new byte[count];
                             for (int i1 = 0; i1 <= count - 1; i1++)
                             {
@@ -646,12 +644,12 @@ namespace MidiProcessor
                         for (int i1 = 0; i1 <= (varsCount - 1); i1++)
                         {
                             string key = reader.ReadString();
-                            bool Type = reader.ReadBoolean();
-                            string temp3 = "";
-                            if (Type)
-                                temp3 = reader.ReadString();
+                            bool isBound = reader.ReadBoolean();
+                            string variableName = "";
+                            if (isBound)
+                                variableName = reader.ReadString();
 
-                            item.Variables.Add(key, Type ? _plugin._pluginEditor.variables().FindIndex(v => v.Name == temp3) + 1 : 0);
+                            item.Variables.Add(key, isBound ? _plugin._pluginEditor.variables().FindIndex(v => v.Name == variableName) + 1 : 0);
                         }
                         _plugin.mList.Add(item);
                     }
@@ -770,7 +768,7 @@ namespace MidiProcessor
 
                     // Only files with a header above 1002 carry these two flags. Reading them for
                     // a lower value would run past the end of the stream.
-                    if (init_0 > 1002)
+                    if (version > 1002)
                     {
                         MinimizeToTray = reader.ReadBoolean();
                         StartMinimized = reader.ReadBoolean();

@@ -736,14 +736,14 @@ namespace MidiProcessor
 
                                 if (m.Type == 6)
                                 {
-                                    int numO = reader.ReadInt32();
+                                    int channelCount = reader.ReadInt32();
                                     m.Trans1.Channel.Clear();
-                                    for (int o = 0; o < numO; o++)
+                                    for (int o = 0; o < channelCount; o++)
                                     {
-                                        int tempO = reader.ReadInt32();
+                                        int channel = reader.ReadInt32();
                                         // Duplicate channel or status entries in the file are
                                         // dropped, so each value appears at most once in the list.
-                                        if (!m.Trans1.Channel.Contains(tempO)) m.Trans1.Channel.Add(tempO);
+                                        if (!m.Trans1.Channel.Contains(channel)) m.Trans1.Channel.Add(channel);
                                     }
 
                                     numberOfVariables = reader.ReadInt32();
@@ -772,8 +772,8 @@ namespace MidiProcessor
                                 else if (m.Type == 10)
                                 {
                                     m.Trans1.Channel.Clear();
-                                    int num2 = reader.ReadInt32();
-                                    for (int k = 0; k < num2; k++)
+                                    int variableCount = reader.ReadInt32();
+                                    for (int k = 0; k < variableCount; k++)
                                     {
                                         string name = reader.ReadString();
                                         int temp4 = _form.variables.FindIndex(el => el.Name == name);
@@ -841,24 +841,18 @@ namespace MidiProcessor
                                     TriggerItem tempTI = new TriggerItem();
                                     tempTI.Name = reader.ReadString();
                                     tempTI.Description = reader.ReadString();
-                                    int num10;
-                                    int num20;
+                                    int channelCount = reader.ReadInt32();
+                                    for (int l = 0; l < channelCount; l++)
                                     {
-                                        num10 = reader.ReadInt32();
-                                        for (int l = 0; l < num10; l++)
-                                        {
-                                            tempTI.Channel.Add(reader.ReadInt32());
-                                        }
+                                        tempTI.Channel.Add(reader.ReadInt32());
                                     }
                                     tempTI.ControllerType = reader.ReadInt32();
                                     tempTI.ControllerV1 = reader.ReadByte();
                                     tempTI.ControllerV2 = reader.ReadByte();
+                                    int statusCount = reader.ReadInt32();
+                                    for (int l = 0; l < statusCount; l++)
                                     {
-                                        num20 = reader.ReadInt32();
-                                        for (int l = 0; l < num20; l++)
-                                        {
-                                            tempTI.Status.Add(reader.ReadInt32());
-                                        }
+                                        tempTI.Status.Add(reader.ReadInt32());
                                     }
                                     tempTI.ValueType = reader.ReadInt32();
                                     tempTI.ValueV1 = reader.ReadByte();
@@ -908,24 +902,18 @@ namespace MidiProcessor
                                 TriggerItem temp4 = new TriggerItem();
                                 temp4.Name = reader.ReadString();
                                 temp4.Description = reader.ReadString();
-                                int num21;
-                                int num22;
+                                int channelCount = reader.ReadInt32();
+                                for (int l = 0; l < channelCount; l++)
                                 {
-                                    num21 = reader.ReadInt32();
-                                    for (int l = 0; l < num21; l++)
-                                    {
-                                        temp4.Channel.Add(reader.ReadInt32());
-                                    }
+                                    temp4.Channel.Add(reader.ReadInt32());
                                 }
                                 temp4.ControllerType = reader.ReadInt32();
                                 temp4.ControllerV1 = reader.ReadByte();
                                 temp4.ControllerV2 = reader.ReadByte();
+                                int statusCount = reader.ReadInt32();
+                                for (int l = 0; l < statusCount; l++)
                                 {
-                                    num22 = reader.ReadInt32();
-                                    for (int l = 0; l < num22; l++)
-                                    {
-                                        temp4.Status.Add(reader.ReadInt32());
-                                    }
+                                    temp4.Status.Add(reader.ReadInt32());
                                 }
                                 temp4.ValueType = reader.ReadInt32();
                                 temp4.ValueV1 = reader.ReadByte();
@@ -1109,12 +1097,12 @@ namespace MidiProcessor
 
                                 if (m.Type == 6)
                                 {
-                                    int numO = reader.ReadInt32();
+                                    int channelCount = reader.ReadInt32();
                                     m.Trans1.Channel.Clear();
-                                    for (int o = 0; o < numO; o++)
+                                    for (int o = 0; o < channelCount; o++)
                                     {
-                                        int tempO = reader.ReadInt32();
-                                        if (!m.Trans1.Channel.Contains(tempO)) m.Trans1.Channel.Add(tempO);
+                                        int channel = reader.ReadInt32();
+                                        if (!m.Trans1.Channel.Contains(channel)) m.Trans1.Channel.Add(channel);
                                     }
 
                                     numberOfVariables = reader.ReadInt32();
@@ -1143,8 +1131,8 @@ namespace MidiProcessor
                                 else if (m.Type == 10)
                                 {
                                     m.Trans1.Channel.Clear();
-                                    int num2 = reader.ReadInt32();
-                                    for (int k = 0; k < num2; k++)
+                                    int variableCount = reader.ReadInt32();
+                                    for (int k = 0; k < variableCount; k++)
                                     {
                                         string name = reader.ReadString();
                                         int temp4 = _form.variables.FindIndex(el => el.Name == name);
@@ -1198,24 +1186,18 @@ namespace MidiProcessor
                                     TriggerItem tempTI = new TriggerItem();
                                     tempTI.Name = reader.ReadString();
                                     tempTI.Description = reader.ReadString();
-                                    int num10;
-                                    int num20;
+                                    int channelCount = reader.ReadInt32();
+                                    for (int l = 0; l < channelCount; l++)
                                     {
-                                        num10 = reader.ReadInt32();
-                                        for (int l = 0; l < num10; l++)
-                                        {
-                                            tempTI.Channel.Add(reader.ReadInt32());
-                                        }
+                                        tempTI.Channel.Add(reader.ReadInt32());
                                     }
                                     tempTI.ControllerType = reader.ReadInt32();
                                     tempTI.ControllerV1 = reader.ReadByte();
                                     tempTI.ControllerV2 = reader.ReadByte();
+                                    int statusCount = reader.ReadInt32();
+                                    for (int l = 0; l < statusCount; l++)
                                     {
-                                        num20 = reader.ReadInt32();
-                                        for (int l = 0; l < num20; l++)
-                                        {
-                                            tempTI.Status.Add(reader.ReadInt32());
-                                        }
+                                        tempTI.Status.Add(reader.ReadInt32());
                                     }
                                     tempTI.ValueType = reader.ReadInt32();
                                     tempTI.ValueV1 = reader.ReadByte();
@@ -1258,24 +1240,18 @@ namespace MidiProcessor
                                 TriggerItem temp4 = new TriggerItem();
                                 temp4.Name = reader.ReadString();
                                 temp4.Description = reader.ReadString();
-                                int num21;
-                                int num22;
+                                int channelCount = reader.ReadInt32();
+                                for (int l = 0; l < channelCount; l++)
                                 {
-                                    num21 = reader.ReadInt32();
-                                    for (int l = 0; l < num21; l++)
-                                    {
-                                        temp4.Channel.Add(reader.ReadInt32());
-                                    }
+                                    temp4.Channel.Add(reader.ReadInt32());
                                 }
                                 temp4.ControllerType = reader.ReadInt32();
                                 temp4.ControllerV1 = reader.ReadByte();
                                 temp4.ControllerV2 = reader.ReadByte();
+                                int statusCount = reader.ReadInt32();
+                                for (int l = 0; l < statusCount; l++)
                                 {
-                                    num22 = reader.ReadInt32();
-                                    for (int l = 0; l < num22; l++)
-                                    {
-                                        temp4.Status.Add(reader.ReadInt32());
-                                    }
+                                    temp4.Status.Add(reader.ReadInt32());
                                 }
                                 temp4.ValueType = reader.ReadInt32();
                                 temp4.ValueV1 = reader.ReadByte();
