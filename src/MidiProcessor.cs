@@ -110,8 +110,7 @@ namespace MidiProcessor
                 state = true;
                 if (smsg != null)
                 {
-                    VstEvent byw = new VstMidiSysExEvent(0, smsg.GetBytes());
-                    eventsFromMidiIn.Add(byw);
+                    eventsFromMidiIn.Add(new VstMidiSysExEvent(0, smsg.GetBytes()));
                 }
                 else
                 {
@@ -126,8 +125,7 @@ namespace MidiProcessor
                     tab[3] = 0;
                     // The event is built with NoteLength 0 so that ProcessChosen treats it as
                     // fresh input, just like host events.
-                    VstEvent by = new VstMidiEvent(0, 0, 0, tab, 0, 0);
-                    eventsFromMidiIn.Add(by);
+                    eventsFromMidiIn.Add(new VstMidiEvent(0, 0, 0, tab, 0, 0));
                 }
             }
         }
@@ -712,7 +710,7 @@ namespace MidiProcessor
                     }
                     counted = true;
                     bool itsfilter = false;
-                    bool grenade = false;
+                    bool matched = false;
                     // The index starts at −1 and is raised at the top of the loop. This way every
                     // continue moves to the next event, and the loop bound follows inserts.
                     current = -1;
@@ -861,7 +859,7 @@ namespace MidiProcessor
                                     eve.NoteLength++;
                                     for (int i = 0; i < Transformations.Count; i++)
                                     {
-                                        grenade = false;
+                                        matched = false;
                                         MessageItem mi = Transformations[i];
                                         // With BankChangeState cleared, an item is skipped for an
                                         // event on stage 2 (one that started at 1). This stops a
@@ -1081,7 +1079,7 @@ namespace MidiProcessor
                                                             itsfilter = mi.Trans1.Filter;
                                                             break;
                                                     }
-                                                    grenade = true;
+                                                    matched = true;
                                                     // Status 0 in the target (<None>) emits nothing, so
                                                     // the item only filters, and the original goes on when
                                                     // Filter is off. Otherwise the status byte is rebuilt:
@@ -1180,7 +1178,7 @@ namespace MidiProcessor
                                                                 break;
                                                         }
                                                         // delay
-                                                        if (grenade)
+                                                        if (matched)
                                                         {
                                                             if (mi.ProgramChangeState)
                                                             {
@@ -1239,7 +1237,7 @@ namespace MidiProcessor
                                                         // This line is only reached by a filtering match,
                                                         // and it stops after the first transformation that
                                                         // filtered the event.
-                                                        if (itsfilter | grenade) break;
+                                                        if (itsfilter | matched) break;
                                                     }
                                                 }
                                             }
@@ -1392,41 +1390,41 @@ namespace MidiProcessor
                                                     {
                                                         case 1:// =
                                                             if (trig.ValueV1 == value2)
-                                                                grenade = true;
+                                                                matched = true;
                                                             itsfilter = trig.Filter;
                                                             break;
                                                         case 2:// - zawiera sie
                                                             if ((trig.ValueV1 <= value2 && trig.ValueV2 >= value2) ||
                                                                 (trig.ValueV1 >= value2 && trig.ValueV2 <= value2))
-                                                                grenade = true;
+                                                                matched = true;
                                                             itsfilter = trig.Filter;
                                                             break;
                                                         case 3:// - wieksze
                                                             if (trig.ValueV1 >= value2)
-                                                                grenade = true;
+                                                                matched = true;
                                                             itsfilter = trig.Filter;
                                                             break;
                                                         case 4:// - mniejsze
                                                             if (trig.ValueV1 <= value2)
-                                                                grenade = true;
+                                                                matched = true;
                                                             itsfilter = trig.Filter;
                                                             break;
                                                         case 5:// - nie =
                                                             if (trig.ValueV1 != value2)
-                                                                grenade = true;
+                                                                matched = true;
                                                             itsfilter = trig.Filter;
                                                             break;
                                                         case 6:// - nie zawiera
                                                             if (trig.ValueV1 < value2 && trig.ValueV2 < value2 ||
                                                                    trig.ValueV1 > value2 && trig.ValueV2 > value2)
-                                                                grenade = true;
+                                                                matched = true;
                                                             itsfilter = trig.Filter;
                                                             break;
                                                     }
                                                     // A matching group trigger sends every message whose
                                                     // GroupNum includes this group's index in the editor
                                                     // list.
-                                                    if (grenade)
+                                                    if (matched)
                                                     {
                                                         for (int n = 0; n < _plugin.mList.Count; n++)
                                                         {
@@ -1439,7 +1437,7 @@ namespace MidiProcessor
                                                     }
                                                     // Reset per trigger so that one match does not make
                                                     // later triggers in the group fire.
-                                                    grenade = false;
+                                                    matched = false;
                                                 }
                                             }
                                         }
@@ -1473,7 +1471,7 @@ namespace MidiProcessor
                                 itsfilter = false;
                                 for (int i = 0; i < Transformations.Count; i++)
                                 {
-                                    grenade = false;
+                                    matched = false;
                                     MessageItem mi = Transformations[i];
                                     // The same rule for the second pass: stage 4 here means the
                                     // event entered at 3.
@@ -1662,7 +1660,7 @@ namespace MidiProcessor
                                                         itsfilter = mi.Trans1.Filter;
                                                         break;
                                                 }
-                                                grenade = true;
+                                                matched = true;
                                                 // The status rule works as in the first pass: a
                                                 // nonzero target status rebuilds the status byte
                                                 // from the item or from the incoming event.
@@ -1753,7 +1751,7 @@ namespace MidiProcessor
                                                             break;
                                                     }
                                                     // delay
-                                                    if (grenade)
+                                                    if (matched)
                                                     {
                                                         if (mi.ProgramChangeState)
                                                         {
@@ -1787,7 +1785,7 @@ namespace MidiProcessor
                                                         if (!mi.Trans1.Filter)
                                                             continue;
                                                     }
-                                                    if (itsfilter | grenade) break;
+                                                    if (itsfilter | matched) break;
                                                 }
                                             }
                                         }
