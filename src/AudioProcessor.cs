@@ -129,7 +129,7 @@ namespace MidiProcessor
 
             // The displayed tempo comes from the manual setting when that is enabled, otherwise
             // from the host transport.
-            _plugin.InvokeOnUI(index => _plugin._pluginEditor.setBPM(index), _plugin._pluginEditor.SetTempoManually ?
+            _plugin.InvokeOnUI(index => _plugin._pluginEditor.SetBPM(index), _plugin._pluginEditor.SetTempoManually ?
                 _plugin._pluginEditor.ManualTempo : timeInfo.Tempo);
 
             if (!(_plugin._pluginEditor.Mode && (DateTime.Now - rt).TotalMinutes >= 15))
@@ -324,7 +324,7 @@ namespace MidiProcessor
                             // A beat-based wait is Detune / NoteOffVelocity beats converted to
                             // samples at the current tempo. At 120 bpm with 1/4 this is 125 ms.
                             // The fraction is carried in rest2 so repeated waits do not drift.
-                            double tempw = e.Detune * 1.0 / e.NoteOffVelocity / _plugin._pluginEditor.getBPM() * 60000 * SampleRate / 1000.0 + rest2;
+                            double tempw = e.Detune * 1.0 / e.NoteOffVelocity / _plugin._pluginEditor.GetBPM() * 60000 * SampleRate / 1000.0 + rest2;
                             rest2 = tempw - (int)tempw;
                             Waiting = e.NoteOffset == 1 ? d : (int)tempw;
                             _midiProcessor.MessageEvents.Remove(evt);

@@ -38,7 +38,7 @@ namespace MidiProcessor
             SpecialEvents = new List<MessageItem>();
             StopEvents = new List<MessageItem>();
             Transformations = new List<MessageItem>();
-            Continous = new List<MessageItem>();
+            Continuous = new List<MessageItem>();
             DelayedMessages = new List<DMStruct<VstMidiEvent, int>>();
             ToHost = false;
             FromHost = false;
@@ -72,7 +72,7 @@ namespace MidiProcessor
         public List<MessageItem> SpecialEvents { get; private set; }
         public List<MessageItem> StopEvents { get; private set; }
         public List<MessageItem> Transformations { get; private set; }
-        public List<MessageItem> Continous { get; private set; }
+        public List<MessageItem> Continuous { get; private set; }
         /// <summary>
         /// Filled from the MIDI input callback and drained once per block under a lock on the
         /// collection.
@@ -1196,7 +1196,7 @@ namespace MidiProcessor
                                                                 // SampleRate / 1000. For example, Param1 1, Param2 4 at
                                                                 // 120 BPM and 44100 Hz gives 125 ms = 5512. Param2 and
                                                                 // the BPM must not be zero.
-                                                                l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.getBPM()) * 60000.0 * _plugin._audioProcessor.SampleRate / 1000.0);
+                                                                l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.GetBPM()) * 60000.0 * _plugin._audioProcessor.SampleRate / 1000.0);
                                                                 // TwoWay chooses between the sample-based wait and
                                                                 // the tempo-based length.
                                                                 newDeltaFrames = mi.TwoWay ? w : l;
@@ -1759,7 +1759,7 @@ namespace MidiProcessor
                                                             if (mi.Variables["Wait"] == 0)
                                                                 w = (int)(Math.Max(1, mi.WaitTime) * (double)_plugin._audioProcessor.SampleRate / 1000.0);
                                                             else w = (int)(Math.Max(1.0, mi.WaitTime + _plugin._pluginEditor.variables()[mi.Variables["Wait"] - 1].Value * (double)mi.Memory) * _plugin._audioProcessor.SampleRate / 1000.0);
-                                                            l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.getBPM()) * 60000.0 * _plugin._audioProcessor.SampleRate / 1000.0);
+                                                            l = (int)(((double)mi.Param1 / (double)mi.Param2 / _plugin._pluginEditor.GetBPM()) * 60000.0 * _plugin._audioProcessor.SampleRate / 1000.0);
                                                             newDeltaFrames = mi.TwoWay ? w : l;
                                                             VstMidiEvent eva;
                                                             // Second-pass outputs are tagged with

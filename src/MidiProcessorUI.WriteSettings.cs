@@ -419,7 +419,7 @@ namespace MidiProcessor
             // tempo.
             hrTimer.Tempo = (int)(30000000 / (bpm));
         }
-        public MidiInternalClock getTimer()
+        public MidiInternalClock GetTimer()
         {
             return hrTimer;
         }

@@ -120,8 +120,8 @@ namespace MidiProcessor
                     MIDIin.Stop();
                     MIDIin.Close();
                 }
-            if (b && this._pluginEditor != null && this._pluginEditor.getTimer() != null)
-                this._pluginEditor.getTimer().Stop();
+            if (b && this._pluginEditor != null && this._pluginEditor.GetTimer() != null)
+                this._pluginEditor.GetTimer().Stop();
             base.Dispose(b);
         }
 

@@ -519,7 +519,7 @@ namespace MidiProcessor
         /// Forwards the tempo only when it differs from the current one, which avoids redundant UI
         /// updates on every call.
         /// </summary>
-        public void setBPM(double bpm)
+        public void SetBPM(double bpm)
         {
             if (bpm != this._uiWrapper.Instance.bpm)
             {
@@ -527,16 +527,16 @@ namespace MidiProcessor
             }
         }
 
-        public double getBPM()
+        public double GetBPM()
         {
             return this._uiWrapper.Instance.bpm;
         }
 
         public List<MessageItem> mList{get {return this._uiWrapper.Instance.mList;}}
 
-        public Sanford.Multimedia.Midi.MidiInternalClock getTimer()
+        public Sanford.Multimedia.Midi.MidiInternalClock GetTimer()
         {
-            return this._uiWrapper.Instance.getTimer();
+            return this._uiWrapper.Instance.GetTimer();
         }
     }
 }

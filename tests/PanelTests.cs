@@ -639,7 +639,7 @@ namespace MidiProcessor.Tests
             {
                 p.Host.Tempo = 100;
                 p.Blocks();
-                var clock = p.UI.getTimer();
+                var clock = p.UI.GetTimer();
                 Assert.Equal(300000, clock.Tempo);
                 Assert.False(clock.IsRunning);
                 Ui.Run(() => p.UI.MidiSync.Checked = true);
