@@ -8,12 +8,12 @@ namespace MidiProcessor
         Controller = 0,
         BankProgramChange = 1,
         Wait = 2,
-        ConditionalControl = 3,
+        ChangingController = 3,
         SysEx = 4,
         GenericMIDI = 5,
         FilterTransform = 6,
         CancelFilterTransform = 7,
-        StopConditionalControl = 8,
+        StopChangingController = 8,
         SendGroup = 9,
         VarEvent = 10
     }

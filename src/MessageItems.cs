@@ -13,8 +13,8 @@ namespace MidiProcessor {
         /// Type codes of the eleven message kinds, compared with the byte Type.
         /// </summary>
         public static class MessageType {
-            public const byte Controller = 0, BankProgramChange = 1, Wait = 2, ConditionalControl = 3, SysEx = 4, GenericMIDI = 5,
-                FilterTransform = 6, CancelFilterTransform = 7, StopConditionalControl = 8, SendGroup = 9, VarEvent = 10;
+            public const byte Controller = 0, BankProgramChange = 1, Wait = 2, ChangingController = 3, SysEx = 4, GenericMIDI = 5,
+                FilterTransform = 6, CancelFilterTransform = 7, StopChangingController = 8, SendGroup = 9, VarEvent = 10;
         }
 
         /// <summary>

@@ -172,7 +172,7 @@ namespace MidiProcessor {
                     _plugin._midiProcessor.MessageEvents.Insert(0, evt);
                 ++_plugin._audioProcessor.mec;
             }
-            else if (mi.Type == MessageItem.MessageType.ConditionalControl) {
+            else if (mi.Type == MessageItem.MessageType.ChangingController) {
                 // SpecialEvents is locked because the processing side reads it. The clone and its
                 // placeholder event must enter both lists together.
                 lock (_plugin._midiProcessor.SpecialEvents) {
@@ -431,7 +431,7 @@ namespace MidiProcessor {
                     ++_plugin._audioProcessor.mec;
                 }
             }
-            else if (mi.Type == MessageItem.MessageType.StopConditionalControl) {
+            else if (mi.Type == MessageItem.MessageType.StopChangingController) {
                 lock (_plugin._midiProcessor.SpecialEvents) {
                     MessageItem newmi = (MessageItem)mi.Clone();
                     newmi.Base = mi;

@@ -20,7 +20,7 @@ namespace MidiProcessor
 
         protected override void Fill()
         {
-            OfferMessages(MessageItem.MessageType.ConditionalControl);
+            OfferMessages(MessageItem.MessageType.ChangingController);
         }
 
         protected override void Store()

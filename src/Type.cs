@@ -166,7 +166,7 @@ namespace MidiProcessor {
                 Enabled = true,
                 Name = "New Changing Channel Msg.",
                 Channel = 0,
-                Type = (int)MIDIMessageType.ConditionalControl,
+                Type = (int)MIDIMessageType.ChangingController,
                 Cyclic = false,
                 TwoWay = false
             };
@@ -251,12 +251,12 @@ namespace MidiProcessor {
         /// <param name="sender">Not used.</param>
         /// <param name="e">Not used.</param>
         public void StopChangingControllerBtn_Click(object sender, EventArgs e) {
-            // Counts the ConditionalControl entries shown in the list view, because a stop message
+            // Counts the ChangingController entries shown in the list view, because a stop message
             // needs at least one of them to refer to.
             int num = 0;
             for (int i = 0; i < _form.MapListVw.Items.Count; i++) {
                 // Every list view item's Tag must hold a MessageItem, or this cast throws.
-                if (((MessageItem)_form.MapListVw.Items[i].Tag).Type == (int)MIDIMessageType.ConditionalControl)
+                if (((MessageItem)_form.MapListVw.Items[i].Tag).Type == (int)MIDIMessageType.ChangingController)
                     num++;
             }
 
@@ -268,7 +268,7 @@ namespace MidiProcessor {
             _StopContCont.mItem = new MessageItem() {
                 Enabled = true,
                 Name = "New Stop Changing Ch. Msg.",
-                Type = (int)MIDIMessageType.StopConditionalControl
+                Type = (int)MIDIMessageType.StopChangingController
             };
 
             if (_StopContCont.ShowDialog(this) == DialogResult.Yes) {

@@ -32,7 +32,7 @@ namespace MidiProcessor.Tests
 
         static MessageItem Changing()
         {
-            var m = new MessageItem { Enabled = true, Name = "Changing", Description = "", Channel = 0xB0, Param1 = 1, Param2 = 0, Program = 127, WaitTime = 1000, Type = (int)MIDIMessageType.ConditionalControl };
+            var m = new MessageItem { Enabled = true, Name = "Changing", Description = "", Channel = 0xB0, Param1 = 1, Param2 = 0, Program = 127, WaitTime = 1000, Type = (int)MIDIMessageType.ChangingController };
             m.Trans1.Channel[0] = 5;
             return m;
         }
@@ -189,8 +189,8 @@ namespace MidiProcessor.Tests
             using (var p = new PluginFixture())
             {
                 MessageItem x = Changing(), y = Changing(), a = ControlChange(7, 100);
-                MessageItem onlyX = Stopper(MIDIMessageType.StopConditionalControl, x);
-                MessageItem both = Stopper(MIDIMessageType.StopConditionalControl, x, y);
+                MessageItem onlyX = Stopper(MIDIMessageType.StopChangingController, x);
+                MessageItem both = Stopper(MIDIMessageType.StopChangingController, x, y);
                 var t1 = new TriggerItem();
                 t1.mitem.Add(x);
                 var t2 = new TriggerItem();

@@ -123,7 +123,7 @@ namespace MidiProcessor.Tests
                 var wait = Item(MIDIMessageType.Wait, "Pause");
                 wait.TwoWay = true; wait.WaitTime = 250; wait.Param1 = 1; wait.Param2 = 4; wait.Memory = 1.5;
                 wait.Variables.Add("Wait", 2);
-                var ramp = Item(MIDIMessageType.ConditionalControl, "Sweep");
+                var ramp = Item(MIDIMessageType.ChangingController, "Sweep");
                 ramp.Channel = 0xB1; ramp.Param1 = 74; ramp.Param2 = 10; ramp.Program = 120; ramp.WaitTime = 800; ramp.Cyclic = true; ramp.TwoWay = true;
                 ramp.WithWaitAfter = true; ramp.WaitAfter = 40; ramp.Trans1.Channel[0] = 3;
                 var sysex = Item(MIDIMessageType.SysEx, "Reset");
@@ -140,7 +140,7 @@ namespace MidiProcessor.Tests
                 transform.Variables.Add("Wait", 0);
                 var cancel = Item(MIDIMessageType.CancelFilterTransform, "Unsplit");
                 cancel.MessagesToStop.Add(transform);
-                var stop = Item(MIDIMessageType.StopConditionalControl, "Stop sweep");
+                var stop = Item(MIDIMessageType.StopChangingController, "Stop sweep");
                 stop.MessagesToStop.Add(ramp);
                 var send = Item(MIDIMessageType.SendGroup, "Play drums");
                 send.Groups.Add(drums);

@@ -186,7 +186,7 @@ namespace MidiProcessor.Tests
                 Check(s, "itemsList", 0);
                 Press(s, "OKBtn");
                 MessageItem stop = p.UI.mList[1];
-                Assert.Equal(MessageItem.MessageType.StopConditionalControl, stop.Type);
+                Assert.Equal(MessageItem.MessageType.StopChangingController, stop.Type);
                 Assert.Same(ramp, stop.MessagesToStop.Single());
 
                 // The ramp runs: CC 1 values keep coming, block after block.
