@@ -152,7 +152,7 @@ namespace MidiProcessor
                 return;
             foreach (MessageItem m in _form.mList)
             {
-                if (m.Variables.ContainsValue(i + 1) || (m.Type == 10 && m.Trans1.Channel.Contains(i)))
+                if (m.Variables.ContainsValue(i + 1) || (m.Type == MessageItem.MessageType.VarEvent && m.Trans1.Channel.Contains(i)))
                 {
                     error.Text = "Message " + m.Number + " uses this variable.";
                     return;
@@ -165,7 +165,7 @@ namespace MidiProcessor
                     if (m.Variables[key] > i + 1)
                         m.Variables[key]--;
                 // A variable event lists 0-based indices in Trans1.Channel.
-                if (m.Type == 10)
+                if (m.Type == MessageItem.MessageType.VarEvent)
                     m.Trans1.Channel = m.Trans1.Channel.Select(k => k > i ? k - 1 : k).ToList();
             }
             _form.ClearQueuesMethod();

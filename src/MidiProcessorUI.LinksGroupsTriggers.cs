@@ -429,13 +429,13 @@ namespace MidiProcessor
             {
                 // Type 9 messages refer to groups by object rather than by index; one left with no
                 // groups is removed from mList and from every trigger.
-                if (mi.Type == 9 && mi.Groups.Contains(toremove))
+                if (mi.Type == MessageItem.MessageType.SendGroup && mi.Groups.Contains(toremove))
                     mi.Groups.Remove(toremove);
             }
 
             for (int i = 0; i < mList.Count; i++)
             {
-                if (mList[i].Type == 9 && mList[i].Groups.Count == 0)
+                if (mList[i].Type == MessageItem.MessageType.SendGroup && mList[i].Groups.Count == 0)
                 {
                     RemoveFromTriggers(mList[i]);
                     mList.RemoveAt(i);
@@ -538,7 +538,7 @@ namespace MidiProcessor
                     groups.RemoveAt(group_txt);
                     foreach (MessageItem mi in mList)
                     {
-                        if (mi.Type == 9 && mi.Groups.Contains(toremove))
+                        if (mi.Type == MessageItem.MessageType.SendGroup && mi.Groups.Contains(toremove))
                             mi.Groups.Remove(toremove);
                     }
                     foreach (MessageItem mi in mList)
@@ -554,7 +554,7 @@ namespace MidiProcessor
 
                     for (int i = 0; i < mList.Count; i++)
                     {
-                        if (mList[i].Type == 9 &&
+                        if (mList[i].Type == MessageItem.MessageType.SendGroup &&
                             mList[i].Groups.Count == 0)
                         {
                             RemoveFromTriggers(mList[i]);
@@ -723,7 +723,7 @@ namespace MidiProcessor
         {
             foreach (MessageItem mss in mList)
             {
-                if (mss.Type == 6)
+                if (mss.Type == MessageItem.MessageType.FilterTransform)
                 {
                     Type cc;
                     if (MapListVw.SelectedIndices.Count == 0)

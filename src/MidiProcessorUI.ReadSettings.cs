@@ -194,7 +194,7 @@ namespace MidiProcessor
                         // Type 6 carries full channel and status lists for Trans1 plus a
                         // single-value Trans2. Duplicates are dropped while reading, though they
                         // still consume stream bytes.
-                        if (item.Type == 6)
+                        if (item.Type == MessageItem.MessageType.FilterTransform)
                         {
                             int c = reader.ReadInt32();
                             item.Trans1.Channel.Clear();
@@ -233,7 +233,7 @@ namespace MidiProcessor
                             item.Trans1.Filter = reader.ReadBoolean();
                             
                         }
-                        else if ((item.Type == 10))
+                        else if (item.Type == MessageItem.MessageType.VarEvent)
                         {
                             string variableName;
                             item.Trans1.Channel.Clear();
@@ -571,7 +571,7 @@ namespace MidiProcessor
                         item.WithWaitAfterWholeCycle = reader.ReadBoolean();
                         item.OldMem = -1d;
                         item.Trans1.Channel[0] = reader.ReadInt32();
-                        if (item.Type == 6)
+                        if (item.Type == MessageItem.MessageType.FilterTransform)
                         {
                             int c = reader.ReadInt32();
                             item.Trans1.Channel.Clear();
@@ -608,7 +608,7 @@ namespace MidiProcessor
                             item.Trans1.Filter = reader.ReadBoolean();
                             
                         }
-                        else if ((item.Type == 10))
+                        else if (item.Type == MessageItem.MessageType.VarEvent)
                         {
                             string variableName;
                             item.Trans1.Channel.Clear();

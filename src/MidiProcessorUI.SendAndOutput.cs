@@ -28,7 +28,7 @@ namespace MidiProcessor
                 i.Item.Selected = true;
                 switch (((MessageItem)i.Item.Tag).Type)
                 {
-                    case 0: //controller
+                    case MessageItem.MessageType.Controller:
                         var cd = new Controller(new WindowWrapper(this));
                         // Storing the open dialog on the processor lets other code reach the live
                         // dialog while it is shown modally.
@@ -45,7 +45,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 1: //bank/program
+                    case MessageItem.MessageType.BankProgramChange:
                         var mid = new BankProgramChange(new WindowWrapper(this));
                         _plugin._midiProcessor.bankDialog = mid;
                         mid.mItem = (MessageItem)i.Item.Tag;
@@ -58,7 +58,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 2: //wait
+                    case MessageItem.MessageType.Wait:
                         var wd = new Wait(new WindowWrapper(this));
                         _plugin._midiProcessor.waitDialog = wd;
                         wd.mItem = (MessageItem)i.Item.Tag;
@@ -71,7 +71,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 3: //continuous controller
+                    case MessageItem.MessageType.ChangingController:
                         var cg = new ContController(new WindowWrapper(this));
                         _plugin._midiProcessor.contControllerDialog = cg;
                         cg.mItem = (MessageItem)i.Item.Tag;
@@ -84,7 +84,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 4: //sysex
+                    case MessageItem.MessageType.SysEx:
                         var se = new SysEx(new WindowWrapper(this));
                         _plugin._midiProcessor.sysexDialog = se;
                         se.mItem = (MessageItem)i.Item.Tag;
@@ -97,7 +97,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 5: //any midi message
+                    case MessageItem.MessageType.GenericMIDI:
                         var am = new AnyMIDIMessage(new WindowWrapper(this));
                         _plugin._midiProcessor.anymmDialog = am;
                         am.mItem = (MessageItem)i.Item.Tag;
@@ -110,7 +110,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 6: //transform dialog
+                    case MessageItem.MessageType.FilterTransform:
                         var trd = new Transform(new WindowWrapper(this));
                         _plugin._midiProcessor.transformDialog = trd;
                         trd.mItem = (MessageItem)i.Item.Tag;
@@ -123,7 +123,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 7: //cancel transform dialog
+                    case MessageItem.MessageType.CancelFilterTransform:
                         var ctrd = new CancelTransform(new WindowWrapper(this));
                         ctrd.mItem = (MessageItem)i.Item.Tag;
                         if (ctrd.ShowDialog(this) == DialogResult.Yes)
@@ -135,7 +135,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 8://stop continuous controllers
+                    case MessageItem.MessageType.StopChangingController:
                         var scc = new StopContController(new WindowWrapper(this));
                         scc.mItem = (MessageItem)i.Item.Tag;
                         if (scc.ShowDialog(this) == DialogResult.Yes)
@@ -147,7 +147,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 9://SendGroup Dialog
+                    case MessageItem.MessageType.SendGroup:
                         var sgd = new SendGroup(new WindowWrapper(this));
                         sgd.mItem = (MessageItem)i.Item.Tag;
                         if (sgd.ShowDialog(this) == DialogResult.Yes)
@@ -159,7 +159,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 10://Variable Dialog
+                    case MessageItem.MessageType.VarEvent:
                         var vard = new Variable(new WindowWrapper(this));
                         vard.mItem = (MessageItem)i.Item.Tag;
                         if (vard.ShowDialog(this) == DialogResult.Yes)

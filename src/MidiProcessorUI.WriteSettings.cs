@@ -171,7 +171,7 @@ namespace MidiProcessor
                 // Only type 6 messages carry the full Trans1/Trans2 transform block, and type 10
                 // only the variable list. Any other type writes nothing at this point, so the
                 // reader must branch on Type in the same way.
-                if (item.Type == 6)
+                if (item.Type == MessageItem.MessageType.FilterTransform)
                 {
                     writer.Write(item.Trans1.Channel.Count);
                     for (int i = 0; i < item.Trans1.Channel.Count; i++)
@@ -208,7 +208,7 @@ namespace MidiProcessor
 
                     writer.Write(item.Trans1.Filter);
                 }
-                else if (item.Type == 10)
+                else if (item.Type == MessageItem.MessageType.VarEvent)
                 {
                     writer.Write(item.Trans1.Channel.Count);
                     for (int i = 0; i < item.Trans1.Channel.Count; i++)

@@ -68,7 +68,7 @@ namespace MidiProcessor
                 // Each case reads only the variable names that belong to its type.
                 switch (m.Type)
                 {
-                    case 0:
+                    case MessageItem.MessageType.Controller:
                         // For type 0, Channel holds a whole channel-message status byte. The high
                         // nibble minus 8 indexes ChannelMessageType, and the low nibble plus 1 is
                         // the channel shown. For status 0xB3: (0xB3 >> 4) - 8 = 3, and 0xB3 - 0xB0
@@ -80,7 +80,7 @@ namespace MidiProcessor
                         if (m.Variables["Value"] > 0) str1 += "V";
                         itm.SubItems.Add(str1);
                         break;
-                    case 1:
+                    case MessageItem.MessageType.BankProgramChange:
                         // For type 1, Channel is a plain zero-based channel, unlike types 0 and 3.
                         string str2 = "Ch " + (m.Channel + 1);
                         if (m.BankChangeState)
@@ -95,7 +95,7 @@ namespace MidiProcessor
                         if (m.Variables["Program"] > 0) str3 += "P";
                         itm.SubItems.Add(str3);
                         break;
-                    case 2:
+                    case MessageItem.MessageType.Wait:
                         // TwoWay chooses between a fixed wait in milliseconds and a beat fraction
                         // Param1/Param2. For example, 1/4 displays as "1/4 beat".
                         if (m.TwoWay)
@@ -105,22 +105,22 @@ namespace MidiProcessor
                         if (m.Variables["Wait"] > 0)
                             itm.SubItems.Add("W");
                         break;
-                    case 3:
+                    case MessageItem.MessageType.ChangingController:
                         // This uses the same status-byte decoding as type 0, and then adds the
                         // second value (Program) and the interval WaitTime.
                         itm.SubItems.Add("Type " + ChannelMessageType[(m.Channel >> 4) - 8] + " Ch " + (m.Channel - ((m.Channel >> 4) << 4) + 1).ToString() + " Num " + m.Param1 + " = " + m.Param2 + " - " + m.Program + " T = " + m.WaitTime + " ms");
                         break;
-                    case 4:
+                    case MessageItem.MessageType.SysEx:
                         // Types 4 and 5 share one summary: the data length, plus the wait time if
                         // the item is cyclic, plus a note if bank and program are sent with it.
                         string length1 = m.SysExData.Length + " Bytes" + (m.Cyclic ? " + Wait " + m.WaitTime + " ms" : "") + (m.SysExWithBP ? " + Bnk/Prg Change" : "");
                         itm.SubItems.Add(length1);
                         break;
-                    case 5:
+                    case MessageItem.MessageType.GenericMIDI:
                         string length2 = m.SysExData.Length + " Bytes" + (m.Cyclic ? " + Wait " + m.WaitTime + " ms" : "") + (m.SysExWithBP ? " + Bnk/Prg Change" : "");
                         itm.SubItems.Add(length2);
                         break;
-                    case 6:
+                    case MessageItem.MessageType.FilterTransform:
                         // Trans2.Status uses 0 for "none", so its table index is shifted down by
                         // one. Trans2.Channel uses 16 for "same as source". A Trans1 list with
                         // more than one entry is summarized as "<Multi>". This line indexes
@@ -143,7 +143,7 @@ namespace MidiProcessor
                         else
                             itm.SubItems.Add(str4);
                         break;
-                    case 7:
+                    case MessageItem.MessageType.CancelFilterTransform:
                         // A stopper lists the display numbers of its targets, for example "Msgs.
                         // To Stop: 2, 5". These numbers are valid only because the numbering pass
                         // above ran first.
@@ -157,7 +157,7 @@ namespace MidiProcessor
                         }
                         itm.SubItems.Add(str5);
                         break;
-                    case 8:
+                    case MessageItem.MessageType.StopChangingController:
                         string str6 = "Msgs. To Stop: ";
                         int ic = 0;
                         foreach (var mis in m.MessagesToStop)
@@ -168,7 +168,7 @@ namespace MidiProcessor
                         }
                         itm.SubItems.Add(str6);
                         break;
-                    case 9:
+                    case MessageItem.MessageType.SendGroup:
                         string str7 = "Groups To Send: ";
                         int ic2 = 0;
                         foreach (var mis in m.Groups)
@@ -181,7 +181,7 @@ namespace MidiProcessor
                         }
                         itm.SubItems.Add(str7);
                         break;
-                    case 10:
+                    case MessageItem.MessageType.VarEvent:
                         string str8 = "Variables: ";
                         int ic3 = 0;
                         // For type 10, Trans1.Channel holds zero-based variable indices, which are
@@ -272,7 +272,7 @@ namespace MidiProcessor
 
                 switch (type)
                 {
-                    case 0: // Controller
+                    case MessageItem.MessageType.Controller:
                         var cDlg = new Controller(new Type(this));
                         // Some dialogs are also registered on the processor while open, and others
                         // are not.
@@ -284,7 +284,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 1: // Bank/Program Change
+                    case MessageItem.MessageType.BankProgramChange:
                         var bDlg = new BankProgramChange(new Type(this));
                         _plugin._midiProcessor.bankDialog = bDlg;
                         bDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
@@ -294,7 +294,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 2: // Wait
+                    case MessageItem.MessageType.Wait:
                         var wDlg = new Wait(new Type(this));
                         wDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (wDlg.ShowDialog(this) == DialogResult.Yes)
@@ -303,7 +303,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 3: // Continuous Controller
+                    case MessageItem.MessageType.ChangingController:
                         var ccDlg = new ContController(new Type(this));
                         _plugin._midiProcessor.contControllerDialog = ccDlg;
                         ccDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
@@ -313,7 +313,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 4: // SysEx
+                    case MessageItem.MessageType.SysEx:
                         var seDlg = new SysEx(new Type(this));
                         _plugin._midiProcessor.sysexDialog = seDlg;
                         seDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
@@ -323,7 +323,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 5: // SysEx
+                    case MessageItem.MessageType.GenericMIDI:
                         var amDlg = new AnyMIDIMessage(new Type(this));
                         _plugin._midiProcessor.anymmDialog = amDlg;
                         amDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
@@ -333,7 +333,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 6: // Transformation
+                    case MessageItem.MessageType.FilterTransform:
                         var trDlg = new Transform(new Type(this));
                         _plugin._midiProcessor.transformDialog = trDlg;
                         trDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
@@ -343,7 +343,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 7: // Canceller
+                    case MessageItem.MessageType.CancelFilterTransform:
                         var cnDlg = new CancelTransform(new Type(this));
                         cnDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (cnDlg.ShowDialog(this) == DialogResult.Yes)
@@ -352,7 +352,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 8: // Controller Stopper
+                    case MessageItem.MessageType.StopChangingController:
                         var ctDlg = new StopContController(new Type(this));
                         ctDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (ctDlg.ShowDialog(this) == DialogResult.Yes)
@@ -361,7 +361,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 9: // Group
+                    case MessageItem.MessageType.SendGroup:
                         var gDlg = new SendGroup(new Type(this));
                         gDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (gDlg.ShowDialog(this) == DialogResult.Yes)
@@ -370,7 +370,7 @@ namespace MidiProcessor
                             FillList(true);
                         }
                         break;
-                    case 10: // Variable
+                    case MessageItem.MessageType.VarEvent:
                         var vDlg = new Variable(new Type(this));
                         vDlg.mItem = MapListVw.SelectedItems[0].Tag as MessageItem;
                         if (vDlg.ShowDialog(this) == DialogResult.Yes)
@@ -450,11 +450,11 @@ namespace MidiProcessor
                         // stopper whose only target is this item is deleted, together with its own
                         // scheduled events. A stopper with other targets just drops this item from
                         // its list.
-                        if (item.Type == 3) // remove the controller sequence stopper if the deleted item is a controller sequence
+                        if (item.Type == MessageItem.MessageType.ChangingController) // remove the controller sequence stopper if the deleted item is a controller sequence
                             for (int j = 0; j < mList.Count; j++)
                             {
                                 var m = mList[j];
-                                if (m.Type == 8) // controller sequence stopper
+                                if (m.Type == MessageItem.MessageType.StopChangingController) // controller sequence stopper
                                 {
                                     if (m.MessagesToStop.Contains(item) && m.MessagesToStop.Count == 1)
                                     {
@@ -494,12 +494,12 @@ namespace MidiProcessor
                                         m.MessagesToStop.Remove(item);
                                 }
                             }
-                        else if (item.Type == 6) // remove the transformation stopper if the deleted item is a trandformation
+                        else if (item.Type == MessageItem.MessageType.FilterTransform) // remove the transformation stopper if the deleted item is a transformation
                             for (int j = 0; j < mList.Count; j++)
                             {
                                 var m = mList[j];
 
-                                if (m.Type == 7) // transformation stopper
+                                if (m.Type == MessageItem.MessageType.CancelFilterTransform) // transformation stopper
                                 {
                                     if (m.MessagesToStop.Contains(item) && m.MessagesToStop.Count == 1)
                                     {
@@ -555,10 +555,10 @@ namespace MidiProcessor
                             {
                                 var grIt = groups[num];
                                 foreach (var msS in mList)
-                                    if (msS.Type == 9 && msS.Groups.Contains(grIt))
+                                    if (msS.Type == MessageItem.MessageType.SendGroup && msS.Groups.Contains(grIt))
                                         msS.Groups.Remove(grIt);
                                 for (int k = 0; k < mList.Count; k++)
-                                    if (mList[k].Type == 9 && mList[k].Groups.Count == 0)
+                                    if (mList[k].Type == MessageItem.MessageType.SendGroup && mList[k].Groups.Count == 0)
                                     {
                                         RemoveFromTriggers(mList[k]);
                                         mList.RemoveAt(k);

@@ -734,7 +734,7 @@ namespace MidiProcessor
                                 // with the data that follows.
                                 m.Trans1.Channel[0] = reader.ReadInt32();
 
-                                if (m.Type == 6)
+                                if (m.Type == MessageItem.MessageType.FilterTransform)
                                 {
                                     int channelCount = reader.ReadInt32();
                                     m.Trans1.Channel.Clear();
@@ -769,7 +769,7 @@ namespace MidiProcessor
                                     m.Trans2.ValueV2 = reader.ReadByte();
                                     m.Trans1.Filter = reader.ReadBoolean();
                                 }
-                                else if (m.Type == 10)
+                                else if (m.Type == MessageItem.MessageType.VarEvent)
                                 {
                                     m.Trans1.Channel.Clear();
                                     int variableCount = reader.ReadInt32();
@@ -1095,7 +1095,7 @@ namespace MidiProcessor
                                 m.OldMem = -1;
                                 m.Trans1.Channel[0] = reader.ReadInt32();
 
-                                if (m.Type == 6)
+                                if (m.Type == MessageItem.MessageType.FilterTransform)
                                 {
                                     int channelCount = reader.ReadInt32();
                                     m.Trans1.Channel.Clear();
@@ -1128,7 +1128,7 @@ namespace MidiProcessor
                                     m.Trans2.ValueV2 = reader.ReadByte();
                                     m.Trans1.Filter = reader.ReadBoolean();
                                 }
-                                else if (m.Type == 10)
+                                else if (m.Type == MessageItem.MessageType.VarEvent)
                                 {
                                     m.Trans1.Channel.Clear();
                                     int variableCount = reader.ReadInt32();
