@@ -512,7 +512,7 @@ namespace MidiProcessor {
 
         #endregion
 
-        #region Tranformations
+        #region Move Up And Down
 
         /// <summary>
         /// Moves each selected row up by one. A row that directly follows another selected row is
