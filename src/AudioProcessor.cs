@@ -414,67 +414,67 @@ namespace MidiProcessor
                             // For a DeltaFrames value of -5, the operand follows the NoteLength
                             // variable indices in MidiDataEx. NoteOffset selects the operation: 0
                             // sets a value clamped to its bounds, 1 adds, and 2 subtracts.
-                            int Var = e.MidiDataEx[e.NoteLength];
+                            int operand = e.MidiDataEx[e.NoteLength];
                             for (int j = 0; j < e.NoteLength; j++) {
-                                var var = _plugin._pluginEditor.variables()[e.MidiDataEx[j]];
+                                var variable = _plugin._pluginEditor.variables()[e.MidiDataEx[j]];
                                 switch (e.NoteOffset) {
                                     case 0:
-                                        if (Var >= var.UBound)
-                                            var.Value = var.UBound;
-                                        else if (Var <= var.LBound)
-                                            var.Value = var.LBound;
+                                        if (operand >= variable.UBound)
+                                            variable.Value = variable.UBound;
+                                        else if (operand <= variable.LBound)
+                                            variable.Value = variable.LBound;
                                         else
-                                            var.Value = Var;
+                                            variable.Value = operand;
                                         break;
                                     case 1:
-                                        switch (var.Type) {
+                                        switch (variable.Type) {
                                             case 0:
-                                                var.Value = Math.Min(var.Value + Var, var.UBound);
+                                                variable.Value = Math.Min(variable.Value + operand, variable.UBound);
                                                 break;
                                             case 1:
                                                 // Type 1 wraps around inside [LBound, UBound]. With
                                                 // bounds 0 to 9, a value of 8 plus 5 gives 3.
-                                                var.Value = (var.Value + Var - var.LBound) % (var.UBound - var.LBound + 1) + var.LBound;
+                                                variable.Value = (variable.Value + operand - variable.LBound) % (variable.UBound - variable.LBound + 1) + variable.LBound;
                                                 break;
                                             case 2:
-                                                int temp = var.Value;
+                                                int temp = variable.Value;
                                                 // Type 2 bounces back and forth between the bounds
                                                 // with a period of 2 * (UBound - LBound), using the
                                                 // triangle-wave formula. Up records the direction
                                                 // after a reflection. With bounds 0 to 10, a value
                                                 // of 8 moving up by 5 gives 7 and then moves down.
-                                                int mod = 2 * (var.UBound - var.LBound);
-                                                Var = Var % mod;
-                                                int znak = var.Up ? 1 : -1;
-                                                int ff = var.Value + znak * Var - var.LBound;
-                                                var.Value = (int)(var.LBound + mod / 2 * Math.Abs(2.0 / mod * (ff - mod * Math.Floor(ff * 1.0 / mod + 0.5))));
-                                                if (temp + znak * Var >= var.UBound && temp + znak * Var < 2 * var.UBound - var.LBound)
-                                                    var.Up = false;
-                                                else if (temp + znak * Var <= var.LBound && temp + znak * Var > 2 * var.LBound - var.UBound)
-                                                    var.Up = true;
+                                                int mod = 2 * (variable.UBound - variable.LBound);
+                                                operand = operand % mod;
+                                                int direction = variable.Up ? 1 : -1;
+                                                int ff = variable.Value + direction * operand - variable.LBound;
+                                                variable.Value = (int)(variable.LBound + mod / 2 * Math.Abs(2.0 / mod * (ff - mod * Math.Floor(ff * 1.0 / mod + 0.5))));
+                                                if (temp + direction * operand >= variable.UBound && temp + direction * operand < 2 * variable.UBound - variable.LBound)
+                                                    variable.Up = false;
+                                                else if (temp + direction * operand <= variable.LBound && temp + direction * operand > 2 * variable.LBound - variable.UBound)
+                                                    variable.Up = true;
                                                 break;
                                         }
                                         break;
                                     case 2:
-                                        switch (var.Type) {
+                                        switch (variable.Type) {
                                             case 0:
-                                                var.Value = Math.Max(var.Value - Var, var.LBound);
+                                                variable.Value = Math.Max(variable.Value - operand, variable.LBound);
                                                 break;
                                             case 1:
-                                                var.Value = Math.Abs(MyMod(var.Value - Var - var.LBound, var.UBound - var.LBound + 1)) + var.LBound;
+                                                variable.Value = Math.Abs(MyMod(variable.Value - operand - variable.LBound, variable.UBound - variable.LBound + 1)) + variable.LBound;
                                                 break;
                                             case 2:
-                                                if (e.NoteOffVelocity == 1) var.Up = false;
-                                                int temp2 = var.Value;
-                                                int mod2 = 2 * (var.UBound - var.LBound);
-                                                Var = Var % mod2;
-                                                int znak2 = var.Up ? 1 : -1;
-                                                int ff2 = var.Value + znak2 * Var - var.LBound;
-                                                var.Value = (int)(var.LBound + mod2 / 2 * Math.Abs(2.0 / mod2 * (ff2 - mod2 * Math.Floor(ff2 * 1.0 / mod2 + 0.5))));
-                                                if (temp2 + znak2 * Var >= var.UBound && temp2 + znak2 * Var < 2 * var.UBound - var.LBound)
-                                                    var.Up = false;
-                                                else if (temp2 + znak2 * Var <= var.LBound && temp2 + znak2 * Var > 2 * var.LBound - var.UBound)
-                                                    var.Up = true;
+                                                if (e.NoteOffVelocity == 1) variable.Up = false;
+                                                int temp2 = variable.Value;
+                                                int mod2 = 2 * (variable.UBound - variable.LBound);
+                                                operand = operand % mod2;
+                                                int direction2 = variable.Up ? 1 : -1;
+                                                int ff2 = variable.Value + direction2 * operand - variable.LBound;
+                                                variable.Value = (int)(variable.LBound + mod2 / 2 * Math.Abs(2.0 / mod2 * (ff2 - mod2 * Math.Floor(ff2 * 1.0 / mod2 + 0.5))));
+                                                if (temp2 + direction2 * operand >= variable.UBound && temp2 + direction2 * operand < 2 * variable.UBound - variable.LBound)
+                                                    variable.Up = false;
+                                                else if (temp2 + direction2 * operand <= variable.LBound && temp2 + direction2 * operand > 2 * variable.LBound - variable.UBound)
+                                                    variable.Up = true;
                                                 break;
                                         }
                                         break;
