@@ -231,8 +231,8 @@ namespace MidiProcessor
                                         // [R]" running marker is cleared in the list.
                                         if (!j.Cyclic) {
                                             _plugin.InvokeOnUI(baseItem => {
-                                                _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(baseItem)].Text =
-                                                _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(baseItem)].Text.Replace(" [R]", "");
+                                                _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(baseItem)].Text =
+                                                _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(baseItem)].Text.Replace(" [R]", "");
                                             }, j.Base);
                                             _midiProcessor.SpecialEvents.Remove(j);
                                             ctr--;
@@ -267,14 +267,14 @@ namespace MidiProcessor
             case 6:             if (_plugin._midiProcessor.Transformations.Contains(j.Base)) {
                                     _plugin._midiProcessor.Transformations.Remove(j.Base);
                                     _plugin.InvokeOnUI(msg => {
-                                        _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
-                                        _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Replace(" [R]", "");
+                                        _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
+                                        _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Replace(" [R]", "");
                                     }, j.Base);
                                 }
                                 _plugin._midiProcessor.Transformations.Add(j.Base);
                                 _plugin.InvokeOnUI(msg => {
-                                    _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
-                                        _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text + " [R]";
+                                    _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
+                                        _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text + " [R]";
                                 }, j.Base);
                                 _midiProcessor.SpecialEvents.Remove(j);
                                 x--;
@@ -310,9 +310,9 @@ namespace MidiProcessor
                                 item.Trans1.Filter = true;
                                 ctr++;
                                 _plugin.InvokeOnUI(msg => {
-                                    if (!_plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Contains(" [R]"))
-                                        _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
-                                            _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text + " [R]";
+                                    if (!_plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Contains(" [R]"))
+                                        _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
+                                            _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text + " [R]";
                                 }, item.Base);
                             }
                         } else if (evt.DeltaFrames > 0) {
@@ -358,8 +358,8 @@ namespace MidiProcessor
                             foreach (MessageItem n in item.Base.MessagesToStop) {
                                 if (_plugin._midiProcessor.Transformations.Contains(n)) {
                                     _plugin._midiProcessor.Transformations.Remove(n);
-                                    _plugin.InvokeOnUI(msg => {_plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
-                                        _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Replace(" [R]", "");}, n);
+                                    _plugin.InvokeOnUI(msg => {_plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
+                                        _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Replace(" [R]", "");}, n);
                                 } else {
                                     for (int v = 0; v < _midiProcessor.SpecialEvents.Count; v++) {
                                         if (_midiProcessor.SpecialEvents[v].Base == n && _midiProcessor.SpecialEvents[v].Cyclic) {
@@ -396,8 +396,8 @@ namespace MidiProcessor
                                         ctr--;
                                         
                                         _plugin.InvokeOnUI(msg => {
-                                            _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
-                                                _plugin._pluginEditor.listView.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Replace(" [R]", "");
+                                            _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text =
+                                                _plugin._pluginEditor.MapListVw.Items[_plugin._pluginEditor.mList.IndexOf(msg)].Text.Replace(" [R]", "");
                                         }, n);
                                         break;
                                     }

@@ -413,7 +413,7 @@ namespace MidiProcessor
                     // loaded messages.
                     _plugin._pluginEditor.ClearCombosTexts();
                     _plugin._pluginEditor.FillList(true);
-                    _plugin._pluginEditor.listView.SelectedIndices.Clear();
+                    _plugin._pluginEditor.MapListVw.SelectedIndices.Clear();
                     // These run with the loaded checkbox states, so clearing queues and sending
                     // take effect right away on load.
                     if (_plugin._pluginEditor.ClearQueues.Checked)
@@ -760,7 +760,7 @@ namespace MidiProcessor
                     }
                     _plugin._pluginEditor.ClearCombosTexts();
                     _plugin._pluginEditor.FillList(true);
-                    _plugin._pluginEditor.listView.SelectedIndices.Clear();
+                    _plugin._pluginEditor.MapListVw.SelectedIndices.Clear();
                     if (_plugin._pluginEditor.ClearQueues.Checked)
                         ClearQueuesMethod();
                     if (_plugin._pluginEditor.SendMessages.Checked)

@@ -348,7 +348,7 @@ namespace MidiProcessor
             set { this._uiWrapper.Instance.linkedCounter = value; }
         }
 
-        public ListView listView
+        public ListView MapListVw
         {
             get { return this._uiWrapper.Instance.MapListVw; }
         }
